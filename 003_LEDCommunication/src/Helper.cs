@@ -723,14 +723,14 @@ namespace LEDCommunication
 
         private IPEndPoint remoteEp;//远程EndPoint
         /// <summary>
-        /// Each read builds a new endpoint for one fixed device address and port; this is the only
-        /// target the client connects and sends to.
+        /// The endpoint Init set; while nothing was set, each read builds a new endpoint for the
+        /// fixed device address and port. This is the only target the client connects and sends to.
         /// </summary>
         public IPEndPoint RemoteEp
         {
             get
             {
-                return new IPEndPoint(IPAddress.Parse("192.168.4.1"), 4612);
+                return remoteEp ?? new IPEndPoint(IPAddress.Parse("192.168.4.1"), 4612);
             }
         }
 
@@ -761,6 +761,14 @@ namespace LEDCommunication
         /// <param name="arg">远程EndPoint</param>
         public void Init(object obj, object arg)
         {
+            // As the server's Init: a null local argument keeps the current LocalEp, while the
+            // remote argument is always applied; a null remote returns to the fixed address.
+            if (obj != null)
+            {
+                LocalEp = obj as IPEndPoint;
+            }
+
+            remoteEp = arg as IPEndPoint;
         }
 
         /// <summary>
