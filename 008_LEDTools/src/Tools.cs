@@ -11,5 +11,37 @@ namespace LEDTools
         /// Until then a key stands for itself.
         /// </summary>
         public static LEDCommon.Func<string, string> GetMsgFunc = key => key;
+
+        /// <summary>
+        /// Packs a clock's time difference into the byte a watch area keeps and sends: bit 7 set
+        /// means behind, bits 0-6 count quarter hours (BITools.FromJetLag unpacks it).
+        /// </summary>
+        public static int GetJetLag(LEDCommon.JetLag type, int minutes)
+        {
+            int code = (minutes / 15) & 0x7F;
+            return type == LEDCommon.JetLag.Negative ? code | 0x80 : code;
+        }
+
+        /// <summary>
+        /// The card's colour code of a colour: bit 0 red, bit 1 green, bit 2 blue, each set when
+        /// that channel is at least half lit.
+        /// </summary>
+        public static byte GetColorCode(System.Drawing.Color color)
+        {
+            int code = 0;
+            if (color.R >= 0x80) code |= 1;
+            if (color.G >= 0x80) code |= 2;
+            if (color.B >= 0x80) code |= 4;
+            return (byte)code;
+        }
+
+        /// <summary>
+        /// The size a text takes in a font, without the padding TextRenderer adds by default.
+        /// </summary>
+        public static System.Drawing.Size MeasureText(string text, System.Drawing.Font ft)
+        {
+            return System.Windows.Forms.TextRenderer.MeasureText(text, ft, new System.Drawing.Size(0, 0),
+                System.Windows.Forms.TextFormatFlags.NoPadding);
+        }
     }
 }
