@@ -43,5 +43,21 @@ namespace LEDTools
             return System.Windows.Forms.TextRenderer.MeasureText(text, ft, new System.Drawing.Size(0, 0),
                 System.Windows.Forms.TextFormatFlags.NoPadding);
         }
+
+        /// <summary>
+        /// The computer's time moved by a clock's time difference.
+        /// </summary>
+        public static System.DateTime GetDatetime(LEDCommon.JetLag type, int minutes)
+        {
+            return LEDCommon.BITools.GetDatetime(type, minutes);
+        }
+
+        /// <summary>
+        /// A weekday's name in the current language (the keys are the English day names).
+        /// </summary>
+        public static string GetWeekStr(System.DayOfWeek day)
+        {
+            return GetMsgFunc(day.ToString());
+        }
     }
 }
