@@ -18,5 +18,10 @@ namespace LEDCommon
         {
             get { return Folder("Language"); }
         }
+
+        public static string IconPath
+        {
+            get { return Folder("Icon"); }
+        }
     }
 }

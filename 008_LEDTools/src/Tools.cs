@@ -11,5 +11,13 @@ namespace LEDTools
         /// Until then a key stands for itself.
         /// </summary>
         public static LEDCommon.Func<string, string> GetMsgFunc = key => key;
+
+        /// <summary>
+        /// The family name of the system's default font, the font new texts start with.
+        /// </summary>
+        public static string GetDefaultFontname()
+        {
+            return System.Drawing.SystemFonts.DefaultFont.FontFamily.Name;
+        }
     }
 }
