@@ -59,5 +59,13 @@ namespace LEDTools
         {
             return GetMsgFunc(day.ToString());
         }
+
+        /// <summary>
+        /// The family name of the system's default font, the font new texts start with.
+        /// </summary>
+        public static string GetDefaultFontname()
+        {
+            return System.Drawing.SystemFonts.DefaultFont.FontFamily.Name;
+        }
     }
 }
