@@ -2,6 +2,8 @@
  * Helpers shared by the whole program: the message lookup that the main window sets at start,
  * and the small conversions the parts share.
  */
+using System.Drawing;
+
 namespace LEDTools
 {
     public static class Tools
@@ -66,6 +68,36 @@ namespace LEDTools
         public static string GetDefaultFontname()
         {
             return System.Drawing.SystemFonts.DefaultFont.FontFamily.Name;
+        }
+
+        /// <summary>
+        /// Draws one edge of a border: the strip turned by angle (0 top, 90 right, 180 bottom, 270
+        /// left, clockwise) and repeated along r from its start, clipped to r.
+        /// </summary>
+        public static void ShowSingleBorder(Graphics g, Rectangle r, int angle, Bitmap strip)
+        {
+            if (strip == null || r.Width <= 0 || r.Height <= 0)
+                return;
+            Bitmap turned;
+            lock (strip)
+            {
+                turned = strip.Clone() as Bitmap;
+            }
+            using (turned)
+            {
+                switch (((angle % 360) + 360) % 360)
+                {
+                    case 90: turned.RotateFlip(RotateFlipType.Rotate90FlipNone); break;
+                    case 180: turned.RotateFlip(RotateFlipType.Rotate180FlipNone); break;
+                    case 270: turned.RotateFlip(RotateFlipType.Rotate270FlipNone); break;
+                }
+                Region clip = g.Clip;
+                g.SetClip(r);
+                for (int y = r.Y; y < r.Bottom; y += turned.Height)
+                    for (int x = r.X; x < r.Right; x += turned.Width)
+                        g.DrawImageUnscaled(turned, x, y);
+                g.Clip = clip;
+            }
         }
     }
 }
