@@ -33,5 +33,36 @@ namespace simpleledecs
             treeView.Nodes.Add(node);
             treeView.SelectedNode = node;
         }
+
+        /// <summary>
+        /// Shows a window of the menus over the main window until it is closed.
+        /// </summary>
+        private void ShowWindow(Form form)
+        {
+            using (form)
+            {
+                form.ShowDialog(this);
+            }
+        }
+
+        private void updateMenuItem_Click(object sender, System.EventArgs e)
+        {
+            ShowWindow(new FormUpdate());
+        }
+
+        private void downloadMenuItem_Click(object sender, System.EventArgs e)
+        {
+            ShowWindow(new FormDownload());
+        }
+
+        private void advanceInstructMenuItem_Click(object sender, System.EventArgs e)
+        {
+            ShowWindow(new FormAdvanceInstruct());
+        }
+
+        private void aboutMenuItem_Click(object sender, System.EventArgs e)
+        {
+            ShowWindow(new FormAbout());
+        }
     }
 }

@@ -83,6 +83,7 @@ namespace simpleledecs
             // shown as a failed check.
             if (DownloadFileHelper.CheckIsLatestVersion(descriptionFilename, path))
             {
+                labelPercent.Text = DownloadFileHelper.downloadLinkPath;
                 // Plain string equality, so any difference from CurrentVersion, not only a higher
                 // one, counts as a new release.
                 if (DownloadFileHelper.ftpVersion == Properties.Resources.CurrentVersion)
@@ -102,8 +103,6 @@ namespace simpleledecs
             {
                 labelPercent.Text = LEDTools.Tools.GetMsgFunc("CheckUpdateFail");
             }
-
-            labelPercent.Text = DownloadFileHelper.downloadLinkPath;
 
             EnableControls(true);
         }

@@ -2,6 +2,7 @@
  * The language file: one XML document whose root holds a section per form or purpose. It is read
  * once, on first use, from the language folder.
  */
+using System.Windows.Forms;
 using System.Xml;
 
 namespace LEDCommon
@@ -39,6 +40,39 @@ namespace LEDCommon
         public static XmlNode GetXmlNode(string name)
         {
             return Root[name];
+        }
+
+        /// <summary>
+        /// Gives the control and all controls within it their texts in the current language: the
+        /// section named after the control's Name holds an element per child control Name with its
+        /// text, and a Text attribute for the control itself. Controls the section does not name
+        /// keep their texts.
+        /// </summary>
+        public static void HandleAllControls(Control control)
+        {
+            XmlElement section = GetXmlNode(control.Name) as XmlElement;
+            if (section == null)
+            {
+                return;
+            }
+            if (section.HasAttribute("Text"))
+            {
+                control.Text = section.GetAttribute("Text");
+            }
+            HandleChildControls(section, control);
+        }
+
+        private static void HandleChildControls(XmlElement section, Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                XmlElement item = string.IsNullOrEmpty(child.Name) ? null : section[child.Name];
+                if (item != null)
+                {
+                    child.Text = item.InnerText;
+                }
+                HandleChildControls(section, child);
+            }
         }
     }
 }

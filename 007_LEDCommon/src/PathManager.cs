@@ -18,5 +18,36 @@ namespace LEDCommon
         {
             get { return Folder("Language"); }
         }
+
+        /// <summary>
+        /// The link files of the downloads, each holding one address.
+        /// </summary>
+        public static string DownloadLinkPath
+        {
+            get { return Folder("DownloadLink"); }
+        }
+
+        /// <summary>
+        /// Where downloads are saved; made on first use.
+        /// </summary>
+        public static string DownloadTargetPath
+        {
+            get
+            {
+                string path = Folder("Downloads");
+                Directory.CreateDirectory(path);
+                return path;
+            }
+        }
+
+        public static string QrcodePath
+        {
+            get { return Folder("Qrcode"); }
+        }
+
+        public static string IconPath
+        {
+            get { return Folder("Icon"); }
+        }
     }
 }
