@@ -1,8 +1,7 @@
 /*
- * Loads the program's icon and pictures from the data folder into forms and picture boxes. A
- * missing or unreadable file leaves the form or box as it is.
+ * Puts the program's pictures on its windows: the window icon from the icon folder, and pictures
+ * from files into picture boxes. A missing file leaves the window or box as it is.
  */
-using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -12,37 +11,22 @@ namespace simpleledecs
 {
     public static class PicturesIconsManagerHelper
     {
-        public static string IconFile
-        {
-            get { return PathManager.IconPath + "app.ico"; }
-        }
+        private const string iconFilename = "app.ico";
 
         public static void LoadIconToForm(Form form)
         {
-            if (!File.Exists(IconFile))
-                return;
-            try
+            string path = PathManager.IconPath + iconFilename;
+            if (File.Exists(path))
             {
-                form.Icon = new Icon(IconFile);
-            }
-            catch (ArgumentException)
-            {
+                form.Icon = new Icon(path);
             }
         }
 
-        public static void LoadImageToPictureBox(string path, PictureBox box)
+        public static void LoadImageToPictureBox(string path, PictureBox pictureBox)
         {
-            if (!File.Exists(path))
-                return;
-            try
+            if (File.Exists(path))
             {
-                using (Image img = Image.FromFile(path))
-                {
-                    box.Image = new Bitmap(img);
-                }
-            }
-            catch (OutOfMemoryException)
-            {
+                pictureBox.Image = Image.FromFile(path);
             }
         }
     }

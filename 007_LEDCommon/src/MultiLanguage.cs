@@ -54,28 +54,35 @@ namespace LEDCommon
         }
 
         /// <summary>
-        /// Sets the texts of a form or control and of all controls inside it from the section named
-        /// after it: its own from the section's Text attribute, each other's from the element named
-        /// after the control. Controls the section does not name keep their text.
+        /// Gives the control and all controls within it their texts in the current language: the
+        /// section named after the control's Name holds an element per child control Name with its
+        /// text, and a Text attribute for the control itself. Controls the section does not name
+        /// keep their texts.
         /// </summary>
-        public static void HandleAllControls(Control owner)
+        public static void HandleAllControls(Control control)
         {
-            XmlElement section = GetXmlNode(owner.Name) as XmlElement;
+            XmlElement section = GetXmlNode(control.Name) as XmlElement;
             if (section == null)
+            {
                 return;
+            }
             if (section.HasAttribute("Text"))
-                owner.Text = section.GetAttribute("Text");
-            HandleChildren(section, owner);
+            {
+                control.Text = section.GetAttribute("Text");
+            }
+            HandleChildControls(section, control);
         }
 
-        private static void HandleChildren(XmlElement section, Control parent)
+        private static void HandleChildControls(XmlElement section, Control parent)
         {
-            foreach (Control c in parent.Controls)
+            foreach (Control child in parent.Controls)
             {
-                XmlElement text = string.IsNullOrEmpty(c.Name) ? null : section[c.Name];
-                if (text != null)
-                    c.Text = text.InnerText;
-                HandleChildren(section, c);
+                XmlElement item = string.IsNullOrEmpty(child.Name) ? null : section[child.Name];
+                if (item != null)
+                {
+                    child.Text = item.InnerText;
+                }
+                HandleChildControls(section, child);
             }
         }
     }
