@@ -261,6 +261,7 @@ namespace LEDEffect
                 case BgType.LeftRight:
                     return GetLeftRightGif(args.CellType, args.CellCount, args.Colors, args.DisplaySize);
                 case BgType.Picture:
+                case BgType.ekSubTitleBg:
                     return GetResourcePictures(args.FlashPath, args.DisplaySize);
                 default:
                     return null;

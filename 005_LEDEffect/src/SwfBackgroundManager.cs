@@ -76,10 +76,9 @@ namespace LEDEffect
                             // with D:\Bg\Wave.xml. That file must exist, or ReadAllBytes throws
                             // and the rest of the folder is skipped.
                             string xmlFile = filePath.Substring(0, filePath.Length - 3) + "xml";
-                            // Takes the text between the last backslash and the last dot, which
-                            // gives Wave for the path above. This name is the element looked up
-                            // under Root.
-                            string swfName = filePath.Substring(filePath.LastIndexOf('\\') + 1, filePath.LastIndexOf('.') - filePath.LastIndexOf('\\') - 1);
+                            // Takes the file name without its extension, which gives Wave for the
+                            // path above. This name is the element looked up under Root.
+                            string swfName = Path.GetFileNameWithoutExtension(filePath);
                             EffectData data = new EffectData();
                             data.Data = File.ReadAllBytes(filePath);
                             data.Name = swfName;

@@ -23,5 +23,39 @@ namespace LEDCommon
         {
             get { return Folder("Icon"); }
         }
+
+        /// <summary>
+        /// The background movie library: each .swf with its .xml, and Property.xml.
+        /// </summary>
+        public static string BackgroundSwfPath
+        {
+            get { return Folder("BackgroundSwf"); }
+        }
+
+        /// <summary>
+        /// The text movie library: each .swf with the .xml of its default settings.
+        /// </summary>
+        public static string SwfTextPath
+        {
+            get { return Folder("SwfText"); }
+        }
+
+        public static string BackgroundGifCellPath
+        {
+            get { return Folder("BackgroundGifCell"); }
+        }
+
+        public static string BackgroundPromotionPath
+        {
+            get { return Folder("BackgroundPromotion"); }
+        }
+
+        /// <summary>
+        /// The Flash files a subtitle can play behind its text.
+        /// </summary>
+        public static string FixedFlashPath
+        {
+            get { return Folder("FixedFlash"); }
+        }
     }
 }
