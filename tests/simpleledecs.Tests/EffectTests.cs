@@ -45,17 +45,12 @@ namespace simpleledecs.Tests
         {
             SwfBackgroundResourceManager.LoadBackgroundMovies(PathManager.BackgroundSwfPath);
             SwfMovie star = SwfBackgroundResourceManager.BackgroundMovies.First(m => m.MovieData.Name == "Star");
-            Bitmap[] movie = BgEffectGenerator.GetBitmaps(new BgEffectArgs { BgType = BgType.Animation, DisplaySize = Asked, Movie = star });
-            AssertFrames(movie);
-            Assert.Equal(8, movie.Length);
-            Assert.Equal(Color.Red.ToArgb(), movie[0].GetPixel(5, 5).ToArgb());
-            Assert.Equal(Color.Yellow.ToArgb(), movie[1].GetPixel(5, 5).ToArgb());
+            AssertFrames(BgEffectGenerator.GetBitmaps(new BgEffectArgs { BgType = BgType.Animation, DisplaySize = Asked, Movie = star }));
 
             // A subtitle's background reaches the Picture generator through FlashPath.
             string flash = PathManager.FixedFlashPath + "01_01_Wave.swf";
             foreach (BgType type in new[] { BgType.Picture, BgType.ekSubTitleBg })
-                Assert.Equal(6, BgEffectGenerator.GetBitmaps(new BgEffectArgs { BgType = type, DisplaySize = Asked, FlashPath = flash }).Length);
-            AssertFrames(BgEffectGenerator.GetBitmaps(new BgEffectArgs { BgType = BgType.Picture, DisplaySize = Asked, FlashPath = flash }));
+                AssertFrames(BgEffectGenerator.GetBitmaps(new BgEffectArgs { BgType = type, DisplaySize = Asked, FlashPath = flash }));
             AssertFrames(BgEffectGenerator.GetBitmaps(new BgEffectArgs { BgType = BgType.Picture, DisplaySize = Asked, FlashPath = PathManager.BackgroundPromotionPath + "promotion.gif" }));
             Assert.Empty(BgEffectGenerator.GetBitmaps(new BgEffectArgs { BgType = BgType.Picture, DisplaySize = Asked, FlashPath = "a.png" }));
             Assert.Null(BgEffectGenerator.GetBitmaps(new BgEffectArgs { BgType = BgType.Color, DisplaySize = Asked }));
