@@ -23,5 +23,29 @@ namespace LEDCommon
         {
             get { return Folder("Icon"); }
         }
+
+        /// <summary>
+        /// Border strips for single-colour (red) screens.
+        /// </summary>
+        public static string RBorderDir
+        {
+            get { return Folder(Path.Combine("Border", "R")); }
+        }
+
+        /// <summary>
+        /// Border strips for red-green screens.
+        /// </summary>
+        public static string RGBorderDir
+        {
+            get { return Folder(Path.Combine("Border", "RG")); }
+        }
+
+        /// <summary>
+        /// Border strips for full-colour screens.
+        /// </summary>
+        public static string RGBBorderDir
+        {
+            get { return Folder(Path.Combine("Border", "RGB")); }
+        }
     }
 }

@@ -99,5 +99,78 @@ namespace LEDTools
                 g.Clip = clip;
             }
         }
+
+        /// <summary>
+        /// Fills a font list with the installed family names, sorted, and selects the default font,
+        /// else Arial, else the first.
+        /// </summary>
+        public static void InitFontComboBox(System.Windows.Forms.ComboBox box)
+        {
+            System.Collections.Generic.List<string> names = LEDLib.GdiStruct.GetFonts();
+            names.Sort();
+            box.Items.Clear();
+            foreach (string name in names)
+            {
+                box.Items.Add(name);
+            }
+            box.SelectedItem = GetDefaultFontname();
+            if (box.SelectedIndex < 0)
+            {
+                box.SelectedItem = "Arial";
+            }
+            if (box.SelectedIndex < 0 && box.Items.Count > 0)
+            {
+                box.SelectedIndex = 0;
+            }
+        }
+
+        /// <summary>
+        /// Fills a font size list with the sizes 8 to 100 as text and selects the DftFontSize
+        /// setting, else the first.
+        /// </summary>
+        public static void InitFontSizeComboBox(System.Windows.Forms.ComboBox box)
+        {
+            box.Items.Clear();
+            for (int i = 8; i <= 100; i++)
+            {
+                box.Items.Add(i.ToString());
+            }
+            box.SelectedItem = System.Configuration.ConfigurationManager.AppSettings["DftFontSize"];
+            if (box.SelectedIndex < 0)
+            {
+                box.SelectedIndex = 0;
+            }
+        }
+
+        /// <summary>
+        /// Fills a stay time list with every value a byte holds, as text, in seconds.
+        /// </summary>
+        public static void InitStayCboBox(System.Windows.Forms.ComboBox box)
+        {
+            box.Items.Clear();
+            for (int i = 0; i <= byte.MaxValue; i++)
+            {
+                box.Items.Add(i.ToString());
+            }
+        }
+
+        /// <summary>
+        /// A font's family name without the @ that marks the vertical form of a font.
+        /// </summary>
+        public static string GetOrginFontName(System.Drawing.Font ft)
+        {
+            return ft.FontFamily.Name.TrimStart('@');
+        }
+
+        /// <summary>
+        /// The folder of the user's settings files (created if missing), with a trailing separator.
+        /// </summary>
+        public static string GetConfigFileDir()
+        {
+            string dir = System.IO.Path.Combine(System.Environment.GetFolderPath(
+                System.Environment.SpecialFolder.ApplicationData), "simpleledecs");
+            System.IO.Directory.CreateDirectory(dir);
+            return dir + System.IO.Path.DirectorySeparatorChar;
+        }
     }
 }
