@@ -233,13 +233,13 @@ namespace LEDEntity
         }
 
         /// <summary>
-        /// Does nothing unless uiParam.borderEnabled is set. It clones uiParam.bmp without taking
-        /// the lock used elsewhere.
+        /// Does nothing unless the border is enabled. It hands the previewer a clone of Bmp with
+        /// the current Effect and Speed.
         /// </summary>
         public void RetrieveBorderUIParam()
         {
-            if (uiParam.borderEnabled == true)
-                borderParticipant.SetBorder(uiParam.bmp.Clone() as Bitmap, (BorderEffect)uiParam.playTypeIndex, uiParam.playSpeedIndex);
+            if (Enabled)
+                borderParticipant.SetBorder(CreatePreviewBorderBmp(Bmp), (BorderEffect)Effect, Speed);
         }
 
         public void SetEnabled(bool enabled)

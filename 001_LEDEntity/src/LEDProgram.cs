@@ -16,12 +16,7 @@ using LEDTools;
 using LEDPreview;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using LEDFont;
-using LEDPicText;
 using LEDLib;
-using LEDGif;
-using LEDMarquee;
-using LEDTimer;
 using LEDPlayData;
 using System.Configuration;
 

@@ -113,7 +113,7 @@ namespace LEDEntity {
         #endregion
 
         /// <summary>
-        /// Effect and speed live only in playData, while the image and geometry setters below also
+        /// Effect, speed, period and step live only in playData, while the image and geometry setters below also
         /// update the base class.
         /// </summary>
         public override int Effect
@@ -137,6 +137,30 @@ namespace LEDEntity {
             set
             {
                 playData.Speed = value;
+            }
+        }
+
+        public override int Period
+        {
+            get
+            {
+                return playData.Period;
+            }
+            set
+            {
+                playData.Period = value;
+            }
+        }
+
+        public override int Step
+        {
+            get
+            {
+                return playData.Step;
+            }
+            set
+            {
+                playData.Step = value;
             }
         }
 

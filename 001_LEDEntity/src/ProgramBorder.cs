@@ -84,8 +84,7 @@ namespace LEDEntity
         {
             param.flag = 1;
             param.width = 8;
-            // The height comes from Bmp, which is playData's top image, while the four images
-            // below come from uiParam.bmp.
+            // The height and the four images below come from Bmp, which is playData's top image.
             param.height = Bmp.Height;
             param.count = 4;
             param.effect = uiParam.playTypeIndex;//type
@@ -94,18 +93,18 @@ namespace LEDEntity
             param.speed = uiParam.playSpeedIndex + 1;
             param.step = 1;   
             // Four images to match count: the original, then copies rotated by 180, 270 and 90
-            // degrees. The copies are clones, so uiParam.bmp itself is never rotated.
+            // degrees. The copies are clones, so Bmp itself is never rotated.
             param.bmps = new Bitmap[4];
-            param.bmps[0] = uiParam.bmp;
-            Bitmap bmp = uiParam.bmp.Clone() as Bitmap;
+            param.bmps[0] = Bmp;
+            Bitmap bmp = Bmp.Clone() as Bitmap;
             bmp.RotateFlip(RotateFlipType.Rotate180FlipNone);
             param.bmps[1] = bmp;
 
-            bmp = uiParam.bmp.Clone() as Bitmap;
+            bmp = Bmp.Clone() as Bitmap;
             bmp.RotateFlip(RotateFlipType.Rotate270FlipNone);
             param.bmps[2] = bmp;
 
-            bmp = uiParam.bmp.Clone() as Bitmap;
+            bmp = Bmp.Clone() as Bitmap;
             bmp.RotateFlip(RotateFlipType.Rotate90FlipNone);
             param.bmps[3] = bmp;
         }

@@ -18,6 +18,22 @@ namespace simpleledecs
             this.treeView = new System.Windows.Forms.TreeView();
             this.screenPanel = new System.Windows.Forms.Panel();
             this.menuStrip = new System.Windows.Forms.MenuStrip();
+            this.propertyGrid = new System.Windows.Forms.PropertyGrid();
+            this.fileMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.openMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.exitMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.editMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addScreenMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addProgramMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.copyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.pasteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.viewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.zoomInMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.zoomOutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.previewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.updateMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.downloadMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -31,6 +47,15 @@ namespace simpleledecs
             this.treeView.HideSelection = false;
             this.treeView.Name = "treeView";
             this.treeView.Width = 200;
+            this.treeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.treeView_AfterSelect);
+            this.treeView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.treeView_KeyDown);
+            // 
+            // propertyGrid
+            // 
+            this.propertyGrid.Dock = System.Windows.Forms.DockStyle.Right;
+            this.propertyGrid.Name = "propertyGrid";
+            this.propertyGrid.Width = 300;
+            this.propertyGrid.PropertyValueChanged += new System.Windows.Forms.PropertyValueChangedEventHandler(this.propertyGrid_PropertyValueChanged);
             // 
             // screenPanel
             // 
@@ -42,8 +67,120 @@ namespace simpleledecs
             // menuStrip
             // 
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileMenuItem,
+            this.editMenuItem,
+            this.addMenuItem,
+            this.viewMenuItem,
             this.helpMenuItem});
             this.menuStrip.Name = "menuStrip";
+            // 
+            // fileMenuItem
+            // 
+            this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.openMenuItem,
+            this.saveMenuItem,
+            this.exitMenuItem});
+            this.fileMenuItem.Name = "fileMenuItem";
+            this.fileMenuItem.Text = "File";
+            // 
+            // openMenuItem
+            // 
+            this.openMenuItem.Name = "openMenuItem";
+            this.openMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.O)));
+            this.openMenuItem.Text = "Open...";
+            this.openMenuItem.Click += new System.EventHandler(this.openMenuItem_Click);
+            // 
+            // saveMenuItem
+            // 
+            this.saveMenuItem.Name = "saveMenuItem";
+            this.saveMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S)));
+            this.saveMenuItem.Text = "Save...";
+            this.saveMenuItem.Click += new System.EventHandler(this.saveMenuItem_Click);
+            // 
+            // exitMenuItem
+            // 
+            this.exitMenuItem.Name = "exitMenuItem";
+            this.exitMenuItem.Text = "Exit";
+            this.exitMenuItem.Click += new System.EventHandler(this.exitMenuItem_Click);
+            // 
+            // editMenuItem
+            // 
+            this.editMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.addScreenMenuItem,
+            this.addProgramMenuItem,
+            this.deleteMenuItem,
+            this.copyMenuItem,
+            this.pasteMenuItem});
+            this.editMenuItem.Name = "editMenuItem";
+            this.editMenuItem.Text = "Edit";
+            // 
+            // addScreenMenuItem
+            // 
+            this.addScreenMenuItem.Name = "addScreenMenuItem";
+            this.addScreenMenuItem.Text = "Add screen";
+            this.addScreenMenuItem.Click += new System.EventHandler(this.addScreenMenuItem_Click);
+            // 
+            // addProgramMenuItem
+            // 
+            this.addProgramMenuItem.Name = "addProgramMenuItem";
+            this.addProgramMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
+            this.addProgramMenuItem.Text = "Add show";
+            this.addProgramMenuItem.Click += new System.EventHandler(this.addProgramMenuItem_Click);
+            // 
+            // deleteMenuItem
+            // 
+            this.deleteMenuItem.Name = "deleteMenuItem";
+            this.deleteMenuItem.Text = "Delete";
+            this.deleteMenuItem.Click += new System.EventHandler(this.deleteMenuItem_Click);
+            // 
+            // copyMenuItem
+            // 
+            this.copyMenuItem.Name = "copyMenuItem";
+            this.copyMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
+            this.copyMenuItem.Text = "Copy";
+            this.copyMenuItem.Click += new System.EventHandler(this.copyMenuItem_Click);
+            // 
+            // pasteMenuItem
+            // 
+            this.pasteMenuItem.Name = "pasteMenuItem";
+            this.pasteMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
+            this.pasteMenuItem.Text = "Paste";
+            this.pasteMenuItem.Click += new System.EventHandler(this.pasteMenuItem_Click);
+            // 
+            // addMenuItem
+            // 
+            this.addMenuItem.Name = "addMenuItem";
+            this.addMenuItem.Text = "Add";
+            // 
+            // viewMenuItem
+            // 
+            this.viewMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.zoomInMenuItem,
+            this.zoomOutMenuItem,
+            this.previewMenuItem});
+            this.viewMenuItem.Name = "viewMenuItem";
+            this.viewMenuItem.Text = "View";
+            // 
+            // zoomInMenuItem
+            // 
+            this.zoomInMenuItem.Name = "zoomInMenuItem";
+            this.zoomInMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Oemplus)));
+            this.zoomInMenuItem.Text = "Zoom in";
+            this.zoomInMenuItem.Click += new System.EventHandler(this.zoomInMenuItem_Click);
+            // 
+            // zoomOutMenuItem
+            // 
+            this.zoomOutMenuItem.Name = "zoomOutMenuItem";
+            this.zoomOutMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.OemMinus)));
+            this.zoomOutMenuItem.Text = "Zoom out";
+            this.zoomOutMenuItem.Click += new System.EventHandler(this.zoomOutMenuItem_Click);
+            // 
+            // previewMenuItem
+            // 
+            this.previewMenuItem.Name = "previewMenuItem";
+            this.previewMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F5;
+            this.previewMenuItem.Text = "Preview";
+            this.previewMenuItem.Click += new System.EventHandler(this.previewMenuItem_Click);
             // 
             // helpMenuItem
             // 
@@ -83,6 +220,7 @@ namespace simpleledecs
             // 
             this.ClientSize = new System.Drawing.Size(1000, 650);
             this.Controls.Add(this.screenPanel);
+            this.Controls.Add(this.propertyGrid);
             this.Controls.Add(this.treeView);
             this.Controls.Add(this.menuStrip);
             this.MainMenuStrip = this.menuStrip;
@@ -95,6 +233,22 @@ namespace simpleledecs
         private System.Windows.Forms.TreeView treeView;
         private System.Windows.Forms.Panel screenPanel;
         private System.Windows.Forms.MenuStrip menuStrip;
+        private System.Windows.Forms.PropertyGrid propertyGrid;
+        private System.Windows.Forms.ToolStripMenuItem fileMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem openMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem exitMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem editMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addScreenMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addProgramMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem copyMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem pasteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem viewMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem zoomInMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem zoomOutMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem previewMenuItem;
         private System.Windows.Forms.ToolStripMenuItem helpMenuItem;
         private System.Windows.Forms.ToolStripMenuItem updateMenuItem;
         private System.Windows.Forms.ToolStripMenuItem downloadMenuItem;

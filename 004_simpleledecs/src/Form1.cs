@@ -1,19 +1,50 @@
 /*
- * The main window: the tree of screens, shows and areas beside the screen panel. It also answers
- * the program's message lookups from the language file.
+ * The main window: the tree of screens, shows and areas beside the screen panel, which shows the
+ * selected show's picture box with its areas, and the property panel for the selected item. Its
+ * menus add, delete, copy and paste screens, shows and areas, zoom, preview, save and open the
+ * whole tree, and open the other windows. It also answers the program's message lookups from the
+ * language file.
  */
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Xml;
 using LEDCommon;
+using LEDEntity;
+using LEDTools;
 
 namespace simpleledecs
 {
     public partial class Form1 : Form
     {
+        /// <summary>
+        /// The zoom steps the editor offers.
+        /// </summary>
+        private const int MinZoom = 1;
+        private const int MaxZoom = 16;
+
+        private SubItemCounting screenCounting = new SubItemCounting(100);
+        /// <summary>
+        /// The show or area last copied.
+        /// </summary>
+        private object copied;
+
         public Form1()
         {
             InitializeComponent();
+            // The shows redraw through Invoke, which needs the window's handle.
+            CreateHandle();
+            PartitionBackgroundWorker.Run();
             AddScreen();
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            PartitionBackgroundWorker.Stop();
+            base.OnFormClosed(e);
         }
 
         /// <summary>
@@ -27,11 +58,506 @@ namespace simpleledecs
             return item == null ? key : item.InnerText;
         }
 
+        #region The selected item
+
+        private TreeNode ScreenNodeOf(TreeNode node)
+        {
+            while (node != null && node.Parent != null)
+                node = node.Parent;
+            return node;
+        }
+
+        private LEDScreen SelectedScreen
+        {
+            get
+            {
+                TreeNode node = ScreenNodeOf(treeView.SelectedNode);
+                return node == null ? null : node.Tag as LEDScreen;
+            }
+        }
+
+        /// <summary>
+        /// The selected show, the show of the selected area, or the first show of the selected
+        /// screen.
+        /// </summary>
+        private LEDProgram SelectedProgram
+        {
+            get
+            {
+                TreeNode node = treeView.SelectedNode;
+                if (node == null)
+                    return null;
+                if (node.Tag is Partition)
+                    node = node.Parent;
+                else if (node.Tag is LEDScreen)
+                    node = node.Nodes.Count > 0 ? node.Nodes[0] : null;
+                return node == null ? null : node.Tag as LEDProgram;
+            }
+        }
+
+        private Partition SelectedPartition
+        {
+            get { return treeView.SelectedNode == null ? null : treeView.SelectedNode.Tag as Partition; }
+        }
+
+        private IEnumerable<LEDScreen> Screens
+        {
+            get
+            {
+                foreach (TreeNode node in treeView.Nodes)
+                    yield return (LEDScreen)node.Tag;
+            }
+        }
+
+        /// <summary>
+        /// Shows only the selected show's picture box, marks the selected area, and puts the
+        /// selected item's settings on the property panel.
+        /// </summary>
+        private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
+        {
+            LEDProgram current = SelectedProgram;
+            Partition area = SelectedPartition;
+            foreach (LEDScreen screen in Screens)
+            {
+                foreach (LEDProgram program in screen.Programs)
+                {
+                    program.Selected = program == current;
+                    program.DisplayCtrl.Visible = program == current;
+                    foreach (TreeNode child in program.Node.Nodes)
+                    {
+                        Partition partition = child.Tag as Partition;
+                        if (partition != null && partition.Selected != (partition == area))
+                        {
+                            partition.Selected = partition == area;
+                            partition.Redraw();
+                        }
+                    }
+                }
+            }
+            if (area != null)
+                propertyGrid.SelectedObject = area;
+            else if (treeView.SelectedNode != null && treeView.SelectedNode.Tag is LEDProgram)
+                propertyGrid.SelectedObject = new ProgramSettings(current, BorderStrips);
+            else
+                propertyGrid.SelectedObject = SelectedScreen;
+        }
+
+        #endregion
+
+        #region Screens and shows
+
         private void AddScreen()
         {
-            TreeNode node = new TreeNode(GetXmlString("Screen") + "-" + (treeView.Nodes.Count + 1));
+            LEDScreen screen = new LEDScreen();
+            screen.Number = screenCounting.GetNextItemNum();
+            screenCounting.MakeNumUsed(screen.Number);
+            screen.Name = Partition.GenerateName(GetXmlString("Screen"), screen.Number);
+            TreeNode node = new TreeNode(screen.Name);
+            node.Tag = screen;
+            screen.Node = node;
             treeView.Nodes.Add(node);
+            AddProgram(node);
+        }
+
+        private void AddProgram(TreeNode screenNode)
+        {
+            LEDScreen screen = (LEDScreen)screenNode.Tag;
+            TreeNode node = new TreeNode();
+            node.ImageIndex = 1;
+            node.SelectedImageIndex = 1;
+            screenNode.Nodes.Add(node);
+            LEDProgram program = new LEDProgram(node, screenPanel, screen.ScreenBasicConfig.ScreenWidth, screen.ScreenBasicConfig.ScreenHeight);
+            node.Tag = program;
+            program.Number = screen.GetNextItemNum();
+            screen.MakeNumUsed(program.Number);
+            JoinProgram(program, screen);
+            screen.MultiProgramDefaultPlayTypeCheck();
             treeView.SelectedNode = node;
+        }
+
+        /// <summary>
+        /// Joins a new, pasted or loaded show, already under its screen's node, to the window.
+        /// </summary>
+        private void JoinProgram(LEDProgram program, LEDScreen screen)
+        {
+            program.recoverNum = screen.RecoverItemNum;
+            program.OnDelKey = DeleteKeyDown;
+            program.ChangeName(Tools.GetMsgFunc);
+            program.Zoom();
+            program.ChangeSize(program.Size);
+            foreach (TreeNode child in program.Node.Nodes)
+                JoinPartition(program, (Partition)child.Tag);
+        }
+
+        /// <summary>
+        /// Joins an area, already under its show's node and registered with it, to the window.
+        /// </summary>
+        private void JoinPartition(LEDProgram program, Partition partition)
+        {
+            partition.DragLimit = program.DragLimitInfo;
+            partition.recoverNumProc = program.DeletePartition;
+            ((DraggablePictureBox)partition.DisplayCtrl).OnDelKey = DeleteKeyDown;
+            partition.ChangeName(Tools.GetMsgFunc);
+            partition.Zoom();
+        }
+
+        /// <summary>
+        /// Adds an area made by the Add menu to the selected show, at the top-left inside its
+        /// border, when the show can take it.
+        /// </summary>
+        private void AddPartition(LEDCommon.Func<LEDProgram, Partition> create)
+        {
+            LEDProgram program = SelectedProgram;
+            if (program == null)
+                return;
+            Partition partition = create(program);
+            if (!partition.CanAddToProgram(program))
+            {
+                partition.Dispose();
+                return;
+            }
+            TreeNode node = new TreeNode();
+            node.Tag = partition;
+            node.ImageIndex = partition.TreeImgIndex;
+            node.SelectedImageIndex = partition.TreeImgIndex;
+            program.Node.Nodes.Add(node);
+            partition.Node = node;
+            program.AddPartition(partition);
+            Size inner = program.SizeWidthoutBorder;
+            partition.X = program.BorderHeight;
+            partition.Y = program.BorderHeight;
+            partition.Width = Math.Min(partition.DefaultSize.Width, inner.Width);
+            partition.Height = Math.Min(partition.DefaultSize.Height, inner.Height);
+            JoinPartition(program, partition);
+            treeView.SelectedNode = node;
+        }
+
+        private void DeleteSelected()
+        {
+            TreeNode node = treeView.SelectedNode;
+            if (node == null)
+                return;
+            Partition partition = node.Tag as Partition;
+            LEDProgram program = node.Tag as LEDProgram;
+            LEDScreen screen = node.Tag as LEDScreen;
+            if (partition != null)
+            {
+                ((LEDProgram)node.Parent.Tag).DeletePartition(partition);
+                partition.Dispose();
+            }
+            else if (program != null)
+            {
+                program.Dispose();
+            }
+            else if (screen != null)
+            {
+                foreach (LEDProgram p in new List<LEDProgram>(screen.Programs))
+                    p.Dispose();
+                screenCounting.RecoverItemNum(screen.Number);
+                node.Remove();
+            }
+            treeView_AfterSelect(treeView, null);
+        }
+
+        private void DeleteKeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Delete)
+                DeleteSelected();
+        }
+
+        private void CopySelected()
+        {
+            TreeNode node = treeView.SelectedNode;
+            if (node != null && (node.Tag is LEDProgram || node.Tag is Partition))
+                copied = node.Tag;
+        }
+
+        /// <summary>
+        /// A copied show goes to the selected screen, a copied area to the selected show.
+        /// </summary>
+        private void Paste()
+        {
+            LEDProgram source = copied as LEDProgram;
+            if (source != null && source.Node != null && SelectedScreen != null)
+            {
+                LEDScreen screen = SelectedScreen;
+                LEDProgram program = (LEDProgram)source.Clone();
+                screen.Node.Nodes.Add(program.Node);
+                program.Number = screen.GetNextItemNum();
+                screen.MakeNumUsed(program.Number);
+                JoinProgram(program, screen);
+                screen.MultiProgramDefaultPlayTypeCheck();
+                treeView.SelectedNode = program.Node;
+            }
+            Partition area = copied as Partition;
+            if (area != null && area.Node != null && SelectedProgram != null)
+                AddPartition(program => (Partition)((ICloneable)area).Clone());
+        }
+
+        #endregion
+
+        #region Zoom, preview
+
+        private void Zoom(int step)
+        {
+            LEDScreen screen = SelectedScreen;
+            if (screen == null)
+                return;
+            screen.ZoomNum = Math.Max(MinZoom, Math.Min(MaxZoom, screen.ZoomNum + step));
+            screen.Zoom();
+        }
+
+        private void Preview()
+        {
+            LEDProgram program = SelectedProgram;
+            if (program == null)
+                return;
+            if (program.CanPreview)
+                program.StartPreview();
+            else
+                program.StopPreview();
+        }
+
+        #endregion
+
+        #region The property panel
+
+        /// <summary>
+        /// The border strips offered for a colour, from its border folder in file name order.
+        /// </summary>
+        private static Bitmap[] BorderStrips(ScreenColorType color)
+        {
+            string dir = color == ScreenColorType.R ? PathManager.RBorderDir
+                : color == ScreenColorType.RG ? PathManager.RGBorderDir : PathManager.RGBBorderDir;
+            List<Bitmap> strips = new List<Bitmap>();
+            if (Directory.Exists(dir))
+            {
+                string[] files = Directory.GetFiles(dir);
+                Array.Sort(files, StringComparer.Ordinal);
+                foreach (string file in files)
+                {
+                    using (Bitmap strip = new Bitmap(file))
+                        strips.Add(new Bitmap(strip));
+                }
+            }
+            return strips.ToArray();
+        }
+
+        /// <summary>
+        /// A screen's new size or colour reaches every show; its name, the tree.
+        /// </summary>
+        private void propertyGrid_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
+        {
+            LEDScreen screen = propertyGrid.SelectedObject as LEDScreen;
+            if (screen != null)
+            {
+                screen.Node.Text = screen.Name;
+                foreach (LEDProgram program in screen.Programs)
+                {
+                    program.ChangeColor(screen.ScreenBasicConfig.ScreenColor);
+                    program.ChangeSize(program.Size);
+                }
+            }
+            Partition partition = propertyGrid.SelectedObject as Partition;
+            if (partition != null)
+                partition.Redraw();
+            propertyGrid.Refresh();
+        }
+
+        #endregion
+
+        #region Save and open
+
+        /// <summary>
+        /// Writes the screens with their shows and areas, then the files the areas keep (their
+        /// texts and pictures) in the same order.
+        /// </summary>
+        public void SaveProject(string path)
+        {
+            List<object[]> screens = new List<object[]>();
+            List<Partition> areas = new List<Partition>();
+            foreach (LEDScreen screen in Screens)
+            {
+                List<object[]> programs = new List<object[]>();
+                foreach (LEDProgram program in screen.Programs)
+                {
+                    List<Partition> partitions = new List<Partition>();
+                    foreach (TreeNode child in program.Node.Nodes)
+                        partitions.Add((Partition)child.Tag);
+                    programs.Add(new object[] { program, partitions.ToArray() });
+                    areas.AddRange(partitions);
+                }
+                screens.Add(new object[] { screen, programs.ToArray() });
+            }
+            using (FileStream stream = new FileStream(path, FileMode.Create))
+            {
+                new BinaryFormatter().Serialize(stream, screens.ToArray());
+                foreach (Partition area in areas)
+                {
+                    IPackFile packed = area as IPackFile;
+                    if (packed != null)
+                        packed.PackFile(stream);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Replaces the tree by the one saved in the file and rebuilds what was not saved.
+        /// </summary>
+        public void OpenProject(string path)
+        {
+            object[] project;
+            using (FileStream stream = new FileStream(path, FileMode.Open))
+            {
+                project = (object[])new BinaryFormatter().Deserialize(stream);
+                foreach (LEDScreen screen in new List<LEDScreen>(Screens))
+                    foreach (LEDProgram program in new List<LEDProgram>(screen.Programs))
+                        program.Dispose();
+                treeView.Nodes.Clear();
+                screenCounting = new SubItemCounting(100);
+                List<Partition> areas = new List<Partition>();
+                foreach (object[] screenRecord in project)
+                    areas.AddRange(RestoreScreen(screenRecord));
+                foreach (Partition area in areas)
+                {
+                    IPackFile packed = area as IPackFile;
+                    if (packed != null)
+                        packed.UnPackFile(stream);
+                }
+            }
+            if (treeView.Nodes.Count > 0)
+                treeView.SelectedNode = treeView.Nodes[0];
+        }
+
+        private List<Partition> RestoreScreen(object[] record)
+        {
+            LEDScreen screen = (LEDScreen)record[0];
+            TreeNode screenNode = new TreeNode(screen.Name);
+            screenNode.Tag = screen;
+            screen.Node = screenNode;
+            screenCounting.MakeNumUsed(screen.Number);
+            treeView.Nodes.Add(screenNode);
+            List<Partition> areas = new List<Partition>();
+            foreach (object[] programRecord in (object[])record[1])
+            {
+                LEDProgram program = (LEDProgram)programRecord[0];
+                TreeNode node = new TreeNode();
+                node.ImageIndex = 1;
+                node.SelectedImageIndex = 1;
+                node.Tag = program;
+                screenNode.Nodes.Add(node);
+                program.AfterDeserialize(node, screenPanel, screen.ScreenBasicConfig.ScreenWidth, screen.ScreenBasicConfig.ScreenHeight);
+                foreach (Partition partition in (Partition[])programRecord[1])
+                {
+                    TreeNode areaNode = new TreeNode();
+                    areaNode.ImageIndex = partition.TreeImgIndex;
+                    areaNode.SelectedImageIndex = partition.TreeImgIndex;
+                    node.Nodes.Add(areaNode);
+                    ((IPartitionAfterDeserialize)partition).AfterDeserialize(areaNode, program.DragLimitInfo, PosAndSizeProcs, null, DeleteKeyDown);
+                    areaNode.Tag = partition;
+                    program.BuildRelation(partition);
+                    areas.Add(partition);
+                }
+                JoinProgram(program, screen);
+            }
+            return areas;
+        }
+
+        /// <summary>
+        /// What an area hands its position and size to, by kind: the area pages' text boxes where
+        /// they exist; nothing otherwise.
+        /// </summary>
+        private UpdatePartitionPosAndSizeToTextBoxDelegate[] PosAndSizeProcs
+        {
+            get
+            {
+                UpdatePartitionPosAndSizeToTextBoxDelegate none = (x, y, width, height) => { };
+                return new UpdatePartitionPosAndSizeToTextBoxDelegate[] { none, none, none, none, none, none, none, none, none, none, none, none, none };
+            }
+        }
+
+        #endregion
+
+        #region Menus
+
+        private void addScreenMenuItem_Click(object sender, EventArgs e)
+        {
+            AddScreen();
+        }
+
+        private void addProgramMenuItem_Click(object sender, EventArgs e)
+        {
+            TreeNode screenNode = ScreenNodeOf(treeView.SelectedNode);
+            if (screenNode != null)
+                AddProgram(screenNode);
+        }
+
+        private void deleteMenuItem_Click(object sender, EventArgs e)
+        {
+            DeleteSelected();
+        }
+
+        private void treeView_KeyDown(object sender, KeyEventArgs e)
+        {
+            DeleteKeyDown(sender, e);
+        }
+
+        private void copyMenuItem_Click(object sender, EventArgs e)
+        {
+            CopySelected();
+        }
+
+        private void pasteMenuItem_Click(object sender, EventArgs e)
+        {
+            Paste();
+        }
+
+        private void zoomInMenuItem_Click(object sender, EventArgs e)
+        {
+            Zoom(1);
+        }
+
+        private void zoomOutMenuItem_Click(object sender, EventArgs e)
+        {
+            Zoom(-1);
+        }
+
+        private void previewMenuItem_Click(object sender, EventArgs e)
+        {
+            Preview();
+        }
+
+        private void saveMenuItem_Click(object sender, EventArgs e)
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = GetXmlString("ProjectFileFilter");
+                if (LEDCfg.LastSavePath != null)
+                    dialog.InitialDirectory = LEDCfg.LastSavePath;
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                SaveProject(dialog.FileName);
+                LEDCfg.SaveLastSavePath(Path.GetDirectoryName(dialog.FileName));
+            }
+        }
+
+        private void openMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = GetXmlString("ProjectFileFilter");
+                if (LEDCfg.LastSavePath != null)
+                    dialog.InitialDirectory = LEDCfg.LastSavePath;
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                OpenProject(dialog.FileName);
+                LEDCfg.SaveLastSavePath(Path.GetDirectoryName(dialog.FileName));
+            }
+        }
+
+        private void exitMenuItem_Click(object sender, EventArgs e)
+        {
+            Close();
         }
 
         /// <summary>
@@ -64,5 +590,7 @@ namespace simpleledecs
         {
             ShowWindow(new FormAbout());
         }
+
+        #endregion
     }
 }

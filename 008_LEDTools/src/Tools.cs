@@ -172,5 +172,48 @@ namespace LEDTools
             System.IO.Directory.CreateDirectory(dir);
             return dir + System.IO.Path.DirectorySeparatorChar;
         }
+
+        /// <summary>
+        /// The width in pixels of one LED cell at a zoom step: the step itself, and 1 for the steps
+        /// below 1, so that a cell is never empty.
+        /// </summary>
+        public static int ZoomNumToCellWidth(int zoomNum)
+        {
+            return System.Math.Max(1, zoomNum);
+        }
+
+        /// <summary>
+        /// Pixels on the editor back to LED cells at a zoom step.
+        /// </summary>
+        public static int GetActualSize(int pixels, int zoomNum)
+        {
+            return pixels / ZoomNumToCellWidth(zoomNum);
+        }
+
+        /// <summary>
+        /// The caption of the program's message boxes.
+        /// </summary>
+        public static string GetRemindString()
+        {
+            return GetMsgFunc("Remind");
+        }
+
+        /// <summary>
+        /// A file name no other call gives: the time and a fresh unique number.
+        /// </summary>
+        public static string GenerateNewFileName()
+        {
+            return System.DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + System.Guid.NewGuid().ToString("N");
+        }
+
+        /// <summary>
+        /// A path in the program's temporary folder, made on first use.
+        /// </summary>
+        public static string GetTempFileFullPath(string fileName)
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "simpleledecs");
+            System.IO.Directory.CreateDirectory(dir);
+            return System.IO.Path.Combine(dir, fileName);
+        }
     }
 }
