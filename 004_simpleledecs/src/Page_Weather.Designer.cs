@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Configuration;
 using LEDCommon;
-using LEDCommunications;
+using LEDCommunication;
 using LEDEntity;
 using LEDLib;
 using LEDPlayData;

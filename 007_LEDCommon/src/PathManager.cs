@@ -23,5 +23,10 @@ namespace LEDCommon
         {
             get { return Folder("Icon"); }
         }
+
+        public static string WeatherPath
+        {
+            get { return Folder("Weather"); }
+        }
     }
 }

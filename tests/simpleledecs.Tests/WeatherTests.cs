@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using LEDCommon;
+using LEDEntity;
+using LEDEntity.cn.com.webxml.www;
+using WeatherService;
+using Xunit;
+
+namespace simpleledecs.Tests
+{
+    public class WeatherTests
+    {
+        /// <summary>
+        /// The weather service stand-in, started at the address the program's setting names. Mono
+        /// reads application settings from the entry program's config, which under the test runner
+        /// is not App.config, so WeatherHelper's client is given the setting's address here.
+        /// </summary>
+        private static WeatherServer StartService()
+        {
+            XmlDocument config = new XmlDocument();
+            config.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            string url = config.SelectSingleNode("//setting[@name='LEDEntity_cn_com_webxml_www_WeatherWebService']/value").InnerText;
+            WeatherWebService client = (WeatherWebService)typeof(WeatherHelper).GetField("webxmlWeather", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            client.Url = url;
+            WeatherServer server = new WeatherServer(new Uri(url).GetLeftPart(UriPartial.Authority) + "/");
+            server.Start();
+            return server;
+        }
+
+        [Fact]
+        public void WeatherHelperGetsProvincesCitiesAndForecast()
+        {
+            WeatherServer server = StartService();
+            try
+            {
+                Assert.Contains("Guangdong", WeatherHelper.WebXmlGetSupportProvice());
+                Assert.Equal(new[] { "Guangzhou", "Jiangmen" }, WeatherHelper.WebXmlGetSupportCity("Guangdong"));
+                string[] forecast = WeatherHelper.WebXmlGetWeather("Jiangmen");
+                Assert.Equal(23, forecast.Length);
+                // [1] city, [6] today's weather, as Page_Weather reads them.
+                Assert.Equal("Jiangmen", forecast[1]);
+                Assert.EndsWith("Rain", forecast[6]);
+                // An unknown city gets the short answer, which Page_Weather (Length > 20) ignores.
+                Assert.True(WeatherHelper.WebXmlGetWeather("Atlantis").Length <= 20);
+            }
+            finally
+            {
+                server.Stop();
+            }
+            // With no service every lookup fails to null.
+            Assert.Null(WeatherHelper.WebXmlGetSupportProvice());
+            Assert.Null(WeatherHelper.WebXmlGetSupportCity("Guangdong"));
+            Assert.Null(WeatherHelper.WebXmlGetWeather("Jiangmen"));
+        }
+
+        [Fact]
+        public void WeatherXmlIsBuiltFromTheServiceAndServesOffline()
+        {
+            string file = Path.Combine(PathManager.WeatherPath, WeatherFormatHelper.weathername);
+            string shipped = File.Exists(file) ? File.ReadAllText(file) : null;
+            File.Delete(file);
+            try
+            {
+                WeatherServer server = StartService();
+                try
+                {
+                    WeatherFormatHelper.Load();
+                }
+                finally
+                {
+                    server.Stop();
+                }
+                XmlDocument made = new XmlDocument();
+                made.Load(file);
+                Assert.Equal(3, made.SelectNodes("/Root/Provinces/Province").Count);
+
+                // Offline, the province box and the city lists come from the file.
+                WeatherFormatHelper.Load();
+                ComboBox box = new ComboBox();
+                WeatherFormatHelper.InitProvinceComboBox(box);
+                Assert.Equal(new[] { "Beijing", "Guangdong", "Shanghai" }, box.Items.Cast<string>());
+                Assert.Equal(0, box.SelectedIndex);
+                Assert.Equal(new[] { "Guangzhou", "Jiangmen" }, WeatherFormatHelper.GetCitysFromProvince("Guangdong"));
+            }
+            finally
+            {
+                if (shipped != null)
+                {
+                    File.WriteAllText(file, shipped);
+                }
+            }
+        }
+
+        [Fact]
+        public void EffectListComesFromTheLanguageFileWithItsExitOptions()
+        {
+            EffectEventHelper.LoadEffects();
+            ComboBox effects = new ComboBox();
+            ComboBox exits = new ComboBox();
+            EffectEventHelper.ReloadAndSetEffectAndClearTypeCboIndex(effects, new[] { 1, 2, 251 }, 251, exits, 3);
+            Assert.Equal(new[] { "Move right", "Fall down", "Address display" }, effects.Items.Cast<string>());
+            Assert.Equal(5, exits.Items.Count);
+            Assert.Equal(3, exits.SelectedIndex);
+            // Choosing "Move right" gives the two clear options with "keep" (index 1) chosen.
+            effects.Text = "Move right";
+            EffectEventHelper.EffectCboIndexChanged(effects, exits);
+            Assert.Equal(2, exits.Items.Count);
+            Assert.Equal(1, exits.SelectedIndex);
+            Assert.Equal(1, EffectEventHelper.GetEffectCboCodeByText("Move right"));
+        }
+    }
+}
