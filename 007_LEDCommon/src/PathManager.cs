@@ -107,5 +107,13 @@ namespace LEDCommon
         {
             get { return Folder(Path.Combine("Border", "RGB")); }
         }
+
+        /// <summary>
+        /// The weather cache, weather.xml.
+        /// </summary>
+        public static string WeatherPath
+        {
+            get { return Folder("Weather"); }
+        }
     }
 }
