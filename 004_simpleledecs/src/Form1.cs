@@ -28,6 +28,13 @@ namespace simpleledecs
 
         private SubItemCounting screenCounting = new SubItemCounting(100);
         /// <summary>
+        /// The area pages by the page index of the areas they edit, each made on first use, and
+        /// what each kind of area (by its slot in PosAndSizeProcs) hands its position and size to.
+        /// </summary>
+        private readonly Dictionary<int, LEDCommon.Func<Control>> pageMakers = new Dictionary<int, LEDCommon.Func<Control>>();
+        private readonly Dictionary<int, Control> pages = new Dictionary<int, Control>();
+        private readonly UpdatePartitionPosAndSizeToTextBoxDelegate[] posAndSizeProcs = new UpdatePartitionPosAndSizeToTextBoxDelegate[13];
+        /// <summary>
         /// The show or area last copied.
         /// </summary>
         private object copied;
@@ -134,7 +141,13 @@ namespace simpleledecs
                     }
                 }
             }
-            if (area != null)
+            Control page = area == null ? null : Page(((IGetPropertyPageIndex)area).GetPropertyPageIndex());
+            foreach (Control shown in pages.Values)
+                shown.Visible = shown == page;
+            propertyGrid.Visible = page == null;
+            if (page != null)
+                ((IReceiveObj)page).ReceiveObj(area);
+            else if (area != null)
                 propertyGrid.SelectedObject = area;
             else if (treeView.SelectedNode != null && treeView.SelectedNode.Tag is LEDProgram)
                 propertyGrid.SelectedObject = new ProgramSettings(current, BorderStrips);
@@ -464,16 +477,50 @@ namespace simpleledecs
         }
 
         /// <summary>
-        /// What an area hands its position and size to, by kind: the area pages' text boxes where
-        /// they exist; nothing otherwise.
+        /// What each kind of area hands its position and size to: its page's boxes where the kind
+        /// has a page (see RegisterPage); nothing otherwise.
         /// </summary>
         private UpdatePartitionPosAndSizeToTextBoxDelegate[] PosAndSizeProcs
         {
             get
             {
-                UpdatePartitionPosAndSizeToTextBoxDelegate none = (x, y, width, height) => { };
-                return new UpdatePartitionPosAndSizeToTextBoxDelegate[] { none, none, none, none, none, none, none, none, none, none, none, none, none };
+                UpdatePartitionPosAndSizeToTextBoxDelegate[] procs = new UpdatePartitionPosAndSizeToTextBoxDelegate[posAndSizeProcs.Length];
+                for (int i = 0; i < procs.Length; i++)
+                    procs[i] = PosAndSizeProc(i);
+                return procs;
             }
+        }
+
+        private UpdatePartitionPosAndSizeToTextBoxDelegate PosAndSizeProc(int kind)
+        {
+            return (x, y, width, height) =>
+            {
+                if (posAndSizeProcs[kind] != null)
+                    posAndSizeProcs[kind](x, y, width, height);
+            };
+        }
+
+        /// <summary>
+        /// An area page, made on first use by make, for the areas whose page index is pageIndex;
+        /// make also points posAndSizeProcs at the page's position boxes for its kind of area.
+        /// </summary>
+        private void RegisterPage(int pageIndex, LEDCommon.Func<Control> make)
+        {
+            pageMakers[pageIndex] = make;
+        }
+
+        private Control Page(int pageIndex)
+        {
+            Control page;
+            if (!pages.TryGetValue(pageIndex, out page) && pageMakers.ContainsKey(pageIndex))
+            {
+                page = pageMakers[pageIndex]();
+                page.Dock = DockStyle.Right;
+                page.Visible = false;
+                Controls.Add(page);
+                pages[pageIndex] = page;
+            }
+            return page;
         }
 
         #endregion
