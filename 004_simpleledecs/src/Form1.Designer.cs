@@ -29,6 +29,7 @@ namespace simpleledecs
             this.deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.copyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pasteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tableMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.viewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.zoomInMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -110,7 +111,8 @@ namespace simpleledecs
             this.addProgramMenuItem,
             this.deleteMenuItem,
             this.copyMenuItem,
-            this.pasteMenuItem});
+            this.pasteMenuItem,
+            this.tableMenuItem});
             this.editMenuItem.Name = "editMenuItem";
             this.editMenuItem.Text = "Edit";
             // 
@@ -146,6 +148,12 @@ namespace simpleledecs
             this.pasteMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
             this.pasteMenuItem.Text = "Paste";
             this.pasteMenuItem.Click += new System.EventHandler(this.pasteMenuItem_Click);
+            // 
+            // tableMenuItem
+            // 
+            this.tableMenuItem.Name = "tableMenuItem";
+            this.tableMenuItem.Text = "Table editor...";
+            this.tableMenuItem.Click += new System.EventHandler(this.tableMenuItem_Click);
             // 
             // addMenuItem
             // 
@@ -244,6 +252,7 @@ namespace simpleledecs
         private System.Windows.Forms.ToolStripMenuItem deleteMenuItem;
         private System.Windows.Forms.ToolStripMenuItem copyMenuItem;
         private System.Windows.Forms.ToolStripMenuItem pasteMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem tableMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addMenuItem;
         private System.Windows.Forms.ToolStripMenuItem viewMenuItem;
         private System.Windows.Forms.ToolStripMenuItem zoomInMenuItem;

@@ -559,6 +559,22 @@ namespace simpleledecs
             Paste();
         }
 
+        /// <summary>
+        /// The table editor for the selected screen, on its table and bitmap files in the
+        /// program's temporary folder: it loads them when they exist.
+        /// </summary>
+        private void tableMenuItem_Click(object sender, EventArgs e)
+        {
+            LEDScreen screen = SelectedScreen;
+            if (screen == null)
+                return;
+            string binPath = Tools.GetTempFileFullPath("Table-" + screen.Number + ".bin");
+            string bmpPath = Tools.GetTempFileFullPath("Table-" + screen.Number + ".bmp");
+            FormGrid.Mode mode = File.Exists(binPath) && File.Exists(bmpPath) ? FormGrid.Mode.Load : FormGrid.Mode.New;
+            LEDTypes.ScreenBasicConfiguration config = screen.ScreenBasicConfig;
+            ShowWindow(new FormGrid(mode, binPath, bmpPath, new Size(config.ScreenWidth, config.ScreenHeight), config.ScreenColor, config.ScreenGray));
+        }
+
         private void zoomInMenuItem_Click(object sender, EventArgs e)
         {
             Zoom(1);
