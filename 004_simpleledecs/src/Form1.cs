@@ -48,10 +48,10 @@ namespace simpleledecs
             AddScreen();
         }
 
-        protected override void OnFormClosed(FormClosedEventArgs e)
+        protected override void OnHandleDestroyed(EventArgs e)
         {
             PartitionBackgroundWorker.Stop();
-            base.OnFormClosed(e);
+            base.OnHandleDestroyed(e);
         }
 
         /// <summary>

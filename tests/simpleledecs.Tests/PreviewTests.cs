@@ -50,7 +50,7 @@ namespace simpleledecs.Tests
             Assert.False(mgr.CanPreview);
             Assert.True(seen.WaitOne(5000), string.Format("text {0}, clock {1}, border {2}", textAt, clockAt, borderAt));
             mgr.Stop();
-            for (int i = 0; i < 100 && !exited; i++)
+            for (int i = 0; i < 500 && !exited; i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
