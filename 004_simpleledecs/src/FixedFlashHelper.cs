@@ -25,7 +25,7 @@ namespace simpleledecs
                 foreach (var item in filenames)
                 {
                     //-c0a1_06_cn.fish
-                    string filename = item.Substring(item.LastIndexOf('\\') + 1, item.LastIndexOf('.') - item.LastIndexOf('\\') - 1);
+                    string filename = Path.GetFileNameWithoutExtension(item);
                     string pri = filename.Substring(0, filename.IndexOf('_'));
                     string type = filename.Substring(filename.IndexOf('_') + 1, 2);
                     // Name is taken after the last underscore, so with a single underscore, as in

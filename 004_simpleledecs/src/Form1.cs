@@ -46,6 +46,10 @@ namespace simpleledecs
             CreateHandle();
             PartitionBackgroundWorker.Run();
             AddScreen();
+            // The colour properties in the property grid offer the seven LED colours.
+            System.ComponentModel.TypeDescriptor.AddAttributes(typeof(Color),
+                new System.ComponentModel.EditorAttribute(typeof(MyColorEditor), typeof(System.Drawing.Design.UITypeEditor)),
+                new System.ComponentModel.TypeConverterAttribute(typeof(MyColorConvertor)));
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
