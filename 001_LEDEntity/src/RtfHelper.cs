@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using LEDTools;
 using System.Configuration;
 using LEDPlayData;
@@ -154,6 +155,8 @@ namespace LEDEntity
                 {
                     rtbTest.RightToLeft = rtbFrom.RightToLeft = RightToLeft.Yes;
                 }
+                // Mono measures character positions only once the box has its handle.
+                rtbTest.CreateControl();
                 rtbTest.WordWrap = false;
                 rtbFrom.Clear();
                 rtbFrom.SelectedRtf = rtf;
@@ -216,6 +219,8 @@ namespace LEDEntity
                 {
                     rtbTest.RightToLeft = rtbFrom.RightToLeft = RightToLeft.Yes;
                 }
+                // Mono measures character positions only once the box has its handle.
+                rtbTest.CreateControl();
                 rtbTest.WordWrap = false;
                 rtbFrom.Clear();                
                 rtbFrom.SelectedRtf = rtf;
@@ -275,6 +280,7 @@ namespace LEDEntity
                 {
                     rtb.RightToLeft = rtbSrc.RightToLeft = rtbSrcLine.RightToLeft = RightToLeft.Yes;
                 }
+                rtb.CreateControl();
                 rtb.Multiline = rtbSrcLine.Multiline = false;
                 rtbSrcLine.BackColor = Color.Black;
 

@@ -107,14 +107,19 @@ namespace LEDEntity
 
                     if (x > xSorWidth)
                     {
+                        // The image starts inside the page: drawn from its first column at
+                        // x - xSorWidth, up to the page's right edge.
+                        src.X = 0;
+                        dest.X = x - xSorWidth;
+                        remainWidth = displaySize.Width - dest.X;
                         src.Width = Math.Min(item.Width, remainWidth);
                         dest.Width = src.Width;
                         g.DrawImage(item, dest, src, GraphicsUnit.Pixel);
-                        if (item.Width + space > remainWidth)
+                        if (item.Width + space >= remainWidth)
                         {
                             break;
                         }
-                        remainWidth -= prevRemainWidth + space;
+                        x += item.Width + space;
                     }
                     else if (x + item.Width + space > xSorWidth)
                     {
@@ -135,6 +140,7 @@ namespace LEDEntity
                                 break;
                             }
                             remainWidth -= prevRemainWidth + space;
+                            x += item.Width + space;
                         }
                         else
                         {

@@ -224,6 +224,7 @@ namespace LEDEntity
                 GThreshold = this.GThreshold,
                 BThreshold = this.BThreshold,
                 Speed = this.Speed,
+                type = this.type,
                 movie = new SwfMovie(movie.MovieData, new SwfTextParam()),
                 swfParamXml = this.swfParamXml,
             };
@@ -337,8 +338,8 @@ namespace LEDEntity
             if (this.Path != null)
             {
                 var tempFilePath = Tools.CopyToTempDir(this.Path);
-                this.PackFileHelper.Path = tempFilePath;
-                this.PackFileHelper.PackFile(destStream);
+                PackFileHelper.Path = tempFilePath;
+                PackFileHelper.PackFile(destStream);
             }
         }
 
@@ -348,8 +349,8 @@ namespace LEDEntity
             // PackFileHelper reports, replacing the earlier value.
             if (this.Path != null)
             {
-                this.PackFileHelper.UnPackFile(sourceStream);
-                this.Path = this.PackFileHelper.Path;
+                PackFileHelper.UnPackFile(sourceStream);
+                this.Path = PackFileHelper.Path;
             }
         }
 

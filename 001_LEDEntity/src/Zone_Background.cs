@@ -145,7 +145,7 @@ namespace LEDEntity
             this.multiActParticipant.Effects = new[] { 9 };
             this.multiActParticipant.SetFrameList(previewFrameList);
             string fileName;
-            if (this.BgArgs.BgType == BgType.Animation)
+            if (this.BgArgs.BgType == BgType.Gif)
             {
                 if (!string.IsNullOrEmpty(this.BgArgs.GifPath))
                 {
@@ -392,6 +392,15 @@ namespace LEDEntity
                 Movie = new SwfMovie()
             };
             result.SetSwfData(movie.MovieData);
+            result.movie.BgProperties = movie.BgProperties;
+            result.swfBgProperties = this.swfBgProperties;
+            // The clone gets its own copy of the background settings, with its own movie.
+            result.bgArgs = new BgEffectArgs
+            {
+                DisplaySize = bgArgs.DisplaySize, Colors = bgArgs.Colors, BgType = bgArgs.BgType, ViewType = bgArgs.ViewType,
+                GifPath = bgArgs.GifPath, SpaceH = bgArgs.SpaceH, SpaceV = bgArgs.SpaceV, Flag = bgArgs.Flag,
+                CellType = bgArgs.CellType, CellCount = bgArgs.CellCount, FlashPath = bgArgs.FlashPath, Movie = result.movie
+            };
             result.effectName = this.effectName;
             result.st = this.st;
             result.speed = this.speed;

@@ -39,6 +39,9 @@ namespace simpleledecs
             this.downloadMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.advanceInstructMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addSubtitleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addAnimationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addBackgroundMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SuspendLayout();
             // 
             // treeView
@@ -149,8 +152,30 @@ namespace simpleledecs
             // 
             // addMenuItem
             // 
+            this.addMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.addSubtitleMenuItem,
+            this.addAnimationMenuItem,
+            this.addBackgroundMenuItem});
             this.addMenuItem.Name = "addMenuItem";
             this.addMenuItem.Text = "Add";
+            // 
+            // addSubtitleMenuItem
+            // 
+            this.addSubtitleMenuItem.Name = "addSubtitleMenuItem";
+            this.addSubtitleMenuItem.Text = "Add subtitle";
+            this.addSubtitleMenuItem.Click += new System.EventHandler(this.addSubtitleMenuItem_Click);
+            // 
+            // addAnimationMenuItem
+            // 
+            this.addAnimationMenuItem.Name = "addAnimationMenuItem";
+            this.addAnimationMenuItem.Text = "Add animation";
+            this.addAnimationMenuItem.Click += new System.EventHandler(this.addAnimationMenuItem_Click);
+            // 
+            // addBackgroundMenuItem
+            // 
+            this.addBackgroundMenuItem.Name = "addBackgroundMenuItem";
+            this.addBackgroundMenuItem.Text = "Add background";
+            this.addBackgroundMenuItem.Click += new System.EventHandler(this.addBackgroundMenuItem_Click);
             // 
             // viewMenuItem
             // 
@@ -254,5 +279,8 @@ namespace simpleledecs
         private System.Windows.Forms.ToolStripMenuItem downloadMenuItem;
         private System.Windows.Forms.ToolStripMenuItem advanceInstructMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addSubtitleMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addAnimationMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addBackgroundMenuItem;
     }
 }

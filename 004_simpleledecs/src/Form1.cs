@@ -13,6 +13,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Xml;
 using LEDCommon;
+using LEDEffect;
 using LEDEntity;
 using LEDTools;
 
@@ -46,6 +47,8 @@ namespace simpleledecs
             CreateHandle();
             PartitionBackgroundWorker.Run();
             AddScreen();
+            SwfBackgroundResourceManager.LoadBackgroundMovies(PathManager.BackgroundSwfPath);
+            SwfTextResourceManager.LoadSwfTextMovies(PathManager.SwfTextPath);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
@@ -216,18 +219,18 @@ namespace simpleledecs
 
         /// <summary>
         /// Adds an area made by the Add menu to the selected show, at the top-left inside its
-        /// border, when the show can take it.
+        /// border, when the show can take it; null when it is not added.
         /// </summary>
-        private void AddPartition(LEDCommon.Func<LEDProgram, Partition> create)
+        private Partition AddPartition(LEDCommon.Func<LEDProgram, Partition> create)
         {
             LEDProgram program = SelectedProgram;
             if (program == null)
-                return;
+                return null;
             Partition partition = create(program);
             if (!partition.CanAddToProgram(program))
             {
                 partition.Dispose();
-                return;
+                return null;
             }
             TreeNode node = new TreeNode();
             node.Tag = partition;
@@ -243,6 +246,7 @@ namespace simpleledecs
             partition.Height = Math.Min(partition.DefaultSize.Height, inner.Height);
             JoinPartition(program, partition);
             treeView.SelectedNode = node;
+            return partition;
         }
 
         private void DeleteSelected()
@@ -372,8 +376,14 @@ namespace simpleledecs
                 }
             }
             Partition partition = propertyGrid.SelectedObject as Partition;
+            Zone_Animation animation = partition as Zone_Animation;
+            if (animation != null && e.ChangedItem.PropertyDescriptor.Name == "Path")
+            {
+                animation.LoadFile(animation.Path);
+                animation.AnimationType = BgType.Animation;
+            }
             if (partition != null)
-                partition.Redraw();
+                Generate(partition);
             propertyGrid.Refresh();
         }
 
@@ -420,23 +430,34 @@ namespace simpleledecs
         public void OpenProject(string path)
         {
             object[] project;
+            List<Partition> areas = new List<Partition>();
             using (FileStream stream = new FileStream(path, FileMode.Open))
             {
                 project = (object[])new BinaryFormatter().Deserialize(stream);
+                // The areas' files follow the tree in its order; they are taken out first, so that
+                // each area finds its file when it is rebuilt.
+                foreach (object[] screenRecord in project)
+                    foreach (object[] programRecord in (object[])screenRecord[1])
+                        foreach (Partition area in (Partition[])programRecord[1])
+                        {
+                            IPackFile packed = area as IPackFile;
+                            if (packed != null)
+                                packed.UnPackFile(stream);
+                        }
                 foreach (LEDScreen screen in new List<LEDScreen>(Screens))
                     foreach (LEDProgram program in new List<LEDProgram>(screen.Programs))
                         program.Dispose();
                 treeView.Nodes.Clear();
                 screenCounting = new SubItemCounting(100);
-                List<Partition> areas = new List<Partition>();
                 foreach (object[] screenRecord in project)
                     areas.AddRange(RestoreScreen(screenRecord));
-                foreach (Partition area in areas)
-                {
-                    IPackFile packed = area as IPackFile;
-                    if (packed != null)
-                        packed.UnPackFile(stream);
-                }
+            }
+            // The text areas are parsed again by PartitionBackgroundWorker; the movie areas
+            // render their frames here.
+            foreach (Partition area in areas)
+            {
+                Relocate(area);
+                GenerateAnimation(area);
             }
             if (treeView.Nodes.Count > 0)
                 treeView.SelectedNode = treeView.Nodes[0];
@@ -523,6 +544,58 @@ namespace simpleledecs
             return page;
         }
 
+        /// <summary>
+        /// Gives a movie area the movie of its saved name from its library: the background
+        /// movies for a background, the text movies otherwise.
+        /// </summary>
+        private static void Relocate(Partition area)
+        {
+            ISwfText text = area as ISwfText;
+            if (text != null)
+                text.Relocate(name => FindMovie(SwfTextResourceManager.SwfTextMovies, name));
+            IAnimationable background = area as IAnimationable;
+            if (background != null)
+                background.Relocate(name => FindMovie(SwfBackgroundResourceManager.BackgroundMovies, name));
+        }
+
+        private static SwfMovie FindMovie(IEnumerable<SwfMovie> movies, string name)
+        {
+            foreach (SwfMovie movie in movies)
+            {
+                if (movie.MovieData.Name == name)
+                    return movie;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Keeps an area's movie settings for saving, renders its content again (movie frames,
+        /// text pages) and redraws it.
+        /// </summary>
+        private static void Generate(Partition area)
+        {
+            Zone_SubTitle subtitle = area as Zone_SubTitle;
+            if (subtitle != null)
+                subtitle.SaveAnimationParam();
+            Zone_Animation animation = area as Zone_Animation;
+            if (animation != null && animation.Movie != null)
+                animation.SaveSwfXml();
+            Zone_Background background = area as Zone_Background;
+            if (background != null && background.Movie != null)
+                background.SaveSwfBg();
+            GenerateAnimation(area);
+            area.Parse();
+            area.Redraw();
+        }
+
+        private static void GenerateAnimation(Partition area)
+        {
+            if (area is ISwfText)
+                ((ISwfText)area).GenerateAnimation();
+            if (area is IAnimationable)
+                ((IAnimationable)area).GenerateAnimation();
+        }
+
         #endregion
 
         #region Menus
@@ -537,6 +610,51 @@ namespace simpleledecs
             TreeNode screenNode = ScreenNodeOf(treeView.SelectedNode);
             if (screenNode != null)
                 AddProgram(screenNode);
+        }
+
+        /// <summary>
+        /// A new subtitle shows the welcome text.
+        /// </summary>
+        private void addSubtitleMenuItem_Click(object sender, EventArgs e)
+        {
+            Zone_SubTitle zone = (Zone_SubTitle)AddPartition(program => new Zone_SubTitle(program.DragLimitInfo, PosAndSizeProc(0), null, 1));
+            if (zone != null)
+            {
+                zone.SetInitText(GetXmlString("WelcomeSwftext"));
+                zone.Redraw();
+            }
+        }
+
+        /// <summary>
+        /// A new animation plays the default text movie with its default settings.
+        /// </summary>
+        private void addAnimationMenuItem_Click(object sender, EventArgs e)
+        {
+            string xml = null;
+            foreach (SwfMovie movie in SwfTextResourceManager.SwfTextMovies)
+            {
+                xml = xml ?? movie.MovieData.Xml;
+            }
+            Partition zone = AddPartition(program => new Zone_Animation(program.DragLimitInfo, PosAndSizeProc(2), xml));
+            if (zone != null)
+            {
+                Relocate(zone);
+                Generate(zone);
+            }
+        }
+
+        /// <summary>
+        /// A new background plays the default background movie; a show takes one background.
+        /// </summary>
+        private void addBackgroundMenuItem_Click(object sender, EventArgs e)
+        {
+            Zone_Background zone = (Zone_Background)AddPartition(program => new Zone_Background(program.DragLimitInfo, PosAndSizeProc(3), null));
+            if (zone != null)
+            {
+                Relocate(zone);
+                zone.BgArgs.BgType = BgType.Animation;
+                Generate(zone);
+            }
         }
 
         private void deleteMenuItem_Click(object sender, EventArgs e)

@@ -215,5 +215,53 @@ namespace LEDTools
             System.IO.Directory.CreateDirectory(dir);
             return System.IO.Path.Combine(dir, fileName);
         }
+
+        /// <summary>
+        /// A copy of the file under a new name in the program's temporary folder, with the same
+        /// extension; the path itself when there is no such file.
+        /// </summary>
+        public static string CopyToTempDir(string path)
+        {
+            if (string.IsNullOrEmpty(path) || !System.IO.File.Exists(path))
+                return path;
+            string copy = GetTempFileFullPath(GenerateNewFileName() + System.IO.Path.GetExtension(path));
+            System.IO.File.Copy(path, copy);
+            return copy;
+        }
+
+        /// <summary>
+        /// Draws the text of the box from character from to character to (-1: to the end) into the
+        /// bitmap, from its top-left corner, on the box's background colour. Mono's rich text box
+        /// has no EM_FORMATRANGE, so the range goes into a borderless box of the bitmap's size,
+        /// which draws itself.
+        /// </summary>
+        public static void RtfToBmp(System.Windows.Forms.RichTextBox rtb, Bitmap bmp, int from, int to)
+        {
+            int end = to < 0 || to > rtb.TextLength ? rtb.TextLength : to;
+            string rtf;
+            if (from <= 0 && end == rtb.TextLength)
+            {
+                rtf = rtb.Rtf;
+            }
+            else
+            {
+                rtb.Select(from, end - from);
+                rtf = rtb.SelectedRtf;
+            }
+            using (System.Windows.Forms.RichTextBox page = new System.Windows.Forms.RichTextBox())
+            {
+                // Mono lays the text out only once the box has its handle.
+                page.CreateControl();
+                page.BorderStyle = System.Windows.Forms.BorderStyle.None;
+                page.ScrollBars = System.Windows.Forms.RichTextBoxScrollBars.None;
+                page.Multiline = rtb.Multiline;
+                page.WordWrap = rtb.WordWrap;
+                page.RightToLeft = rtb.RightToLeft;
+                page.BackColor = rtb.BackColor;
+                page.Size = bmp.Size;
+                page.Rtf = rtf;
+                page.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+            }
+        }
     }
 }
