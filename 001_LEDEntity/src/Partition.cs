@@ -264,33 +264,40 @@ namespace LEDEntity
         #region border properties
         /// <summary>
         /// Each of these properties reads or writes straight through to borderObj, so borderObj
-        /// must be non-null before any of them is used.
+        /// must be non-null before any of them is used; the property panel, which reads every
+        /// property of an area (a background has no border), does not show them.
         /// </summary>
+        [System.ComponentModel.Browsable(false)]
         public bool BorderEnableFlag
         {
             get { return borderObj.Enabled; }
             set { borderObj.Enabled = value; }
         }
+        [System.ComponentModel.Browsable(false)]
         public ScreenColorType BorderColor
         {
             get { return borderObj.Color; }
             set { borderObj.Color = value; }
         }
+        [System.ComponentModel.Browsable(false)]
         public int BorderIndex
         {
             get { return borderObj.Index; }
             set { borderObj.Index = value; }
         }
+        [System.ComponentModel.Browsable(false)]
         public Bitmap BorderBmp
         {
             get { return borderObj.Bmp; }
             set { borderObj.Bmp = value; }
         }
+        [System.ComponentModel.Browsable(false)]
         public int BorderEffect
         {
             get { return borderObj.Effect; }
             set { borderObj.Effect = value; }
         }
+        [System.ComponentModel.Browsable(false)]
         public int BorderSpeed
         {
             get { return borderObj.Speed; }

@@ -19,6 +19,7 @@ using LEDTools;
 namespace LEDEntity
 {
     [Serializable]
+    [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
     public class RtfText
     {
         private string path;
@@ -101,6 +102,7 @@ namespace LEDEntity
         /// <summary>
         /// The rich text box of the area's page, which LoadFile fills from the file.
         /// </summary>
+        [System.ComponentModel.Browsable(false)]
         public RichTextBox Editor
         {
             get { return editor; }
@@ -110,6 +112,7 @@ namespace LEDEntity
         /// <summary>
         /// The page shown on the editor; null when there is none.
         /// </summary>
+        [System.ComponentModel.Browsable(false)]
         public Bitmap CurrentPage
         {
             get
@@ -125,6 +128,25 @@ namespace LEDEntity
         internal List<Bitmap> Pages
         {
             get { return pages; }
+        }
+
+        /// <summary>
+        /// The colour of the text's first character; setting it gives all the text the colour.
+        /// </summary>
+        public Color TextColor
+        {
+            get
+            {
+                if (!File.Exists(path))
+                    return Color.Red;
+                using (RichTextBox rtb = new RichTextBox())
+                {
+                    rtb.LoadFile(path);
+                    rtb.Select(0, 1);
+                    return rtb.SelectionColor;
+                }
+            }
+            set { SetColor(value); }
         }
 
         public int GetFrameCount()

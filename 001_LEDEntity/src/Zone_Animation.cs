@@ -119,6 +119,7 @@ namespace LEDEntity
             set { this.bThreshold = value; }
         }
 
+        [System.ComponentModel.Editor(typeof(System.Windows.Forms.Design.FileNameEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string Path
         {
             get { return this.path; }

@@ -27,6 +27,7 @@ namespace LEDEffect
     /// 背景参数
     /// </summary>
     [Serializable]
+    [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
     public class BgEffectArgs
     {
         #region 字段
@@ -142,6 +143,7 @@ namespace LEDEffect
         /// <summary>
         /// GIF文件路径
         /// </summary>
+        [System.ComponentModel.Editor(typeof(System.Windows.Forms.Design.FileNameEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string GifPath
         {
             get { return gifPath; }
@@ -203,6 +205,7 @@ namespace LEDEffect
         /// <summary>
         /// 属性Flash Path
         /// </summary>
+        [System.ComponentModel.Editor(typeof(System.Windows.Forms.Design.FileNameEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string FlashPath
         {
             get { return flashPath; }

@@ -152,6 +152,7 @@ namespace LEDEffect
     /// Holds one background clip: its effect data, optional text parameters, and the property list
     /// the loader assigns. The parameterless constructor leaves all three null.
     /// </summary>
+    [System.ComponentModel.TypeConverter(typeof(SwfMovieConverter))]
     public class SwfMovie
     {
         public EffectData MovieData { get; set; }

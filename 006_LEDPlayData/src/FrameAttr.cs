@@ -7,6 +7,7 @@ using System;
 namespace LEDPlayData
 {
     [Serializable]
+    [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
     public struct FrameAttr
     {
         public byte effect;
@@ -14,5 +15,32 @@ namespace LEDPlayData
         public byte stayTime;
         public byte exitType;
         public byte reserved;
+
+        /// <summary>
+        /// The fields as properties, for the property panel.
+        /// </summary>
+        public LEDCommon.Effect Effect
+        {
+            get { return (LEDCommon.Effect)effect; }
+            set { effect = (byte)value; }
+        }
+
+        public byte Speed
+        {
+            get { return speed; }
+            set { speed = value; }
+        }
+
+        public byte StayTime
+        {
+            get { return stayTime; }
+            set { stayTime = value; }
+        }
+
+        public byte ExitType
+        {
+            get { return exitType; }
+            set { exitType = value; }
+        }
     }
 }

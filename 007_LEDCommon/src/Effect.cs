@@ -5,7 +5,7 @@
  */
 namespace LEDCommon
 {
-    public enum Effect : byte
+    public enum Effect
     {
         /// <summary>Shows the whole text as one page, however tall.</summary>
         Single_Page = 0,

@@ -37,11 +37,15 @@ namespace simpleledecs.Tests
         }
 
         /// <summary>
-        /// Clicks an Add menu item and returns the area it selected.
+        /// Clicks an Add menu item and returns the area it selected, whose settings the property
+        /// panel then shows, each read.
         /// </summary>
         private static T Add<T>(Form1 form, string item) where T : Partition
         {
             ((ToolStripMenuItem)typeof(Form1).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+            PropertyGrid grid = (PropertyGrid)typeof(Form1).GetField("propertyGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Assert.Same(Tree(form).SelectedNode.Tag, grid.SelectedObject);
+            grid.ExpandAllGridItems();
             return (T)Tree(form).SelectedNode.Tag;
         }
 
