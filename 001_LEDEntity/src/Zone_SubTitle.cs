@@ -532,7 +532,7 @@ namespace LEDEntity
         {
             Zone_SubTitle zone = new Zone_SubTitle(null, posAndSizeToTextBox, updateNavigationCtrl, effect.speed)
             {
-                movie = movie.Clone(),
+                movie = movie == null ? null : movie.Clone(),
                 isAnimation = isAnimation
             };
             zone.RtfObj.WordSpace = RtfObj.WordSpace;

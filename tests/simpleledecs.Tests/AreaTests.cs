@@ -93,6 +93,13 @@ namespace simpleledecs.Tests
                 Assert.All(pages, page => Assert.Equal(size, page.Size));
                 Assert.Contains(pages, Lit);
 
+                // A pasted copy has the same pages.
+                foreach (string item in new[] { "copyMenuItem", "pasteMenuItem" })
+                    ((ToolStripMenuItem)typeof(Form1).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                Zone_SubTitle copy = (Zone_SubTitle)Tree(form).SelectedNode.Tag;
+                Assert.NotSame(zone, copy);
+                Assert.Equal(pages.Count, Frames(copy).Single().bmps.Count());
+
                 // A page effect lays the wrapped lines of a longer text on several pages.
                 zone.RtfObj.SetInitText("One\nTwo\nThree");
                 FrameAttr attr = zone.Effect;
