@@ -844,7 +844,8 @@ namespace LEDCommunication
 
         /// <summary>
         /// Stops the timer before anything else, so a late tick cannot overwrite the flag. The flag
-        /// is set and Connect released only after EndConnect completes without an exception.
+        /// is set only after EndConnect completes without an exception; a refused connection
+        /// releases Connect with the flag still false.
         /// </summary>
         private void ConnectCallback(IAsyncResult obj)
         {
@@ -859,6 +860,7 @@ namespace LEDCommunication
             {
                 ShowMessage(null, null, "ConnectCallback Exception:" + ex.Message);
                 Logger.Log(string.Format("ConnectCallback Exception->{0}", ex.Message));
+                connectDone.Set();
             }
         }
 

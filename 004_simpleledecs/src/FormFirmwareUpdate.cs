@@ -60,6 +60,7 @@ namespace simpleledecs
             this.textBoxType.ReadOnly = textBoxComm.ReadOnly = textBoxPath.ReadOnly = textBoxInfo.ReadOnly = true;
             this.buttonXOpen.Click += new EventHandler(buttonXOpen_Click);
             this.buttonXUpdate.Click += new EventHandler(buttonXUpdate_Click);
+            this.FormClosing += new FormClosingEventHandler(Frm_UpdataCard_FormClosing);
         }
         private void ApplyResource()
         {

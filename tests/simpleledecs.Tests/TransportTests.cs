@@ -13,7 +13,7 @@ namespace simpleledecs.Tests
 {
     public class TransportTests
     {
-        private static int FreePort()
+        internal static int FreePort()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
