@@ -3,33 +3,18 @@
  * moves the strip one cell a step clockwise or anticlockwise, or flashes it, at its speed.
  */
 using System.Drawing;
-using System.Threading;
 using LEDCommon;
 using LEDPreview;
 using LEDTools;
 
 namespace LEDEntity
 {
-    public class BorderPreviewer : IPreview
+    public class BorderPreviewer : Previewer
     {
         private readonly object locker = new object();
         private Bitmap strip;
         private BorderEffect borderEffect;
         private int speed;
-        private Thread thread;
-
-        public Graphics ForeG { get; set; }
-        public Bitmap ForePic { get; set; }
-        public Graphics BG { get; set; }
-        public Effect Effect
-        {
-            get { return default(Effect); }
-        }
-        public Bitmap BgPic { get; set; }
-        public PreviewType PvType { get; set; }
-        public Rectangle Rect { get; set; }
-        public bool Running { get; set; }
-        public SyncEvents SyncEvent { get; set; }
 
         /// <summary>
         /// A null strip draws nothing. Speed 1 is the fastest step.
@@ -44,19 +29,7 @@ namespace LEDEntity
             }
         }
 
-        public void Start()
-        {
-            SyncEvents events = SyncEvent;
-            if (events == null || !Running || (thread != null && thread.IsAlive))
-                return;
-            Bitmap picture = ForePic;
-            Graphics g = ForeG;
-            thread = new Thread(() => Play(events, picture, g));
-            thread.IsBackground = true;
-            thread.Start();
-        }
-
-        private void Play(SyncEvents events, Bitmap picture, Graphics g)
+        protected override void Play(SyncEvents events, Bitmap picture, Graphics g)
         {
             int step = 0;
             int interval;

@@ -8,13 +8,12 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Threading;
 using LEDCommon;
 using LEDPlayData;
 
 namespace LEDPreview
 {
-    public class MultiActPreviewer : IPreview
+    public class MultiActPreviewer : Previewer
     {
         /// <summary>
         /// Milliseconds a step lasts per unit of speed, and the wait while the list is empty.
@@ -24,7 +23,6 @@ namespace LEDPreview
 
         private readonly bool isAnimation;
         private List<FrameEachPicture> frameList;
-        private Thread thread;
         private Effect effect;
 
         public MultiActPreviewer(bool isAnimation)
@@ -32,21 +30,13 @@ namespace LEDPreview
             this.isAnimation = isAnimation;
         }
 
-        public Graphics ForeG { get; set; }
-        public Bitmap ForePic { get; set; }
-        public Graphics BG { get; set; }
         /// <summary>
         /// The effect of the picture playing now.
         /// </summary>
-        public Effect Effect
+        public override Effect Effect
         {
             get { return effect; }
         }
-        public Bitmap BgPic { get; set; }
-        public PreviewType PvType { get; set; }
-        public Rectangle Rect { get; set; }
-        public bool Running { get; set; }
-        public SyncEvents SyncEvent { get; set; }
 
         /// <summary>
         /// The effects the card supports; a picture whose effect is not among them appears at once.
@@ -57,22 +47,6 @@ namespace LEDPreview
         public void SetFrameList(List<FrameEachPicture> list)
         {
             frameList = list;
-        }
-
-        /// <summary>
-        /// Background pictures (PowerOn) go on the background layer, all others in front.
-        /// </summary>
-        public void Start()
-        {
-            SyncEvents events = SyncEvent;
-            if (events == null || !Running || (thread != null && thread.IsAlive))
-                return;
-            bool background = PvType == PreviewType.PowerOn;
-            Bitmap picture = background ? BgPic : ForePic;
-            Graphics g = background ? BG : ForeG;
-            thread = new Thread(() => Play(events, picture, g));
-            thread.IsBackground = true;
-            thread.Start();
         }
 
         private FrameEachPicture[] Snapshot()
@@ -92,7 +66,7 @@ namespace LEDPreview
             return new FrameEachPicture[0];
         }
 
-        private void Play(SyncEvents events, Bitmap picture, Graphics g)
+        protected override void Play(SyncEvents events, Bitmap picture, Graphics g)
         {
             while (Running && !events.WaitExit(0))
             {
