@@ -32,6 +32,7 @@ namespace LEDEntity
         /// Subclasses supply the control. The coordinate setters skip it when it is null, but Rect,
         /// DisplaySize, Zoom, UpdateRect and SetShowedBmp read it directly and so need it to exist.
         /// </summary>
+        [System.ComponentModel.Browsable(false)]
         public abstract PictureBox DisplayCtrl { get; }
 
         /// <summary>
@@ -342,6 +343,7 @@ namespace LEDEntity
         /// <summary>
         /// 分区支持的播放效果。
         /// </summary>
+        [System.ComponentModel.Browsable(false)]
         public int[] SupportedEffects
         {
             // A set array is returned as the same reference. When none is set, a new array holding
@@ -537,6 +539,7 @@ namespace LEDEntity
                 playDataWrapperEnableChangeHandler(sender, args);
         }
 
+        [System.ComponentModel.Browsable(false)]
         public DragInfo DragLimit
         {
             // Needs DisplayCtrl to be a DraggablePictureBox; with any other control the cast
@@ -546,11 +549,13 @@ namespace LEDEntity
         }
 
         #region Property
+        [System.ComponentModel.Browsable(false)]
         public PartitionBorder BorderObj
         {
             get { return borderObj; }
         }
 
+        [System.ComponentModel.Browsable(false)]
         public TreeNode Node
         {
             get { return node; }

@@ -115,6 +115,7 @@ namespace LEDEntity
         /// A reading zone has a single frame, so it returns no bitmap list, reports no navigation
         /// and ignores frame-index writes, always returning -1.
         /// </summary>
+        [System.ComponentModel.Browsable(false)]
         public List<Bitmap> BmpList
         {
             get
@@ -123,6 +124,7 @@ namespace LEDEntity
             }
         }
 
+        [System.ComponentModel.Browsable(false)]
         public bool Navigationable
         {
             get
@@ -131,6 +133,7 @@ namespace LEDEntity
             }
         }
 
+        [System.ComponentModel.Browsable(false)]
         public int BmpFrameIndex
         {
             get

@@ -275,7 +275,7 @@ namespace LEDEntity
         /// </summary>
         private void UIParamToParam()
         {
-            this.param.flag = 0x06;
+            this.param.flag = LedPlayDataContants.LunarFlag;
             this.param.x = this.X + this.borderObj.BorderHeight;
             this.param.y = this.Y + this.borderObj.BorderHeight;
             this.param.width = this.Width - this.borderObj.BorderHeight * 2;

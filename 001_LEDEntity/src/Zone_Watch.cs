@@ -124,6 +124,7 @@ namespace LEDEntity
 			}
 		}
 
+		[System.ComponentModel.Browsable(false)]
 		public bool Navigationable
 		{
 			get
@@ -135,7 +136,9 @@ namespace LEDEntity
 		/// The zone has no frames: no bitmap list, frame index -1, and the frame navigation methods
 		/// below do nothing.
 		/// </summary>
+		[System.ComponentModel.Browsable(false)]
 		public System.Collections.Generic.List<Bitmap> BmpList { get { return null; } }
+		[System.ComponentModel.Browsable(false)]
 		public int BmpFrameIndex { get { return -1; } set { } }
 		public override bool CanAddToProgram(LEDProgram program)
 		{
@@ -246,9 +249,9 @@ namespace LEDEntity
 						&& RectWithoutBorder.Contains(WatchPlayDataHelper.MonthPt)
 						&& RectWithoutBorder.Contains(WatchPlayDataHelper.DayPt);
 				}
-				// The week test reads uiParam.showWeek and runs only when the date check passed,
-				// so one failure is enough to report an invalid size.
-				if (uiParam.showWeek && valid)
+				// The week test runs only when the date check passed, so one failure is enough to
+				// report an invalid size.
+				if (ShowWeek && valid)
 				{
 					valid = valid && RectWithoutBorder.Contains(WatchPlayDataHelper.WeekPt);
 				}

@@ -30,6 +30,9 @@ namespace simpleledecs
             this.copyMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pasteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addWatchMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addLunarMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addIndustryMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.viewMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.zoomInMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.zoomOutMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -149,8 +152,30 @@ namespace simpleledecs
             // 
             // addMenuItem
             // 
+            this.addMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.addWatchMenuItem,
+            this.addLunarMenuItem,
+            this.addIndustryMenuItem});
             this.addMenuItem.Name = "addMenuItem";
             this.addMenuItem.Text = "Add";
+            // 
+            // addWatchMenuItem
+            // 
+            this.addWatchMenuItem.Name = "addWatchMenuItem";
+            this.addWatchMenuItem.Text = "Add clock";
+            this.addWatchMenuItem.Click += new System.EventHandler(this.addWatchMenuItem_Click);
+            // 
+            // addLunarMenuItem
+            // 
+            this.addLunarMenuItem.Name = "addLunarMenuItem";
+            this.addLunarMenuItem.Text = "Add lunar calendar";
+            this.addLunarMenuItem.Click += new System.EventHandler(this.addLunarMenuItem_Click);
+            // 
+            // addIndustryMenuItem
+            // 
+            this.addIndustryMenuItem.Name = "addIndustryMenuItem";
+            this.addIndustryMenuItem.Text = "Add sensor reading";
+            this.addIndustryMenuItem.Click += new System.EventHandler(this.addIndustryMenuItem_Click);
             // 
             // viewMenuItem
             // 
@@ -245,6 +270,9 @@ namespace simpleledecs
         private System.Windows.Forms.ToolStripMenuItem copyMenuItem;
         private System.Windows.Forms.ToolStripMenuItem pasteMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addWatchMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addLunarMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addIndustryMenuItem;
         private System.Windows.Forms.ToolStripMenuItem viewMenuItem;
         private System.Windows.Forms.ToolStripMenuItem zoomInMenuItem;
         private System.Windows.Forms.ToolStripMenuItem zoomOutMenuItem;

@@ -46,6 +46,14 @@ namespace simpleledecs
             CreateHandle();
             PartitionBackgroundWorker.Run();
             AddScreen();
+            RegisterPage(8, () =>
+            {
+                Page_Lunar page = new Page_Lunar();
+                page.InitControls();
+                page.ApplyResource();
+                posAndSizeProcs[6] = page.UpdateLunarPosAndSizeToTextBox;
+                return page;
+            });
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
@@ -325,10 +333,17 @@ namespace simpleledecs
             LEDProgram program = SelectedProgram;
             if (program == null)
                 return;
+            // The areas' own controls would cover the preview frames painted on the show's.
             if (program.CanPreview)
+            {
+                program.HideSubControls();
                 program.StartPreview();
+            }
             else
+            {
                 program.StopPreview();
+                program.ShowSubControls();
+            }
         }
 
         #endregion
@@ -515,7 +530,7 @@ namespace simpleledecs
             if (!pages.TryGetValue(pageIndex, out page) && pageMakers.ContainsKey(pageIndex))
             {
                 page = pageMakers[pageIndex]();
-                page.Dock = DockStyle.Right;
+                page.Dock = DockStyle.Bottom;
                 page.Visible = false;
                 Controls.Add(page);
                 pages[pageIndex] = page;
@@ -572,6 +587,21 @@ namespace simpleledecs
         private void previewMenuItem_Click(object sender, EventArgs e)
         {
             Preview();
+        }
+
+        private void addWatchMenuItem_Click(object sender, EventArgs e)
+        {
+            AddPartition(program => new Zone_Watch(program.DragLimitInfo, PosAndSizeProc(5)));
+        }
+
+        private void addLunarMenuItem_Click(object sender, EventArgs e)
+        {
+            AddPartition(program => new Zone_Lunar(program.DragLimitInfo, PosAndSizeProc(6)));
+        }
+
+        private void addIndustryMenuItem_Click(object sender, EventArgs e)
+        {
+            AddPartition(program => new Zone_Industry(program.DragLimitInfo, PosAndSizeProc(9)));
         }
 
         private void saveMenuItem_Click(object sender, EventArgs e)
