@@ -69,5 +69,89 @@ namespace simpleledecs.Tests
                 Assert.True(0 < lengths[0] && lengths[0] < lengths[1] && lengths[1] < lengths[2] && lengths[2] < 16, string.Join(",", lengths));
             }
         }
+
+        [Fact]
+        public void SensorDrawsItsNumberWhereItsPlayDataSays()
+        {
+            Tools.GetMsgFunc = Form1.GetXmlString;
+            using (Form1 form = new Form1())
+            {
+                Zone_Industry sensor = (Zone_Industry)Add(form, "addIndustryMenuItem");
+                sensor.Ft = new Font(sensor.Ft.FontFamily, 7);
+                sensor.Text = "T";
+                sensor.Width = 56;
+                sensor.X = 8;
+                sensor.Y = 8;
+                Rectangle inner;
+                byte[] data = Bytes(sensor, out inner);
+                Assert.Equal(LedPlayDataContants.HumitureFlag, data[3]);
+                // After the head: sensor, digits, alarm and colours, then where the number goes.
+                Point at = new Point(Int(data, 26), Int(data, 28));
+                // The number is what the area's live picture has beyond its background, the
+                // picture without the number.
+                Bitmap shown = new Bitmap(inner.Width, inner.Height);
+                using (Graphics g = Graphics.FromImage(shown))
+                    ((TimingFreshPreviewer)sensor.GetPartitionPreviewInterfaces().Last()).PaintProc(g);
+                Bitmap background = IndustryPlayDataHelper.GetIndustryBmp(inner, false, sensor.Text, sensor.Ft, sensor.IntBit,
+                    sensor.FloatBit, sensor.LineMode, sensor.AlignMode, sensor.Unit, sensor.NormalColor);
+                var number = (from x in Enumerable.Range(0, inner.Width)
+                              from y in Enumerable.Range(0, inner.Height)
+                              where shown.GetPixel(x, y).ToArgb() != background.GetPixel(x, y).ToArgb()
+                              select new Point(inner.X + x, inner.Y + y)).ToList();
+                Assert.NotEmpty(number);
+                Assert.InRange(number.Min(p => p.X) - at.X, -1, 2);
+                Assert.InRange(number.Min(p => p.Y) - at.Y, 0, 4);
+            }
+        }
+
+        [Fact]
+        public void LunarPageEditsTheAreaAndItsBoxesMoveIt()
+        {
+            Tools.GetMsgFunc = Form1.GetXmlString;
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                Zone_Lunar lunar = (Zone_Lunar)Add(form, "addLunarMenuItem");
+                Page_Lunar page = form.Controls.OfType<Page_Lunar>().Single();
+                Assert.True(page.Visible);
+                LunarPlayData data = (LunarPlayData)lunar.GetPlayDatas().Last();
+                Assert.Equal(LineMode.Line1, data.LineMode);
+                // Three lines show all three items.
+                ((RadioButton)page.Controls.Find("checkBoxXTrebleLine", true)[0]).Checked = true;
+                Assert.Equal(LineMode.Line3, data.LineMode);
+                Assert.True(data.ShowTg && data.ShowNl && data.ShowJq);
+                // The boxes keep the area inside the 64 by 32 show.
+                NumericUpDown width = (NumericUpDown)page.Controls.Find("numericUpDownWidth", true)[0];
+                NumericUpDown x = (NumericUpDown)page.Controls.Find("numericUpDownX", true)[0];
+                width.Text = "24";
+                x.Text = "50";
+                Application.DoEvents();
+                Assert.Equal("40", x.Text);
+                Assert.Equal(new Rectangle(40, 0, 24, 16), new Rectangle(data.X, data.Y, data.Width, data.Height));
+            }
+        }
+
+        [Fact]
+        public void TheThreeAreasAreAddedSavedAndOpened()
+        {
+            Tools.GetMsgFunc = Form1.GetXmlString;
+            string file = Path.GetTempFileName();
+            using (Form1 form = new Form1())
+            {
+                Add(form, "addWatchMenuItem");
+                Add(form, "addLunarMenuItem");
+                ((Zone_Industry)Add(form, "addIndustryMenuItem")).SensorNumber = 3;
+                form.SaveProject(file);
+            }
+            using (Form1 form = new Form1())
+            {
+                form.OpenProject(file);
+                TreeNode show = ((TreeView)form.Controls["treeView"]).Nodes[0].Nodes[0];
+                Assert.Equal(new[] { "Clock-1", "Lunar calendar-1", "Sensor-1" }, show.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(3, ((Zone_Industry)show.Nodes[2].Tag).SensorNumber);
+                Assert.True(((LEDProgram)show.Tag).CanPreview);
+            }
+            File.Delete(file);
+        }
     }
 }
