@@ -67,6 +67,12 @@ namespace simpleledecs.Tests
                 Assert.True(date[0].X < date[1].X && date[1].X < date[2].X && date[0].Y == date[2].Y);
                 int[] lengths = { data[at + 26], data[at + 29], data[at + 32] };
                 Assert.True(0 < lengths[0] && lengths[0] < lengths[1] && lengths[1] < lengths[2] && lengths[2] < 16, string.Join(",", lengths));
+                // A weekday too wide for the dial does not fit.
+                Assert.True(clock.SizeValid());
+                clock.ShowDate = false;
+                clock.ShowWeek = true;
+                clock.Ft = new Font(clock.Ft.FontFamily, 30);
+                Assert.False(clock.SizeValid());
             }
         }
 
