@@ -53,6 +53,14 @@ namespace simpleledecs
             System.ComponentModel.TypeDescriptor.AddAttributes(typeof(Color),
                 new System.ComponentModel.EditorAttribute(typeof(MyColorEditor), typeof(System.Drawing.Design.UITypeEditor)),
                 new System.ComponentModel.TypeConverterAttribute(typeof(MyColorConvertor)));
+            RegisterPage(8, () =>
+            {
+                Page_Lunar page = new Page_Lunar();
+                page.InitControls();
+                page.ApplyResource();
+                posAndSizeProcs[6] = page.UpdateLunarPosAndSizeToTextBox;
+                return page;
+            });
         }
 
         protected override void OnHandleDestroyed(EventArgs e)
@@ -333,10 +341,17 @@ namespace simpleledecs
             LEDProgram program = SelectedProgram;
             if (program == null)
                 return;
+            // The areas' own controls would cover the preview frames painted on the show's.
             if (program.CanPreview)
+            {
+                program.HideSubControls();
                 program.StartPreview();
+            }
             else
+            {
                 program.StopPreview();
+                program.ShowSubControls();
+            }
         }
 
         #endregion
@@ -540,7 +555,7 @@ namespace simpleledecs
             if (!pages.TryGetValue(pageIndex, out page) && pageMakers.ContainsKey(pageIndex))
             {
                 page = pageMakers[pageIndex]();
-                page.Dock = DockStyle.Right;
+                page.Dock = DockStyle.Bottom;
                 page.Visible = false;
                 Controls.Add(page);
                 pages[pageIndex] = page;
@@ -710,6 +725,21 @@ namespace simpleledecs
         private void previewMenuItem_Click(object sender, EventArgs e)
         {
             Preview();
+        }
+
+        private void addWatchMenuItem_Click(object sender, EventArgs e)
+        {
+            AddPartition(program => new Zone_Watch(program.DragLimitInfo, PosAndSizeProc(5)));
+        }
+
+        private void addLunarMenuItem_Click(object sender, EventArgs e)
+        {
+            AddPartition(program => new Zone_Lunar(program.DragLimitInfo, PosAndSizeProc(6)));
+        }
+
+        private void addIndustryMenuItem_Click(object sender, EventArgs e)
+        {
+            AddPartition(program => new Zone_Industry(program.DragLimitInfo, PosAndSizeProc(9)));
         }
 
         private void saveMenuItem_Click(object sender, EventArgs e)
