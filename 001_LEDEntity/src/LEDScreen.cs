@@ -7,6 +7,8 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
+using System.IO;
 using System.Windows.Forms;
 using LEDTypes;
 
@@ -32,6 +34,8 @@ namespace LEDEntity
             ZoomNum = 4;
             ScreenCardType = string.Empty;
             ScreenCommunicationMode = CommunicationModeEnum.EtherNet;
+            ScreenEthernetMode = CommunicationEthernetModeEnum.Client;
+            ScreenPortNames = string.Empty;
         }
 
         public string Name { get; set; }
@@ -146,6 +150,36 @@ namespace LEDEntity
                         partition.Zoom();
                 }
             }
+        }
+
+        /// <summary>
+        /// In network mode, how the program reaches the card: it dials the card (Client), or the
+        /// card dials the program's server port (Server).
+        /// </summary>
+        public CommunicationEthernetModeEnum ScreenEthernetMode { get; set; }
+
+        /// <summary>
+        /// The serial ports of serial mode, separated by commas; empty for every port.
+        /// </summary>
+        public string ScreenPortNames { get; set; }
+
+        /// <summary>
+        /// The bytes of all the screen's shows, as sent to the card: their count, then each
+        /// show's play data in the tree's order. A one-gray-level screen lights a pixel whose
+        /// channel is above the FilterLevel setting.
+        /// </summary>
+        public byte[] GenerateData()
+        {
+            int threshold = int.Parse(ConfigurationManager.AppSettings["FilterLevel"] ?? "100");
+            List<LEDProgram> programs = new List<LEDProgram>(Programs);
+            MemoryStream ms = new MemoryStream();
+            ms.WriteByte((byte)programs.Count);
+            foreach (LEDProgram program in programs)
+            {
+                byte[] data = program.GetPlayData().GenerateData(ScreenBasicConfig, new DisplayConfiguration(), threshold, threshold, threshold);
+                ms.Write(data, 0, data.Length);
+            }
+            return ms.ToArray();
         }
     }
 }

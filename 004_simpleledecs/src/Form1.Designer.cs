@@ -260,6 +260,43 @@ namespace simpleledecs
             this.Name = "Form1";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "LED Editor";
+            // cardMenuItem: the controller card of the selected screen or of all screens
+            this.cardMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.sendMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.brightnessMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ipSettingMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.firmwareMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cardMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.sendMenuItem,
+            this.brightnessMenuItem,
+            this.ipSettingMenuItem,
+            this.firmwareMenuItem});
+            this.cardMenuItem.Name = "cardMenuItem";
+            this.cardMenuItem.Text = "Card";
+            this.sendMenuItem.Name = "sendMenuItem";
+            this.sendMenuItem.Text = "Send";
+            this.sendMenuItem.Click += new System.EventHandler(this.sendMenuItem_Click);
+            this.brightnessMenuItem.Name = "brightnessMenuItem";
+            this.brightnessMenuItem.Text = "Brightness...";
+            this.brightnessMenuItem.Click += new System.EventHandler(this.brightnessMenuItem_Click);
+            this.ipSettingMenuItem.Name = "ipSettingMenuItem";
+            this.ipSettingMenuItem.Text = "Network settings...";
+            this.ipSettingMenuItem.Click += new System.EventHandler(this.ipSettingMenuItem_Click);
+            this.firmwareMenuItem.Name = "firmwareMenuItem";
+            this.firmwareMenuItem.Text = "Firmware update...";
+            this.firmwareMenuItem.Click += new System.EventHandler(this.firmwareMenuItem_Click);
+            this.menuStrip.Items.Add(this.cardMenuItem);
+            // statusStrip: the progress and result of sending
+            this.statusStrip = new System.Windows.Forms.StatusStrip();
+            this.sendProgressBar = new System.Windows.Forms.ToolStripProgressBar();
+            this.sendStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.sendProgressBar,
+            this.sendStatusLabel});
+            this.statusStrip.Name = "statusStrip";
+            this.sendProgressBar.Name = "sendProgressBar";
+            this.sendStatusLabel.Name = "sendStatusLabel";
+            this.Controls.Add(this.statusStrip);
             this.ResumeLayout(false);
         }
 
@@ -291,5 +328,13 @@ namespace simpleledecs
         private System.Windows.Forms.ToolStripMenuItem addSubtitleMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addAnimationMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addBackgroundMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cardMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem sendMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem brightnessMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ipSettingMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem firmwareMenuItem;
+        private System.Windows.Forms.StatusStrip statusStrip;
+        private System.Windows.Forms.ToolStripProgressBar sendProgressBar;
+        private System.Windows.Forms.ToolStripStatusLabel sendStatusLabel;
     }
 }

@@ -776,6 +776,71 @@ namespace simpleledecs
             ShowWindow(new FormAbout());
         }
 
+        /// <summary>
+        /// Sends the selected screen's shows to its card when no show has overlapping areas; the
+        /// status bar shows the packages sent and the result. The Card menu waits meanwhile.
+        /// </summary>
+        private void sendMenuItem_Click(object sender, EventArgs e)
+        {
+            LEDScreen screen = SelectedScreen;
+            if (screen == null)
+                return;
+            foreach (LEDProgram program in screen.Programs)
+            {
+                if (program.IsPartitionOverlapped(Tools.GetMsgFunc))
+                    return;
+            }
+            cardMenuItem.Enabled = false;
+            sendProgressBar.Value = 0;
+            sendStatusLabel.Text = Tools.GetMsgFunc("Sending");
+            LEDCardFunctions.CommonCardFunctions.TotalPackageCountChange += SendPackageCount;
+            LEDCardFunctions.CommonCardFunctions.PerPackageSent += SendPackageSent;
+            GroupSendHelper.ItemSent += SendItemSent;
+            GroupSendHelper.GroupSent += SendGroupSent;
+            GroupSendHelper.GroupSendProgram(new LEDScreen[] { screen });
+        }
+
+        private void SendPackageCount(int count)
+        {
+            BeginInvoke(new LEDCommon.Action(delegate { sendProgressBar.Maximum = count; }));
+        }
+
+        private void SendPackageSent(int package)
+        {
+            BeginInvoke(new LEDCommon.Action(delegate { sendProgressBar.Value = Math.Min(package, sendProgressBar.Maximum); }));
+        }
+
+        private void SendItemSent(LEDScreen screen, string result)
+        {
+            BeginInvoke(new LEDCommon.Action(delegate { sendStatusLabel.Text = screen.Name + ": " + Tools.GetMsgFunc(result); }));
+        }
+
+        private void SendGroupSent()
+        {
+            LEDCardFunctions.CommonCardFunctions.TotalPackageCountChange -= SendPackageCount;
+            LEDCardFunctions.CommonCardFunctions.PerPackageSent -= SendPackageSent;
+            GroupSendHelper.ItemSent -= SendItemSent;
+            GroupSendHelper.GroupSent -= SendGroupSent;
+            BeginInvoke(new LEDCommon.Action(delegate { cardMenuItem.Enabled = true; }));
+        }
+
+        private void brightnessMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowWindow(new FormAdjustBrightness(treeView.Nodes));
+        }
+
+        private void ipSettingMenuItem_Click(object sender, EventArgs e)
+        {
+            if (SelectedScreen != null)
+                ShowWindow(new FormIPSetting(SelectedScreen));
+        }
+
+        private void firmwareMenuItem_Click(object sender, EventArgs e)
+        {
+            if (SelectedScreen != null)
+                ShowWindow(new FormFirmwareUpdate(SelectedScreen));
+        }
+
         #endregion
     }
 }

@@ -14,7 +14,6 @@ using LEDEntity;
 using LEDCardFunctions;
 using LEDTools;
 using LEDTypes;
-using LEDUpdate.Functions;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,9 +1,17 @@
 /*
- * Helpers the main window's forms and pages share for their controls.
+ * Helpers the main window's forms and pages share for their controls, and the transport to a
+ * screen's card.
  */
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Net;
+using System.Threading;
 using LEDCommon;
+using LEDCommunication;
+using LEDEntity;
+using LEDTools;
+using LEDTypes;
 
 namespace simpleledecs
 {
@@ -25,6 +33,91 @@ namespace simpleledecs
                 }
             }
             button.SetPalette(colors.ToArray(), automatic, hasGray);
+        }
+
+        /// <summary>
+        /// The one TCP server: cards in server mode dial it, and it keeps listening between
+        /// operations so that they stay connected.
+        /// </summary>
+        private static TcpServerCommunication tcpServer;
+
+        /// <summary>
+        /// The transport to a screen's card by its communication mode: a TCP client to the
+        /// screen's IP and port (network client mode, Wi-Fi), the TCP server on the screen's server
+        /// port (network server mode), or its serial ports. A mode with no transport (U disk,
+        /// network broadcast), an IP that does not parse or a server port in use gives false and
+        /// the message.
+        /// </summary>
+        public static bool InitCommunication(LEDScreen screen, out string error, out CommunicationBase comm)
+        {
+            error = null;
+            comm = null;
+            ScreenBasicConfiguration config = screen.ScreenBasicConfig;
+            CommunicationModeEnum mode = screen.ScreenCommunicationMode;
+            CommunicationEthernetModeEnum ethernetMode = screen.ScreenEthernetMode;
+            if (mode == CommunicationModeEnum.SerialPort)
+            {
+                SerialportCommunication serial = new SerialportCommunication(null);
+                serial.Init(screen.ScreenPortNames.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+                comm = serial;
+            }
+            else if (mode == CommunicationModeEnum.EtherNet && ethernetMode == CommunicationEthernetModeEnum.Server)
+            {
+                if (!ListenOn(config.ScreenServerPort))
+                {
+                    error = Tools.GetMsgFunc("PortNotAvaiable");
+                    return false;
+                }
+                comm = tcpServer;
+            }
+            else if (mode == CommunicationModeEnum.Wifi || (mode == CommunicationModeEnum.EtherNet && ethernetMode == CommunicationEthernetModeEnum.Client))
+            {
+                IPAddress ip;
+                if (!IPAddress.TryParse(config.ScreenIP, out ip))
+                {
+                    error = Tools.GetMsgFunc("IPError");
+                    return false;
+                }
+                TcpClientCommunication client = new TcpClientCommunication(null);
+                client.Init(null, new IPEndPoint(ip, config.ScreenPort));
+                comm = client;
+            }
+            else
+            {
+                error = Tools.GetMsgFunc("ProtocolNotSupport");
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Keeps the TCP server listening on port, moving it there from another port. When no card
+        /// is connected yet, it gives one the time of a reply to dial in.
+        /// </summary>
+        private static bool ListenOn(int port)
+        {
+            bool listening;
+            if (tcpServer == null)
+            {
+                tcpServer = new TcpServerCommunication(null);
+            }
+            if (tcpServer.IsClientConnect && tcpServer.ListenPort != port)
+            {
+                tcpServer.Listen(out listening);
+            }
+            if (!tcpServer.IsClientConnect)
+            {
+                tcpServer.Init(new IPEndPoint(IPAddress.Any, port), null);
+                if (!tcpServer.Listen(out listening))
+                {
+                    return false;
+                }
+            }
+            for (int waited = 0; waited < LEDCardFunctions.CommonCardFunctions.ReplyTimeout && tcpServer.AcceptEndPoint == null; waited += 100)
+            {
+                Thread.Sleep(100);
+            }
+            return true;
         }
     }
 }

@@ -24,7 +24,7 @@ namespace LEDTypes
         public string ScreenGateWay { get; set; } = string.Empty;
         public string ScreenServerIP { get; set; } = string.Empty;
         public string ScreenMAC { get; set; } = string.Empty;
-        public int ScreenPort { get; set; }
-        public int ScreenServerPort { get; set; }
+        public int ScreenPort { get; set; } = 4612;
+        public int ScreenServerPort { get; set; } = 6666;
     }
 }

@@ -5,9 +5,13 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using LEDCardFunctions;
 using LEDCommunication;
+using LEDEntity;
+using LEDTools;
 using LEDTypes;
 using Xunit;
 
@@ -229,6 +233,127 @@ namespace simpleledecs.Tests
             CmdCommResult only = Assert.Single(update.WriteDataResultList);
             Assert.Equal(LedCommunicationResult.NoConnection, only.CommResult.Result);
             Assert.NotNull(only.CommResult.ResultData.Data);
+        }
+
+        private static object Call(object target, string method)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { null, EventArgs.Empty });
+        }
+
+        private static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
+        }
+
+        /// <summary>
+        /// Pumps the window messages until done holds, at most 20 seconds.
+        /// </summary>
+        private static void WaitFor(Func<bool> done)
+        {
+            for (int i = 0; i < 400 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(done(), "timed out");
+        }
+
+        [Fact]
+        public void SendFromTheMainWindowDeliversTheScreensShows()
+        {
+            int port = TransportTests.FreePort();
+            string store = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Process card = StartCard(store, "--listen " + port);
+            try
+            {
+                using (Form1 form = new Form1())
+                {
+                    LEDScreen screen = (LEDScreen)Get<TreeView>(form, "treeView").Nodes[0].Tag;
+                    screen.ScreenBasicConfig.ScreenIP = "127.0.0.1";
+                    screen.ScreenBasicConfig.ScreenPort = port;
+                    Call(form, "sendMenuItem_Click");
+                    WaitFor(() => Get<ToolStripMenuItem>(form, "cardMenuItem").Enabled);
+
+                    Assert.EndsWith(": " + Tools.GetMsgFunc("Success"), Get<ToolStripStatusLabel>(form, "sendStatusLabel").Text);
+                    Assert.Equal(screen.GenerateData(), File.ReadAllBytes(Path.Combine(store, "program.bin")));
+                }
+            }
+            finally
+            {
+                Stop(card);
+            }
+        }
+
+        [Fact]
+        public void BrightnessOfSeveralScreensIsReportedForEachByItsTransport()
+        {
+            int listen = TransportTests.FreePort(), dial = TransportTests.FreePort();
+            string store = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            // The card has dialed in (and so also listens) once the server screen is reached.
+            Process card = StartCard(store, string.Format("--listen {0} --dial {1}", listen, dial));
+            LEDScreen client = new LEDScreen { Name = "client", ScreenBrightness = 3 };
+            client.ScreenBasicConfig.ScreenIP = "127.0.0.1";
+            client.ScreenBasicConfig.ScreenPort = listen;
+            LEDScreen server = new LEDScreen { Name = "server", ScreenBrightness = 9, ScreenEthernetMode = CommunicationEthernetModeEnum.Server };
+            server.ScreenBasicConfig.ScreenServerPort = dial;
+            LEDScreen drive = new LEDScreen { Name = "drive", ScreenCommunicationMode = CommunicationModeEnum.UDisk };
+            List<string> events = new List<string>();
+            ManualResetEvent done = new ManualResetEvent(false);
+            System.Action<LEDScreen> sending = s => events.Add(s.Name);
+            LEDCommon.Action<LEDScreen, string> sent = (s, result) => events.Add(s.Name + ":" + result);
+            LEDCommon.Action groupSent = () => done.Set();
+            GroupSendHelper.ItemSending += sending;
+            GroupSendHelper.ItemSent += sent;
+            GroupSendHelper.GroupSent += groupSent;
+            try
+            {
+                GroupSendHelper.GroupAdjustBright(new[] { server, client, drive });
+                Assert.True(done.WaitOne(20000), "no GroupSent");
+                Assert.Equal(new[] { "server", "server:Success", "client", "client:Success", "drive", "drive:" + Tools.GetMsgFunc("ProtocolNotSupport") }, events);
+                Assert.Equal("3", File.ReadAllText(Path.Combine(store, "brightness.txt")));
+            }
+            finally
+            {
+                GroupSendHelper.ItemSending -= sending;
+                GroupSendHelper.ItemSent -= sent;
+                GroupSendHelper.GroupSent -= groupSent;
+                Stop(card);
+            }
+        }
+
+        [Fact]
+        public void NetworkSettingsDialogWritesAndReadsBackTheCardsSettings()
+        {
+            int dial = TransportTests.FreePort();
+            string store = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Process card = StartCard(store, "--dial " + dial);
+            LEDScreen screen = new LEDScreen { ScreenEthernetMode = CommunicationEthernetModeEnum.Server };
+            EthernetParameter p = screen.ScreenEthernetParameter;
+            p.IP = "198.51.100.7";
+            p.GateWay = "198.51.100.1";
+            p.MAC = "02:0E:1E:2E:00:07";
+            p.Client = 1;
+            p.ServerIP = "127.0.0.1";
+            p.ServerPort = dial;
+            p.NetDescription = "WLPNET_0000_0042";
+            try
+            {
+                using (FormIPSetting form = new FormIPSetting(screen))
+                {
+                    Call(form, "ConfigIP");
+                    WaitFor(() => !Get<bool>(form, "sending"));
+                    Assert.Equal(CmdHelper.GetEthernetData(p), File.ReadAllBytes(Path.Combine(store, "ethernet.bin")));
+
+                    screen.ScreenBasicConfig.ScreenIP = p.IP = p.NetDescription = string.Empty;
+                    Call(form, "ReadIP");
+                    WaitFor(() => !Get<bool>(form, "sending"));
+                    Assert.Equal(new[] { "198.51.100.7", "198.51.100.7", "WLPNET_0000_0042" }, new[] { p.IP, screen.ScreenBasicConfig.ScreenIP, p.NetDescription });
+                }
+            }
+            finally
+            {
+                Stop(card);
+            }
         }
     }
 }
