@@ -7,7 +7,10 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
+using System.IO;
 using System.Windows.Forms;
+using LEDPlayData;
 using LEDTypes;
 
 namespace LEDEntity
@@ -146,6 +149,48 @@ namespace LEDEntity
                         partition.Zoom();
                 }
             }
+        }
+
+        private readonly GeneralModule screenGeneralModule = new GeneralModule();
+        private readonly PeriodOnOff screenPeriodOnOff = new PeriodOnOff();
+        private readonly PeriodBrightness screenPeriodBrightness = new PeriodBrightness();
+
+        [TypeConverter(typeof(ExpandableObjectConverter))]
+        public GeneralModule ScreenGeneralModule
+        {
+            get { return screenGeneralModule; }
+        }
+
+        [TypeConverter(typeof(ExpandableObjectConverter))]
+        public PeriodOnOff ScreenPeriodOnOff
+        {
+            get { return screenPeriodOnOff; }
+        }
+
+        [TypeConverter(typeof(ExpandableObjectConverter))]
+        public PeriodBrightness ScreenPeriodBrightness
+        {
+            get { return screenPeriodBrightness; }
+        }
+
+        /// <summary>
+        /// The bytes of all the screen's shows as the card receives them: the number of shows, then
+        /// each show's length (4 bytes) and play data, made for the screen's settings and module.
+        /// A colour lights a LED above FilterLevel, the level the areas filter their colours with.
+        /// </summary>
+        public byte[] GenerateData()
+        {
+            int threshold = int.Parse(ConfigurationManager.AppSettings["FilterLevel"] ?? "100");
+            List<LEDProgram> programs = new List<LEDProgram>(Programs);
+            MemoryStream ms = new MemoryStream();
+            ms.WriteByte((byte)programs.Count);
+            foreach (LEDProgram program in programs)
+            {
+                byte[] data = program.GetPlayData().GenerateData(screenBasicConfig, screenGeneralModule.module_dc, threshold, threshold, threshold);
+                LedPlayDataLayout.WriteInt(ms, data.Length, 4);
+                ms.Write(data, 0, data.Length);
+            }
+            return ms.ToArray();
         }
     }
 }

@@ -43,6 +43,8 @@ namespace simpleledecs
             this.addSubtitleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addAnimationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addBackgroundMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cardMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveToUdiskMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SuspendLayout();
             // 
             // treeView
@@ -75,6 +77,7 @@ namespace simpleledecs
             this.editMenuItem,
             this.addMenuItem,
             this.viewMenuItem,
+            this.cardMenuItem,
             this.helpMenuItem});
             this.menuStrip.Name = "menuStrip";
             // 
@@ -249,6 +252,18 @@ namespace simpleledecs
             this.aboutMenuItem.Text = "About";
             this.aboutMenuItem.Click += new System.EventHandler(this.aboutMenuItem_Click);
             // 
+            // cardMenuItem
+            // 
+            this.cardMenuItem.DropDownItems.Add(this.saveToUdiskMenuItem);
+            this.cardMenuItem.Name = "cardMenuItem";
+            this.cardMenuItem.Text = "Card";
+            // 
+            // saveToUdiskMenuItem
+            // 
+            this.saveToUdiskMenuItem.Name = "saveToUdiskMenuItem";
+            this.saveToUdiskMenuItem.Text = "Save to drive";
+            this.saveToUdiskMenuItem.Click += new System.EventHandler(this.saveToUdiskMenuItem_Click);
+            // 
             // Form1
             // 
             this.ClientSize = new System.Drawing.Size(1000, 650);
@@ -291,5 +306,7 @@ namespace simpleledecs
         private System.Windows.Forms.ToolStripMenuItem addSubtitleMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addAnimationMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addBackgroundMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem cardMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem saveToUdiskMenuItem;
     }
 }

@@ -776,6 +776,14 @@ namespace simpleledecs
             ShowWindow(new FormAbout());
         }
 
+        /// <summary>
+        /// Saves the selected screen's play package to a drive.
+        /// </summary>
+        private void saveToUdiskMenuItem_Click(object sender, System.EventArgs e)
+        {
+            ShowWindow(new FormSavetoUdisk(SelectedScreen));
+        }
+
         #endregion
     }
 }

@@ -120,7 +120,8 @@ namespace simpleledecs
 		}
 
 		/// <summary>
-		/// Returns the root name of the selected drive, such as "E:\", or null when nothing is
+		/// Returns the root name of the selected drive, such as "E:\" (or "/media/usb/" under
+		/// Mono, which names a mount point without the closing separator), or null when nothing is
 		/// selected.
 		/// </summary>
 		private string GetDrivePath()
@@ -130,6 +131,10 @@ namespace simpleledecs
 			if (selectedItem != null)
 			{
 				str = selectedItem.d.Name;
+				if (!str.EndsWith(Path.DirectorySeparatorChar.ToString()))
+				{
+					str += Path.DirectorySeparatorChar;
+				}
 			}
 			return str;
 		}
@@ -140,7 +145,7 @@ namespace simpleledecs
 		/// </summary>
 		private string GetWLPDir()
 		{
-			return (this.GetDrivePath() + "WLP\\");
+			return (this.GetDrivePath() + "WLP" + Path.DirectorySeparatorChar);
 		}
 
 		private void InitControls()

@@ -10,20 +10,20 @@ namespace LEDTypes
     [Serializable]
     public class DisplayConfiguration
     {
-        public DataPolar datapolar = DataPolar.DataPositive;
-        public OEPolar oepolar = OEPolar.OEPositive;
-        public ColorSequence colorsequence = ColorSequence.RGB;
-        public Decode decode = Decode.Decode138;
-        public Shift shift = Shift.ShiftRise;
-        public Transport transport = Transport.TransportForward;
+        public DataPolar datapolar { get; set; } = DataPolar.DataPositive;
+        public OEPolar oepolar { get; set; } = OEPolar.OEPositive;
+        public ColorSequence colorsequence { get; set; } = ColorSequence.RGB;
+        public Decode decode { get; set; } = Decode.Decode138;
+        public Shift shift { get; set; } = Shift.ShiftRise;
+        public Transport transport { get; set; } = Transport.TransportForward;
         /// <summary>
         /// Shift clock of the modules, in the card's steps.
         /// </summary>
-        public int frequency = 0;
+        public int frequency { get; set; } = 0;
         /// <summary>
         /// Blanking time between rows, in the card's steps.
         /// </summary>
-        public int xytime = 0;
+        public int xytime { get; set; } = 0;
         public ScanType st = new ScanType { ScanNumber = 16, Infomation = "Scan16" };
     }
 }

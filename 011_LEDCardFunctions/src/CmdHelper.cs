@@ -105,5 +105,80 @@ namespace LEDCardFunctions
             data[offset] = (byte)(value >> 8);
             data[offset + 1] = (byte)value;
         }
+
+        /// <summary>
+        /// Screen settings (9 bytes): address (2), width (2), height (2), colour count (1), gray
+        /// levels (2).
+        /// </summary>
+        public static byte[] GetConfigurationData(ScreenBasicConfiguration config)
+        {
+            byte[] data = new byte[9];
+            PutUInt16(data, 0, config.ScreenAddress);
+            PutUInt16(data, 2, config.ScreenWidth);
+            PutUInt16(data, 4, config.ScreenHeight);
+            data[6] = (byte)config.ScreenColor;
+            PutUInt16(data, 7, config.ScreenGray);
+            return data;
+        }
+
+        /// <summary>
+        /// Module settings (11 bytes): scan (1), data polarity, OE polarity, colour order, decoding,
+        /// shift edge, transport direction (1 each), frequency (2), row blanking time (2).
+        /// </summary>
+        public static byte[] GetDisplayData(DisplayConfiguration dc)
+        {
+            byte[] data = new byte[11];
+            data[0] = (byte)dc.st.ScanNumber;
+            data[1] = (byte)dc.datapolar;
+            data[2] = (byte)dc.oepolar;
+            data[3] = (byte)dc.colorsequence;
+            data[4] = (byte)dc.decode;
+            data[5] = (byte)dc.shift;
+            data[6] = (byte)dc.transport;
+            PutUInt16(data, 7, dc.frequency);
+            PutUInt16(data, 9, dc.xytime);
+            return data;
+        }
+
+        /// <summary>
+        /// Timed on and off (25 bytes): Show_Control (1), then for each of the four stages its open
+        /// and its close time of day (hour, minute, second each).
+        /// </summary>
+        public static byte[] GetPeriodPowerData(PeriodOnOff period)
+        {
+            DateTime[] times = { period.No1_open, period.No1_close, period.No2_open, period.No2_close, period.No3_open, period.No3_close, period.No4_open, period.No4_close };
+            byte[] data = new byte[1 + times.Length * 3];
+            data[0] = (byte)period.Show_Control;
+            for (int i = 0; i < times.Length; i++)
+            {
+                PutTimeOfDay(data, 1 + i * 3, times[i]);
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// Timed brightness (17 bytes): Bright_Control (1), then for each of the four stages its
+        /// time of day (hour, minute, second) and its grade (1).
+        /// </summary>
+        public static byte[] GetPeriodBrightnessData(PeriodBrightness period)
+        {
+            DateTime[] times = { period.No1_time, period.No2_time, period.No3_time, period.No4_time };
+            int[] grades = { period.No1_grade, period.No2_grade, period.No3_grade, period.No4_grade };
+            byte[] data = new byte[1 + times.Length * 4];
+            data[0] = (byte)period.Bright_Control;
+            for (int i = 0; i < times.Length; i++)
+            {
+                PutTimeOfDay(data, 1 + i * 4, times[i]);
+                data[4 + i * 4] = (byte)grades[i];
+            }
+            return data;
+        }
+
+        private static void PutTimeOfDay(byte[] data, int offset, DateTime time)
+        {
+            data[offset] = (byte)time.Hour;
+            data[offset + 1] = (byte)time.Minute;
+            data[offset + 2] = (byte)time.Second;
+        }
     }
 }

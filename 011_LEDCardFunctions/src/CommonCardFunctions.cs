@@ -220,8 +220,7 @@ namespace LEDCardFunctions
             {
                 countChanged(count);
             }
-            byte[] head = new byte[] { (byte)(count >> 8), (byte)count, (byte)(data.Length >> 24), (byte)(data.Length >> 16), (byte)(data.Length >> 8), (byte)data.Length };
-            CmdCommResult result = Exchange(address, broadcast, begin, head);
+            CmdCommResult result = Exchange(address, broadcast, begin, PackagesHead(data));
             results.Add(result);
             if (result.CommResult.Result != LedCommunicationResult.Success)
             {
@@ -229,12 +228,7 @@ namespace LEDCardFunctions
             }
             for (int i = 1; i <= count; i++)
             {
-                int length = Math.Min(PackageSize, data.Length - (i - 1) * PackageSize);
-                byte[] payload = new byte[2 + length];
-                payload[0] = (byte)(i >> 8);
-                payload[1] = (byte)i;
-                Array.Copy(data, (i - 1) * PackageSize, payload, 2, length);
-                result = Exchange(address, broadcast, package, payload);
+                result = Exchange(address, broadcast, package, Package(data, i));
                 if (result.CommResult.Result != LedCommunicationResult.Success)
                 {
                     break;
@@ -326,6 +320,59 @@ namespace LEDCardFunctions
             {
                 handler(args);
             }
+        }
+
+        /// <summary>
+        /// The play package's file in the drive's WLP folder, and its copy at the drive's root.
+        /// </summary>
+        public static readonly string UPlayFileName = "UPLAY.BIN";
+        public static readonly string UPlayFileRoot = "UPLAY.BIN";
+
+        /// <summary>
+        /// The play package that a card reads from a drive: the requests it would receive over a
+        /// link, one frame after the other with sequence numbers from 1: set the time, the screen
+        /// settings, the module settings, the timed on and off, the timed brightness, then the
+        /// shows in packages as CommonSendProgram sends them.
+        /// </summary>
+        public static byte[] GetUPlayData(int address, byte[] time, byte[] config, byte[] display, byte[] periodPower, byte[] periodBright, byte[] program)
+        {
+            List<CommunicationOrderTypes> commands = new List<CommunicationOrderTypes> { CommunicationOrderTypes.AdjustTime, CommunicationOrderTypes.SetConfiguration, CommunicationOrderTypes.SetDisplay, CommunicationOrderTypes.SetPeriodPower, CommunicationOrderTypes.SetPeriodBrightness, CommunicationOrderTypes.BeginSendProgram };
+            List<byte[]> payloads = new List<byte[]> { time, config, display, periodPower, periodBright, PackagesHead(program) };
+            for (int i = 1; i <= (program.Length + PackageSize - 1) / PackageSize; i++)
+            {
+                commands.Add(CommunicationOrderTypes.SendProgramData);
+                payloads.Add(Package(program, i));
+            }
+            commands.Add(CommunicationOrderTypes.EndSendProgram);
+            payloads.Add(new byte[0]);
+            List<byte> package = new List<byte>();
+            for (int i = 0; i < commands.Count; i++)
+            {
+                package.AddRange(CardFrame.Build((ushort)address, (byte)commands[i], (byte)(i + 1), payloads[i]));
+            }
+            return package.ToArray();
+        }
+
+        /// <summary>
+        /// The payload that begins a transfer: the package count (2) and the total length (4).
+        /// </summary>
+        private static byte[] PackagesHead(byte[] data)
+        {
+            int count = (data.Length + PackageSize - 1) / PackageSize;
+            return new byte[] { (byte)(count >> 8), (byte)count, (byte)(data.Length >> 24), (byte)(data.Length >> 16), (byte)(data.Length >> 8), (byte)data.Length };
+        }
+
+        /// <summary>
+        /// Package i (from 1) of a transfer: its number (2), then its bytes.
+        /// </summary>
+        private static byte[] Package(byte[] data, int i)
+        {
+            int length = Math.Min(PackageSize, data.Length - (i - 1) * PackageSize);
+            byte[] payload = new byte[2 + length];
+            payload[0] = (byte)(i >> 8);
+            payload[1] = (byte)i;
+            Array.Copy(data, (i - 1) * PackageSize, payload, 2, length);
+            return payload;
         }
     }
 }

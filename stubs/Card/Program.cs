@@ -6,6 +6,8 @@
  *   --dial PORT     dials the program's TCP server mode on 127.0.0.1:PORT, again after each drop
  *   --serial DIR    a pty made by socat at DIR/COM1, for the program's serial mode
  *   --store DIR     where it keeps what it is set to (default: card-state beside the exe)
+ *   --read-package FILE  reads a play package saved to a drive (UPLAY.BIN) as the card does:
+ *                   carries out each frame as if received, then exits 0 when all were done
  * It checks each frame, answers each request once, keeps its brightness, network settings
  * (ethernet.bin, 52 bytes as CmdHelper packs them), the last firmware image (firmware.bin) and the
  * last show received (program.bin), and logs each decoded frame on standard output.
@@ -37,6 +39,7 @@ namespace CardStandIn
         {
             store = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "card-state");
             List<Thread> links = new List<Thread>();
+            string package = null;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 string value = args[i + 1];
@@ -46,12 +49,18 @@ namespace CardStandIn
                     case "--dial": links.Add(new Thread(() => Dial(int.Parse(value)))); break;
                     case "--serial": links.Add(new Thread(() => Serial(value))); break;
                     case "--store": store = value; break;
+                    case "--read-package": package = value; break;
                     default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
                 }
             }
+            if (package != null)
+            {
+                Directory.CreateDirectory(store);
+                return ReadPackage(package);
+            }
             if (links.Count == 0)
             {
-                Console.Error.WriteLine("usage: Card.exe [--listen PORT] [--dial PORT] [--serial DIR] [--store DIR]");
+                Console.Error.WriteLine("usage: Card.exe [--listen PORT] [--dial PORT] [--serial DIR] [--store DIR] [--read-package FILE]");
                 return 2;
             }
             Directory.CreateDirectory(store);
@@ -190,6 +199,13 @@ namespace CardStandIn
                 case CommunicationOrderTypes.AdjustTime:
                     Log("{0} {1}-{2}-{3} {4}:{5}:{6}", prefix, (p[0] << 8) | p[1], p[2], p[3], p[4], p[5], p[6]);
                     return new byte[] { 0 };
+                case CommunicationOrderTypes.SetConfiguration:
+                case CommunicationOrderTypes.SetDisplay:
+                case CommunicationOrderTypes.SetPeriodPower:
+                case CommunicationOrderTypes.SetPeriodBrightness:
+                    Log("{0} {1}", prefix, BitConverter.ToString(p));
+                    File.WriteAllBytes(Path.Combine(store, cmd + ".bin"), p);
+                    return new byte[] { 0 };
                 case CommunicationOrderTypes.SetBrightness:
                     Log("{0} level {1}", prefix, p[0]);
                     File.WriteAllText(Path.Combine(store, "brightness.txt"), p[0].ToString());
@@ -246,6 +262,26 @@ namespace CardStandIn
                     Log("{0} not supported, {1} bytes", prefix, p.Length);
                     return new byte[] { 1 };
             }
+        }
+
+        /// <summary>
+        /// Carries out every frame of a play package file in turn; returns 0 when the file holds
+        /// frames and the card did them all, else 1.
+        /// </summary>
+        private static int ReadPackage(string file)
+        {
+            List<byte> buffer = new List<byte>(File.ReadAllBytes(file));
+            int done = 0, refused = 0;
+            CardFrame frame;
+            while (CardFrame.TryRead(buffer, out frame))
+            {
+                if (Answer(frame, "package")[0] == 0)
+                    done++;
+                else
+                    refused++;
+            }
+            Log("package: {0} frames done, {1} refused, {2} bytes left over", done, refused, buffer.Count);
+            return done > 0 && refused == 0 && buffer.Count == 0 ? 0 : 1;
         }
     }
 }
