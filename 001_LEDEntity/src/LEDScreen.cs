@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
+using LEDPlayData;
 using LEDTypes;
 
 namespace LEDEntity
@@ -163,10 +164,32 @@ namespace LEDEntity
         /// </summary>
         public string ScreenPortNames { get; set; }
 
+        private readonly GeneralModule screenGeneralModule = new GeneralModule();
+        private readonly PeriodOnOff screenPeriodOnOff = new PeriodOnOff();
+        private readonly PeriodBrightness screenPeriodBrightness = new PeriodBrightness();
+
+        [TypeConverter(typeof(ExpandableObjectConverter))]
+        public GeneralModule ScreenGeneralModule
+        {
+            get { return screenGeneralModule; }
+        }
+
+        [TypeConverter(typeof(ExpandableObjectConverter))]
+        public PeriodOnOff ScreenPeriodOnOff
+        {
+            get { return screenPeriodOnOff; }
+        }
+
+        [TypeConverter(typeof(ExpandableObjectConverter))]
+        public PeriodBrightness ScreenPeriodBrightness
+        {
+            get { return screenPeriodBrightness; }
+        }
+
         /// <summary>
-        /// The bytes of all the screen's shows, as sent to the card: their count, then each
-        /// show's play data in the tree's order. A one-gray-level screen lights a pixel whose
-        /// channel is above the FilterLevel setting.
+        /// The bytes of all the screen's shows as the card receives them: the number of shows, then
+        /// each show's length (4 bytes) and play data, made for the screen's settings and module.
+        /// A colour lights a LED above FilterLevel, the level the areas filter their colours with.
         /// </summary>
         public byte[] GenerateData()
         {
@@ -176,7 +199,8 @@ namespace LEDEntity
             ms.WriteByte((byte)programs.Count);
             foreach (LEDProgram program in programs)
             {
-                byte[] data = program.GetPlayData().GenerateData(ScreenBasicConfig, new DisplayConfiguration(), threshold, threshold, threshold);
+                byte[] data = program.GetPlayData().GenerateData(screenBasicConfig, screenGeneralModule.module_dc, threshold, threshold, threshold);
+                LedPlayDataLayout.WriteInt(ms, data.Length, 4);
                 ms.Write(data, 0, data.Length);
             }
             return ms.ToArray();

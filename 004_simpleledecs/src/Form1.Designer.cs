@@ -46,6 +46,15 @@ namespace simpleledecs
             this.addSubtitleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addAnimationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addBackgroundMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cardMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.sendMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.brightnessMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ipSettingMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.firmwareMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveToUdiskMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.statusStrip = new System.Windows.Forms.StatusStrip();
+            this.sendProgressBar = new System.Windows.Forms.ToolStripProgressBar();
+            this.sendStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.SuspendLayout();
             // 
             // treeView
@@ -78,6 +87,7 @@ namespace simpleledecs
             this.editMenuItem,
             this.addMenuItem,
             this.viewMenuItem,
+            this.cardMenuItem,
             this.helpMenuItem});
             this.menuStrip.Name = "menuStrip";
             // 
@@ -273,54 +283,68 @@ namespace simpleledecs
             this.aboutMenuItem.Text = "About";
             this.aboutMenuItem.Click += new System.EventHandler(this.aboutMenuItem_Click);
             // 
-            // Form1
+            // cardMenuItem
             // 
-            this.ClientSize = new System.Drawing.Size(1000, 650);
-            this.Controls.Add(this.screenPanel);
-            this.Controls.Add(this.propertyGrid);
-            this.Controls.Add(this.treeView);
-            this.Controls.Add(this.menuStrip);
-            this.MainMenuStrip = this.menuStrip;
-            this.Name = "Form1";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "LED Editor";
-            // cardMenuItem: the controller card of the selected screen or of all screens
-            this.cardMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.sendMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.brightnessMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.ipSettingMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.firmwareMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.cardMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.sendMenuItem,
             this.brightnessMenuItem,
             this.ipSettingMenuItem,
-            this.firmwareMenuItem});
+            this.firmwareMenuItem,
+            this.saveToUdiskMenuItem});
             this.cardMenuItem.Name = "cardMenuItem";
             this.cardMenuItem.Text = "Card";
+            // 
+            // sendMenuItem
+            // 
             this.sendMenuItem.Name = "sendMenuItem";
             this.sendMenuItem.Text = "Send";
             this.sendMenuItem.Click += new System.EventHandler(this.sendMenuItem_Click);
+            // 
+            // brightnessMenuItem
+            // 
             this.brightnessMenuItem.Name = "brightnessMenuItem";
             this.brightnessMenuItem.Text = "Brightness...";
             this.brightnessMenuItem.Click += new System.EventHandler(this.brightnessMenuItem_Click);
+            // 
+            // ipSettingMenuItem
+            // 
             this.ipSettingMenuItem.Name = "ipSettingMenuItem";
             this.ipSettingMenuItem.Text = "Network settings...";
             this.ipSettingMenuItem.Click += new System.EventHandler(this.ipSettingMenuItem_Click);
+            // 
+            // firmwareMenuItem
+            // 
             this.firmwareMenuItem.Name = "firmwareMenuItem";
             this.firmwareMenuItem.Text = "Firmware update...";
             this.firmwareMenuItem.Click += new System.EventHandler(this.firmwareMenuItem_Click);
-            this.menuStrip.Items.Add(this.cardMenuItem);
+            // 
+            // saveToUdiskMenuItem
+            // 
+            this.saveToUdiskMenuItem.Name = "saveToUdiskMenuItem";
+            this.saveToUdiskMenuItem.Text = "Save to drive";
+            this.saveToUdiskMenuItem.Click += new System.EventHandler(this.saveToUdiskMenuItem_Click);
+            // 
             // statusStrip: the progress and result of sending
-            this.statusStrip = new System.Windows.Forms.StatusStrip();
-            this.sendProgressBar = new System.Windows.Forms.ToolStripProgressBar();
-            this.sendStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            // 
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.sendProgressBar,
             this.sendStatusLabel});
             this.statusStrip.Name = "statusStrip";
             this.sendProgressBar.Name = "sendProgressBar";
             this.sendStatusLabel.Name = "sendStatusLabel";
+            // 
+            // Form1
+            // 
+            this.ClientSize = new System.Drawing.Size(1000, 650);
+            this.Controls.Add(this.screenPanel);
+            this.Controls.Add(this.propertyGrid);
+            this.Controls.Add(this.treeView);
             this.Controls.Add(this.statusStrip);
+            this.Controls.Add(this.menuStrip);
+            this.MainMenuStrip = this.menuStrip;
+            this.Name = "Form1";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "LED Editor";
             this.ResumeLayout(false);
         }
 
@@ -363,5 +387,6 @@ namespace simpleledecs
         private System.Windows.Forms.StatusStrip statusStrip;
         private System.Windows.Forms.ToolStripProgressBar sendProgressBar;
         private System.Windows.Forms.ToolStripStatusLabel sendStatusLabel;
+        private System.Windows.Forms.ToolStripMenuItem saveToUdiskMenuItem;
     }
 }
