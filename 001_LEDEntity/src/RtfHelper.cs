@@ -155,7 +155,11 @@ namespace LEDEntity
                 {
                     rtbTest.RightToLeft = rtbFrom.RightToLeft = RightToLeft.Yes;
                 }
-                // Mono measures character positions only once the box has its handle.
+                // Mono measures character positions only once the box has its handle. The box is
+                // wide and high enough never to scroll: Mono scrolls a window by waiting for an X
+                // event that the UI thread's message loop can take first, which hangs a parse run
+                // off the UI thread.
+                rtbTest.Size = new Size(short.MaxValue, short.MaxValue);
                 rtbTest.CreateControl();
                 rtbTest.WordWrap = false;
                 rtbFrom.Clear();
@@ -219,7 +223,11 @@ namespace LEDEntity
                 {
                     rtbTest.RightToLeft = rtbFrom.RightToLeft = RightToLeft.Yes;
                 }
-                // Mono measures character positions only once the box has its handle.
+                // Mono measures character positions only once the box has its handle. The box is
+                // wide and high enough never to scroll: Mono scrolls a window by waiting for an X
+                // event that the UI thread's message loop can take first, which hangs a parse run
+                // off the UI thread.
+                rtbTest.Size = new Size(short.MaxValue, short.MaxValue);
                 rtbTest.CreateControl();
                 rtbTest.WordWrap = false;
                 rtbFrom.Clear();                

@@ -43,6 +43,7 @@ namespace simpleledecs
             this.addSubtitleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addAnimationMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.addBackgroundMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.addWeatherMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SuspendLayout();
             // 
             // treeView
@@ -163,7 +164,8 @@ namespace simpleledecs
             this.addMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.addSubtitleMenuItem,
             this.addAnimationMenuItem,
-            this.addBackgroundMenuItem});
+            this.addBackgroundMenuItem,
+            this.addWeatherMenuItem});
             this.addMenuItem.Name = "addMenuItem";
             this.addMenuItem.Text = "Add";
             // 
@@ -184,6 +186,12 @@ namespace simpleledecs
             this.addBackgroundMenuItem.Name = "addBackgroundMenuItem";
             this.addBackgroundMenuItem.Text = "Add background";
             this.addBackgroundMenuItem.Click += new System.EventHandler(this.addBackgroundMenuItem_Click);
+            // 
+            // addWeatherMenuItem
+            // 
+            this.addWeatherMenuItem.Name = "addWeatherMenuItem";
+            this.addWeatherMenuItem.Text = "Add weather";
+            this.addWeatherMenuItem.Click += new System.EventHandler(this.addWeatherMenuItem_Click);
             // 
             // viewMenuItem
             // 
@@ -291,5 +299,6 @@ namespace simpleledecs
         private System.Windows.Forms.ToolStripMenuItem addSubtitleMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addAnimationMenuItem;
         private System.Windows.Forms.ToolStripMenuItem addBackgroundMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addWeatherMenuItem;
     }
 }

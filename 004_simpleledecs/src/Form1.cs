@@ -53,11 +53,23 @@ namespace simpleledecs
             System.ComponentModel.TypeDescriptor.AddAttributes(typeof(Color),
                 new System.ComponentModel.EditorAttribute(typeof(MyColorEditor), typeof(System.Drawing.Design.UITypeEditor)),
                 new System.ComponentModel.TypeConverterAttribute(typeof(MyColorConvertor)));
+            WeatherBackgroundWorker.Run();
+            RegisterPage(10, () =>
+            {
+                EffectEventHelper.LoadEffects();
+                WeatherFormatHelper.Load();
+                Page_Weather page = new Page_Weather();
+                page.InitCtrols();
+                page.ApplyResource();
+                posAndSizeProcs[8] = page.UpdateWeatherPosAndSizeToTextBox;
+                return page;
+            });
         }
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
             PartitionBackgroundWorker.Stop();
+            WeatherBackgroundWorker.Stop();
             base.OnHandleDestroyed(e);
         }
 
@@ -540,7 +552,7 @@ namespace simpleledecs
             if (!pages.TryGetValue(pageIndex, out page) && pageMakers.ContainsKey(pageIndex))
             {
                 page = pageMakers[pageIndex]();
-                page.Dock = DockStyle.Right;
+                page.Dock = DockStyle.Bottom;
                 page.Visible = false;
                 Controls.Add(page);
                 pages[pageIndex] = page;
@@ -658,6 +670,19 @@ namespace simpleledecs
                 Relocate(zone);
                 zone.BgArgs.BgType = BgType.Animation;
                 Generate(zone);
+            }
+        }
+
+        /// <summary>
+        /// A new weather area shows its name until its page fetches the forecast of its city.
+        /// </summary>
+        private void addWeatherMenuItem_Click(object sender, EventArgs e)
+        {
+            Zone_Weather zone = (Zone_Weather)AddPartition(program => new Zone_Weather(program.DragLimitInfo, PosAndSizeProc(8), null));
+            if (zone != null)
+            {
+                zone.SetInitText(GetXmlString("Weather"));
+                zone.Redraw();
             }
         }
 

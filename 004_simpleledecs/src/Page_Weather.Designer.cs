@@ -74,6 +74,9 @@ namespace simpleledecs
                 this.weather.UpdatePosAndSizeToTextBox();
 
                 this.weather.RefreshWeatherInfo = UpdateWeatherInformation;
+                // The hidden rich text box holds this area's text, which the font buttons edit.
+                this.weather.RtfObj.Editor = this.richTextBox1;
+                this.UpdateObjParamToControls();
 
                 this.comboBoxExEffectSpeed.SelectedIndex = (this.weather.Effect.speed == 0 ? 0 : this.weather.Effect.speed - 1);
                 this.comboBoxExEffectStay.SelectedItem = this.weather.Effect.stayTime.ToString();

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,6 +9,8 @@ using System.Xml;
 using LEDCommon;
 using LEDEntity;
 using LEDEntity.cn.com.webxml.www;
+using LEDPlayData;
+using LEDTools;
 using WeatherService;
 using Xunit;
 
@@ -111,6 +115,84 @@ namespace simpleledecs.Tests
             Assert.Equal(2, exits.Items.Count);
             Assert.Equal(1, exits.SelectedIndex);
             Assert.Equal(1, EffectEventHelper.GetEffectCboCodeByText("Move right"));
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static string AreaText(Zone_Weather zone)
+        {
+            using (RichTextBox box = new RichTextBox())
+            {
+                box.LoadFile(zone.RtfObj.Path);
+                return box.Text;
+            }
+        }
+
+        /// <summary>
+        /// Runs the window's messages until done holds and the area worker has parsed all it was
+        /// given (its queue empty and itself idle again).
+        /// </summary>
+        private static void WaitFor(System.Func<bool> done)
+        {
+            Type worker = typeof(PartitionBackgroundWorker);
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!(done() && ((List<Partition>)worker.GetField("objList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Count == 0
+                && worker.GetField("state", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null).ToString() == "Sleeping"))
+            {
+                Assert.True(DateTime.Now < end);
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        /// <summary>
+        /// Form1's "Add weather" with the service standing by: a province and city chosen on
+        /// Page_Weather fetch the forecast, and the ticked items become the area's text pages in
+        /// one frame of its play data; an unknown city gets the short answer and leaves them.
+        /// </summary>
+        [Fact]
+        public void ChosenCityFillsTheWeatherAreaAndAnUnknownCityLeavesIt()
+        {
+            WeatherServer server = StartService();
+            Tools.GetMsgFunc = Form1.GetXmlString;
+            try
+            {
+                using (Form1 form = new Form1())
+                {
+                    form.Show();
+                    ((ToolStripMenuItem)Field(form, "addWeatherMenuItem")).PerformClick();
+                    Zone_Weather zone = (Zone_Weather)((TreeView)Field(form, "treeView")).SelectedNode.Tag;
+                    Page_Weather page = form.Controls.OfType<Page_Weather>().Single();
+                    Assert.True(page.Visible);
+                    ((ComboBox)Field(page, "comboBoxProvince")).SelectedItem = "Guangdong";
+                    ((ComboBox)Field(page, "comboBoxCity")).SelectedItem = "Jiangmen";
+                    WaitFor(() => AreaText(zone).StartsWith("Jiangmen;"));
+                    string text = AreaText(zone);
+                    // City, weather, temperature, wind, report and index are ticked; the next days not.
+                    Assert.Contains("Rain;", text);
+                    Assert.DoesNotContain("Dec 19", text);
+                    List<Bitmap> pages = ((List<Frame>)typeof(ImageTextPlayData).GetField("frames", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .GetValue(zone.GetPlayDatas().Last())).Single().bmps.ToList();
+                    Assert.True(pages.Count > 1);
+                    Assert.Equal(zone.GetFrameCount(), pages.Count);
+                    Assert.All(pages, p => Assert.Equal(zone.RectWithoutBorder.Size, p.Size));
+
+                    bool fetched = false;
+                    System.Action<string[]> refresh = zone.RefreshWeatherInfo;
+                    zone.RefreshWeatherInfo = info => { refresh(info); fetched = true; };
+                    zone.City = "Atlantis";
+                    WaitFor(() => fetched);
+                    Assert.Equal(text, AreaText(zone));
+                    Assert.Equal(pages.Count, zone.GetFrameCount());
+                }
+            }
+            finally
+            {
+                server.Stop();
+            }
         }
     }
 }
