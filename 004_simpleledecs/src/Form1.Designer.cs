@@ -55,6 +55,7 @@ namespace simpleledecs
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.sendProgressBar = new System.Windows.Forms.ToolStripProgressBar();
             this.sendStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
+            this.addWeatherMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SuspendLayout();
             // 
             // treeView
@@ -179,7 +180,8 @@ namespace simpleledecs
             this.addBackgroundMenuItem,
             this.addWatchMenuItem,
             this.addLunarMenuItem,
-            this.addIndustryMenuItem});
+            this.addIndustryMenuItem,
+            this.addWeatherMenuItem});
             this.addMenuItem.Name = "addMenuItem";
             this.addMenuItem.Text = "Add";
             // 
@@ -218,6 +220,12 @@ namespace simpleledecs
             this.addIndustryMenuItem.Name = "addIndustryMenuItem";
             this.addIndustryMenuItem.Text = "Add sensor reading";
             this.addIndustryMenuItem.Click += new System.EventHandler(this.addIndustryMenuItem_Click);
+            // 
+            // addWeatherMenuItem
+            // 
+            this.addWeatherMenuItem.Name = "addWeatherMenuItem";
+            this.addWeatherMenuItem.Text = "Add weather";
+            this.addWeatherMenuItem.Click += new System.EventHandler(this.addWeatherMenuItem_Click);
             // 
             // viewMenuItem
             // 
@@ -388,5 +396,6 @@ namespace simpleledecs
         private System.Windows.Forms.ToolStripProgressBar sendProgressBar;
         private System.Windows.Forms.ToolStripStatusLabel sendStatusLabel;
         private System.Windows.Forms.ToolStripMenuItem saveToUdiskMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem addWeatherMenuItem;
     }
 }

@@ -61,11 +61,23 @@ namespace simpleledecs
                 posAndSizeProcs[6] = page.UpdateLunarPosAndSizeToTextBox;
                 return page;
             });
+            WeatherBackgroundWorker.Run();
+            RegisterPage(10, () =>
+            {
+                EffectEventHelper.LoadEffects();
+                WeatherFormatHelper.Load();
+                Page_Weather page = new Page_Weather();
+                page.InitCtrols();
+                page.ApplyResource();
+                posAndSizeProcs[8] = page.UpdateWeatherPosAndSizeToTextBox;
+                return page;
+            });
         }
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
             PartitionBackgroundWorker.Stop();
+            WeatherBackgroundWorker.Stop();
             base.OnHandleDestroyed(e);
         }
 
@@ -673,6 +685,19 @@ namespace simpleledecs
                 Relocate(zone);
                 zone.BgArgs.BgType = BgType.Animation;
                 Generate(zone);
+            }
+        }
+
+        /// <summary>
+        /// A new weather area shows its name until its page fetches the forecast of its city.
+        /// </summary>
+        private void addWeatherMenuItem_Click(object sender, EventArgs e)
+        {
+            Zone_Weather zone = (Zone_Weather)AddPartition(program => new Zone_Weather(program.DragLimitInfo, PosAndSizeProc(8), null));
+            if (zone != null)
+            {
+                zone.SetInitText(GetXmlString("Weather"));
+                zone.Redraw();
             }
         }
 
