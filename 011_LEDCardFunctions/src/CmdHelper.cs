@@ -9,6 +9,7 @@ using System;
 using System.Globalization;
 using System.Net;
 using System.Text;
+using LEDCommon;
 using LEDTypes;
 
 namespace LEDCardFunctions
@@ -61,11 +62,11 @@ namespace LEDCardFunctions
                 mac[i] = data[offset + 19 + i].ToString("X2");
             }
             p.MAC = string.Join(":", mac);
-            p.Port = (data[offset + 25] << 8) | data[offset + 26];
+            p.Port = BITools.BytesToInt(data, offset + 25, 2, DataType.Endian);
             p.Client = data[offset + 27];
             p.ServerIP = GetAddress(data, offset + 28);
-            p.ServerPort = (data[offset + 32] << 8) | data[offset + 33];
-            p.HeartBeat = (data[offset + 34] << 8) | data[offset + 35];
+            p.ServerPort = BITools.BytesToInt(data, offset + 32, 2, DataType.Endian);
+            p.HeartBeat = BITools.BytesToInt(data, offset + 34, 2, DataType.Endian);
             p.NetDescription = Encoding.ASCII.GetString(data, offset + 36, EthernetParameter.NetDescriptionLength).TrimEnd('\0');
             return p;
         }
@@ -102,8 +103,7 @@ namespace LEDCardFunctions
 
         private static void PutUInt16(byte[] data, int offset, int value)
         {
-            data[offset] = (byte)(value >> 8);
-            data[offset + 1] = (byte)value;
+            BITools.IntToBytes(value, 2, DataType.Endian).CopyTo(data, offset);
         }
 
         /// <summary>

@@ -214,7 +214,7 @@ namespace LEDCardFunctions
         /// </summary>
         private static bool SendPackages(int address, bool broadcast, byte[] data, CommunicationOrderTypes begin, CommunicationOrderTypes package, List<CmdCommResult> results)
         {
-            int count = (data.Length + PackageSize - 1) / PackageSize;
+            int count = PackageCount(data);
             Action<int> countChanged = TotalPackageCountChange;
             if (countChanged != null)
             {
@@ -338,7 +338,7 @@ namespace LEDCardFunctions
         {
             List<CommunicationOrderTypes> commands = new List<CommunicationOrderTypes> { CommunicationOrderTypes.AdjustTime, CommunicationOrderTypes.SetConfiguration, CommunicationOrderTypes.SetDisplay, CommunicationOrderTypes.SetPeriodPower, CommunicationOrderTypes.SetPeriodBrightness, CommunicationOrderTypes.BeginSendProgram };
             List<byte[]> payloads = new List<byte[]> { time, config, display, periodPower, periodBright, PackagesHead(program) };
-            for (int i = 1; i <= (program.Length + PackageSize - 1) / PackageSize; i++)
+            for (int i = 1; i <= PackageCount(program); i++)
             {
                 commands.Add(CommunicationOrderTypes.SendProgramData);
                 payloads.Add(Package(program, i));
@@ -353,13 +353,20 @@ namespace LEDCardFunctions
             return package.ToArray();
         }
 
+        private static int PackageCount(byte[] data)
+        {
+            return (data.Length + PackageSize - 1) / PackageSize;
+        }
+
         /// <summary>
         /// The payload that begins a transfer: the package count (2) and the total length (4).
         /// </summary>
         private static byte[] PackagesHead(byte[] data)
         {
-            int count = (data.Length + PackageSize - 1) / PackageSize;
-            return new byte[] { (byte)(count >> 8), (byte)count, (byte)(data.Length >> 24), (byte)(data.Length >> 16), (byte)(data.Length >> 8), (byte)data.Length };
+            byte[] head = new byte[6];
+            BITools.IntToBytes(PackageCount(data), 2, DataType.Endian).CopyTo(head, 0);
+            BITools.IntToBytes(data.Length, 4, DataType.Endian).CopyTo(head, 2);
+            return head;
         }
 
         /// <summary>
@@ -369,8 +376,7 @@ namespace LEDCardFunctions
         {
             int length = Math.Min(PackageSize, data.Length - (i - 1) * PackageSize);
             byte[] payload = new byte[2 + length];
-            payload[0] = (byte)(i >> 8);
-            payload[1] = (byte)i;
+            BITools.IntToBytes(i, 2, DataType.Endian).CopyTo(payload, 0);
             Array.Copy(data, (i - 1) * PackageSize, payload, 2, length);
             return payload;
         }
