@@ -11,21 +11,29 @@ namespace simpleledecs
 {
     public static class BorderCboBoxHelper
     {
-        /// <summary>
-        /// Each strip is copied out of its file, so the file is not held open.
-        /// </summary>
         public static void LoadBorders(string dir, BmpComboBox box)
+        {
+            box.Items.Clear();
+            box.Items.AddRange(GetBorders(dir));
+        }
+
+        /// <summary>
+        /// The strips of a folder in file name order. Each strip is copied out of its file, so the
+        /// file is not held open.
+        /// </summary>
+        public static Bitmap[] GetBorders(string dir)
         {
             string[] files = Directory.GetFiles(dir);
             Array.Sort(files, StringComparer.Ordinal);
-            box.Items.Clear();
-            foreach (string file in files)
+            Bitmap[] strips = new Bitmap[files.Length];
+            for (int i = 0; i < files.Length; i++)
             {
-                using (Bitmap strip = new Bitmap(file))
+                using (Bitmap strip = new Bitmap(files[i]))
                 {
-                    box.Items.Add(new Bitmap(strip));
+                    strips[i] = new Bitmap(strip);
                 }
             }
+            return strips;
         }
     }
 }

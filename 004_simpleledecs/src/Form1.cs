@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Xml;
@@ -377,18 +378,7 @@ namespace simpleledecs
         {
             string dir = color == ScreenColorType.R ? PathManager.RBorderDir
                 : color == ScreenColorType.RG ? PathManager.RGBorderDir : PathManager.RGBBorderDir;
-            List<Bitmap> strips = new List<Bitmap>();
-            if (Directory.Exists(dir))
-            {
-                string[] files = Directory.GetFiles(dir);
-                Array.Sort(files, StringComparer.Ordinal);
-                foreach (string file in files)
-                {
-                    using (Bitmap strip = new Bitmap(file))
-                        strips.Add(new Bitmap(strip));
-                }
-            }
-            return strips.ToArray();
+            return Directory.Exists(dir) ? BorderCboBoxHelper.GetBorders(dir) : new Bitmap[0];
         }
 
         /// <summary>
@@ -661,11 +651,8 @@ namespace simpleledecs
         /// </summary>
         private void addAnimationMenuItem_Click(object sender, EventArgs e)
         {
-            string xml = null;
-            foreach (SwfMovie movie in SwfTextResourceManager.SwfTextMovies)
-            {
-                xml = xml ?? movie.MovieData.Xml;
-            }
+            SwfMovie first = SwfTextResourceManager.SwfTextMovies.FirstOrDefault();
+            string xml = first == null ? null : first.MovieData.Xml;
             Partition zone = AddPartition(program => new Zone_Animation(program.DragLimitInfo, PosAndSizeProc(2), xml));
             if (zone != null)
             {
