@@ -46,7 +46,6 @@ namespace simpleledecs
             InitializeComponent();
             // The shows redraw through Invoke, which needs the window's handle.
             CreateHandle();
-            PartitionBackgroundWorker.Run();
             AddScreen();
             SwfBackgroundResourceManager.LoadBackgroundMovies(PathManager.BackgroundSwfPath);
             SwfTextResourceManager.LoadSwfTextMovies(PathManager.SwfTextPath);
@@ -62,7 +61,6 @@ namespace simpleledecs
                 posAndSizeProcs[6] = page.UpdateLunarPosAndSizeToTextBox;
                 return page;
             });
-            WeatherBackgroundWorker.Run();
             RegisterPage(10, () =>
             {
                 EffectEventHelper.LoadEffects();
@@ -73,13 +71,6 @@ namespace simpleledecs
                 posAndSizeProcs[8] = page.UpdateWeatherPosAndSizeToTextBox;
                 return page;
             });
-        }
-
-        protected override void OnHandleDestroyed(EventArgs e)
-        {
-            PartitionBackgroundWorker.Stop();
-            WeatherBackgroundWorker.Stop();
-            base.OnHandleDestroyed(e);
         }
 
         /// <summary>

@@ -26,6 +26,7 @@ namespace simpleledecs.Tests
         private static Form1 NewForm()
         {
             Tools.GetMsgFunc = Form1.GetXmlString;
+            BackgroundWorkers.Start();
             Form1 form = new Form1();
             form.Show();
             return form;

@@ -158,6 +158,7 @@ namespace simpleledecs.Tests
         {
             WeatherServer server = StartService();
             Tools.GetMsgFunc = Form1.GetXmlString;
+            BackgroundWorkers.Start();
             try
             {
                 using (Form1 form = new Form1())
