@@ -168,6 +168,9 @@ namespace simpleledecs.Tests
                     Zone_Weather zone = (Zone_Weather)((TreeView)Field(form, "treeView")).SelectedNode.Tag;
                     Page_Weather page = form.Controls.OfType<Page_Weather>().Single();
                     Assert.True(page.Visible);
+                    // The area's own city is fetched first; as a user would, the test chooses once
+                    // that forecast is shown (while it is being applied the page ignores a choice).
+                    WaitFor(() => AreaText(zone).StartsWith(zone.City + ";"));
                     ((ComboBox)Field(page, "comboBoxProvince")).SelectedItem = "Guangdong";
                     ((ComboBox)Field(page, "comboBoxCity")).SelectedItem = "Jiangmen";
                     WaitFor(() => AreaText(zone).StartsWith("Jiangmen;"));
