@@ -17,7 +17,7 @@ namespace LEDLib
             info.AppendLine("Computer: " + Environment.MachineName);
             info.AppendLine("User: " + Environment.UserName);
             info.AppendLine("Processors: " + Environment.ProcessorCount);
-            info.AppendLine("Memory in use: " + (Environment.WorkingSet >> 20) + " MB");
+            info.AppendLine("Memory in use: " + (System.Diagnostics.Process.GetCurrentProcess().WorkingSet64 >> 20) + " MB");
             info.AppendLine("Runtime: " + Environment.Version + (Type.GetType("Mono.Runtime") != null ? " (Mono)" : ""));
             Screen screen = Screen.PrimaryScreen;
             if (screen != null)

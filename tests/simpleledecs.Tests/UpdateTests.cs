@@ -124,6 +124,7 @@ namespace simpleledecs.Tests
                 about.Show();
                 Application.DoEvents();
                 Assert.Contains(Environment.MachineName, Find<TextBox>(about, "textBoxComputer").Text);
+                Assert.DoesNotContain("Memory in use: 0 MB", Find<TextBox>(about, "textBoxComputer").Text);
                 Assert.Equal("V6.2", Find<Label>(about, "labelVersion").Text);
                 Assert.NotNull(Find<PictureBox>(about, "pictureBoxAndroid").Image);
                 about.Close();
