@@ -131,7 +131,9 @@ namespace LEDEntity
         }
 
         /// <summary>
-        /// The colour of the text's first character; setting it gives all the text the colour.
+        /// The colour of the text's first character, as the palette's entry where it is one (the
+        /// property grid reports a change only when it reads back the colour it set); setting it
+        /// gives all the text the colour.
         /// </summary>
         public Color TextColor
         {
@@ -143,7 +145,9 @@ namespace LEDEntity
                 {
                     rtb.LoadFile(path);
                     rtb.Select(0, 1);
-                    return rtb.SelectionColor;
+                    Color color = rtb.SelectionColor;
+                    Color listed = Array.Find(simpleledecs.ColorHelper.ColorList, c => c.ToArgb() == color.ToArgb());
+                    return listed.IsEmpty ? color : listed;
                 }
             }
             set { SetColor(value); }

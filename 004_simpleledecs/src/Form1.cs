@@ -40,6 +40,12 @@ namespace simpleledecs
         /// The show or area last copied.
         /// </summary>
         private object copied;
+        /// <summary>
+        /// The colour of the screen on the property panel that its areas were last told of: the
+        /// grid stores a new colour before it reports the change (Mono hands the new one as the
+        /// old value too), and the areas must be told while the screen holds the old one.
+        /// </summary>
+        private ScreenColorType panelScreenColor;
 
         public Form1()
         {
@@ -171,7 +177,11 @@ namespace simpleledecs
             else if (treeView.SelectedNode != null && treeView.SelectedNode.Tag is LEDProgram)
                 propertyGrid.SelectedObject = new ProgramSettings(current, BorderStrips);
             else
+            {
                 propertyGrid.SelectedObject = SelectedScreen;
+                if (SelectedScreen != null)
+                    panelScreenColor = SelectedScreen.ScreenBasicConfig.ScreenColor;
+            }
         }
 
         #endregion
@@ -381,11 +391,19 @@ namespace simpleledecs
             if (screen != null)
             {
                 screen.Node.Text = screen.Name;
+                ScreenColorType color = screen.ScreenBasicConfig.ScreenColor;
+                screen.ScreenBasicConfig.ScreenColor = panelScreenColor;
+                foreach (LEDProgram program in screen.Programs)
+                    program.ChangeColor(color);
+                screen.ScreenBasicConfig.ScreenColor = color;
                 foreach (LEDProgram program in screen.Programs)
                 {
-                    program.ChangeColor(screen.ScreenBasicConfig.ScreenColor);
                     program.ChangeSize(program.Size);
+                    foreach (TreeNode area in program.Node.Nodes)
+                        if (color != panelScreenColor)
+                            Generate((Partition)area.Tag);
                 }
+                panelScreenColor = color;
             }
             Partition partition = propertyGrid.SelectedObject as Partition;
             Zone_Animation animation = partition as Zone_Animation;

@@ -155,6 +155,50 @@ namespace simpleledecs.Tests
             }
         }
 
+        /// <summary>
+        /// Selects the node and commits a value to the named property on the property panel the
+        /// way the grid's editors do (Mono's GridEntry.SetValue), which reports the change.
+        /// </summary>
+        private static void SetOnPanel(Form1 form, TreeNode node, string name, object value)
+        {
+            Tree(form).SelectedNode = node;
+            PropertyGrid grid = (PropertyGrid)typeof(Form1).GetField("propertyGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            grid.ExpandAllGridItems();
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null)
+                root = root.Parent;
+            Func<GridItem, IEnumerable<GridItem>> all = null;
+            all = item => new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(all));
+            GridItem entry = all(root).First(item => item.PropertyDescriptor != null && item.PropertyDescriptor.Name == name);
+            object[] args = { value, null };
+            Assert.True((bool)entry.GetType().GetMethod("SetValue", new[] { typeof(object), typeof(string).MakeByRefType() }).Invoke(entry, args));
+        }
+
+        private static bool HasCells(Partition area, Func<Color, bool> lit)
+        {
+            return Frames(area).Single().bmps.Any(bmp => Enumerable.Range(0, bmp.Width * bmp.Height).Any(i => lit(bmp.GetPixel(i % bmp.Width, i / bmp.Width))));
+        }
+
+        [Fact]
+        public void TextColourFromThePanelAndASingleColourScreenReachTheSubtitle()
+        {
+            using (Form1 form = NewForm())
+            {
+                Zone_SubTitle zone = Add<Zone_SubTitle>(form, "addSubtitleMenuItem");
+                TreeNode screen = Tree(form).Nodes[0];
+                SetOnPanel(form, screen, "ScreenColor", LEDCommon.ScreenColorType.RGB);
+                SetOnPanel(form, zone.Node, "TextColor", Color.Lime);
+                Assert.True(HasCells(zone, c => c.G > 100));
+                Assert.False(HasCells(zone, c => c.R > 100));
+
+                // Made single-colour, the screen turns the text red.
+                SetOnPanel(form, screen, "ScreenColor", LEDCommon.ScreenColorType.R);
+                Assert.Equal(Color.Red.ToArgb(), zone.RtfObj.TextColor.ToArgb());
+                Assert.False(HasCells(zone, c => c.G > 100));
+                Assert.True(HasCells(zone, c => c.R > 100));
+            }
+        }
+
         [Fact]
         public void SavedAndReopenedShowKeepsEachAreasContent()
         {
