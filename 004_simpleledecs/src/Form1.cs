@@ -383,7 +383,9 @@ namespace simpleledecs
         }
 
         /// <summary>
-        /// A screen's new size or colour reaches every show; its name, the tree.
+        /// A screen's new size or colour reaches every show; its name, the tree; its card's
+        /// address (ScreenIP, ScreenPort, ...), the network settings the IP dialog reads under the
+        /// same names without "Screen".
         /// </summary>
         private void propertyGrid_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
@@ -391,6 +393,11 @@ namespace simpleledecs
             if (screen != null)
             {
                 screen.Node.Text = screen.Name;
+                System.ComponentModel.PropertyDescriptor changed = e.ChangedItem.PropertyDescriptor;
+                System.ComponentModel.PropertyDescriptor address = changed.ComponentType != typeof(LEDTypes.ScreenBasicConfiguration) ? null
+                    : System.ComponentModel.TypeDescriptor.GetProperties(screen.ScreenEthernetParameter)[changed.Name.Substring("Screen".Length)];
+                if (address != null)
+                    address.SetValue(screen.ScreenEthernetParameter, e.ChangedItem.Value);
                 ScreenColorType color = screen.ScreenBasicConfig.ScreenColor;
                 screen.ScreenBasicConfig.ScreenColor = panelScreenColor;
                 foreach (LEDProgram program in screen.Programs)

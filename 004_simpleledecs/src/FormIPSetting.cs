@@ -387,7 +387,10 @@ namespace simpleledecs
 
         private void ConfigIP(object sender, EventArgs e)
         {
-            // Must come first: ethernet_parameter_check and GetEthernetData both read
+            // The connection goes to the address the card has now, so it is made before
+            // UIToParameter moves the screen to the typed one.
+            bool reached = MainTools.InitCommunication(screen, out string commError, out CommunicationBase commTemp);
+            // Must come before the checks: ethernet_parameter_check and GetEthernetData both read
             // screen.ScreenEthernetParameter, not the controls.
             UIToParameter();
             string error;
@@ -395,7 +398,7 @@ namespace simpleledecs
             {
                 // When InitCommunication succeeds but returns no object, nothing is sent, no
                 // message is shown, and the form stays enabled.
-                if (MainTools.InitCommunication(screen, out error, out CommunicationBase commTemp))
+                if (reached)
                 {
                     if (commTemp != null)
                     {
@@ -416,7 +419,7 @@ namespace simpleledecs
                 }
                 else
                 {
-                    MessageBox.Show(error);
+                    MessageBox.Show(commError);
                 }
             }
             else

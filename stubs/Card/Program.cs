@@ -3,7 +3,8 @@
  * the card protocol (frame layout in 011_LEDCardFunctions/src/CardFrame.cs, linked in) on this
  * machine only, over any of:
  *   --listen PORT   TCP on 127.0.0.1:PORT, for the program's TCP client mode
- *   --dial PORT     dials the program's TCP server mode on 127.0.0.1:PORT, again after each drop
+ *   --dial PORT     dials the program's TCP server mode on 127.0.0.1:PORT, again after each drop;
+ *                   once set to server mode, on the server port of its network settings
  *   --serial DIR    a pty made by socat at DIR/COM1, for the program's serial mode
  *   --store DIR     where it keeps what it is set to (default: card-state beside the exe)
  *   --read-package FILE  reads a play package saved to a drive (UPLAY.BIN) as the card does:
@@ -93,18 +94,29 @@ namespace CardStandIn
             }
         }
 
+        /// <summary>
+        /// Dials port, or once its network settings put it in server mode, their server port.
+        /// </summary>
         private static void Dial(int port)
         {
             Log("dialing 127.0.0.1:{0}", port);
             while (true)
             {
+                int target = port;
+                lock (stateLock)
+                {
+                    string file = Path.Combine(store, "ethernet.bin");
+                    byte[] settings = File.Exists(file) ? File.ReadAllBytes(file) : new byte[52];
+                    if (settings[27] == 1)
+                        target = (settings[32] << 8) | settings[33];
+                }
                 try
                 {
                     using (TcpClient client = new TcpClient())
                     {
-                        client.Connect(IPAddress.Loopback, port);
-                        Log("connected to 127.0.0.1:{0}", port);
-                        Serve(client.GetStream(), client.GetStream(), "dial " + port);
+                        client.Connect(IPAddress.Loopback, target);
+                        Log("connected to 127.0.0.1:{0}", target);
+                        Serve(client.GetStream(), client.GetStream(), "dial " + target);
                     }
                 }
                 catch (SocketException)

@@ -159,7 +159,7 @@ namespace simpleledecs.Tests
         /// Selects the node and commits a value to the named property on the property panel the
         /// way the grid's editors do (Mono's GridEntry.SetValue), which reports the change.
         /// </summary>
-        private static void SetOnPanel(Form1 form, TreeNode node, string name, object value)
+        internal static void SetOnPanel(Form1 form, TreeNode node, string name, object value)
         {
             Tree(form).SelectedNode = node;
             PropertyGrid grid = (PropertyGrid)typeof(Form1).GetField("propertyGrid", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);

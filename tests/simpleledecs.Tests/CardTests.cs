@@ -258,6 +258,17 @@ namespace simpleledecs.Tests
             Assert.True(done(), "timed out");
         }
 
+        /// <summary>
+        /// Card > Send in the window reports Success and the card keeps the screen's shows.
+        /// </summary>
+        private static void SendDeliversTheShows(Form1 form, LEDScreen screen, string store)
+        {
+            Call(form, "sendMenuItem_Click");
+            WaitFor(() => Get<ToolStripMenuItem>(form, "cardMenuItem").Enabled);
+            Assert.EndsWith(": " + Tools.GetMsgFunc("Success"), Get<ToolStripStatusLabel>(form, "sendStatusLabel").Text);
+            Assert.Equal(screen.GenerateData(), File.ReadAllBytes(Path.Combine(store, "program.bin")));
+        }
+
         [Fact]
         public void SendFromTheMainWindowDeliversTheScreensShows()
         {
@@ -271,11 +282,7 @@ namespace simpleledecs.Tests
                     LEDScreen screen = (LEDScreen)Get<TreeView>(form, "treeView").Nodes[0].Tag;
                     screen.ScreenBasicConfig.ScreenIP = "127.0.0.1";
                     screen.ScreenBasicConfig.ScreenPort = port;
-                    Call(form, "sendMenuItem_Click");
-                    WaitFor(() => Get<ToolStripMenuItem>(form, "cardMenuItem").Enabled);
-
-                    Assert.EndsWith(": " + Tools.GetMsgFunc("Success"), Get<ToolStripStatusLabel>(form, "sendStatusLabel").Text);
-                    Assert.Equal(screen.GenerateData(), File.ReadAllBytes(Path.Combine(store, "program.bin")));
+                    SendDeliversTheShows(form, screen, store);
                 }
             }
             finally
@@ -328,6 +335,7 @@ namespace simpleledecs.Tests
             string store = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Process card = StartCard(store, "--dial " + dial);
             LEDScreen screen = new LEDScreen { ScreenEthernetMode = CommunicationEthernetModeEnum.Server };
+            screen.ScreenBasicConfig.ScreenServerPort = dial;
             EthernetParameter p = screen.ScreenEthernetParameter;
             p.IP = "198.51.100.7";
             p.GateWay = "198.51.100.1";
@@ -348,6 +356,55 @@ namespace simpleledecs.Tests
                     Call(form, "ReadIP");
                     WaitFor(() => !Get<bool>(form, "sending"));
                     Assert.Equal(new[] { "198.51.100.7", "198.51.100.7", "WLPNET_0000_0042" }, new[] { p.IP, screen.ScreenBasicConfig.ScreenIP, p.NetDescription });
+                }
+            }
+            finally
+            {
+                Stop(card);
+            }
+        }
+
+        [Fact]
+        public void NewServerPortIsWrittenOverTheCardsOldPortAndTheCardIsReachedOnTheNewOne()
+        {
+            int dial = TransportTests.FreePort(), moved = TransportTests.FreePort();
+            string store = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Process card = StartCard(store, "--dial " + dial);
+            try
+            {
+                using (Form1 form = new Form1())
+                {
+                    form.Show();
+                    TreeNode node = Get<TreeView>(form, "treeView").Nodes[0];
+                    LEDScreen screen = (LEDScreen)node.Tag;
+                    screen.ScreenEthernetMode = CommunicationEthernetModeEnum.Server;
+                    // The address set on the panel is the one the dialog opens on and leaves.
+                    AreaTests.SetOnPanel(form, node, "ScreenIP", "192.168.0.9");
+                    AreaTests.SetOnPanel(form, node, "ScreenPort", 4700);
+                    AreaTests.SetOnPanel(form, node, "ScreenServerPort", dial);
+                    using (FormIPSetting dialog = new FormIPSetting(screen))
+                    {
+                        dialog.Show();
+                        Assert.Equal(new decimal[] { 4700, dial }, new[] { Get<NumericUpDown>(dialog, "numericUpDownPort").Value, Get<NumericUpDown>(dialog, "numericUpDownServerPort").Value });
+                        dialog.Close();
+                    }
+                    Assert.Equal(new object[] { "192.168.0.9", 4700, dial },
+                        new object[] { screen.ScreenBasicConfig.ScreenIP, screen.ScreenBasicConfig.ScreenPort, screen.ScreenBasicConfig.ScreenServerPort });
+
+                    // A new server port goes to the card at its old one; the screen then uses it.
+                    using (FormIPSetting dialog = new FormIPSetting(screen))
+                    {
+                        Get<CheckBox>(dialog, "checkBox1").Checked = true;
+                        Get<NumericUpDown>(dialog, "numericUpDownServerPort").Value = moved;
+                        CommonWriteDataCompleteArgs written = Complete<CommonWriteDataCompleteArgs>(
+                            h => CommonCardFunctions.CommonSetEthernetComplete += h, h => CommonCardFunctions.CommonSetEthernetComplete -= h,
+                            () => Call(dialog, "ConfigIP"));
+                        Assert.Equal("Success", written.WriteDataResult.ResultData.Text);
+                    }
+                    Assert.Equal(moved, CmdHelper.GetEthernetParameter(File.ReadAllBytes(Path.Combine(store, "ethernet.bin")), 0).ServerPort);
+                    Assert.Equal(moved, screen.ScreenBasicConfig.ScreenServerPort);
+
+                    SendDeliversTheShows(form, screen, store);
                 }
             }
             finally
