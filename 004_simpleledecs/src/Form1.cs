@@ -406,8 +406,8 @@ namespace simpleledecs
                 foreach (LEDProgram program in screen.Programs)
                 {
                     program.ChangeSize(program.Size);
-                    foreach (TreeNode area in program.Node.Nodes)
-                        if (color != panelScreenColor)
+                    if (color != panelScreenColor)
+                        foreach (TreeNode area in program.Node.Nodes)
                             Generate((Partition)area.Tag);
                 }
                 panelScreenColor = color;

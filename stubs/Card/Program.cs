@@ -105,8 +105,7 @@ namespace CardStandIn
                 int target = port;
                 lock (stateLock)
                 {
-                    string file = Path.Combine(store, "ethernet.bin");
-                    byte[] settings = File.Exists(file) ? File.ReadAllBytes(file) : new byte[52];
+                    byte[] settings = StoredEthernet();
                     if (settings[27] == 1)
                         target = (settings[32] << 8) | settings[33];
                 }
@@ -148,6 +147,15 @@ namespace CardStandIn
                 }
                 Thread.Sleep(200);
             }
+        }
+
+        /// <summary>
+        /// The network settings the card was last set to, as CmdHelper packs them; zeros before.
+        /// </summary>
+        private static byte[] StoredEthernet()
+        {
+            string file = Path.Combine(store, "ethernet.bin");
+            return File.Exists(file) ? File.ReadAllBytes(file) : new byte[52];
         }
 
         /// <summary>
@@ -228,8 +236,7 @@ namespace CardStandIn
                     return new byte[] { 0 };
                 case CommunicationOrderTypes.ReadEthernet:
                     {
-                        string file = Path.Combine(store, "ethernet.bin");
-                        byte[] settings = File.Exists(file) ? File.ReadAllBytes(file) : new byte[52];
+                        byte[] settings = StoredEthernet();
                         Log("{0}", prefix);
                         byte[] answer = new byte[1 + settings.Length];
                         settings.CopyTo(answer, 1);
