@@ -37,7 +37,7 @@ namespace LEDEntity
                     int txtTop = (bounds.Height - szH.Height) / 2 + bounds.Top;
                     Rectangle destRect = new Rectangle(e.Bounds.X, e.Bounds.Top + e.Bounds.Height / 5,
                         e.Bounds.Width * 4 / 5, n.Height * 2);
-                    e.Graphics.FillRectangle(new SolidBrush(Color.LightBlue), bounds);
+                    e.Graphics.FillRectangle(Brushes.LightBlue, bounds);
 
                     e.Graphics.DrawImage(n, destRect, srcRect, GraphicsUnit.Pixel);
 

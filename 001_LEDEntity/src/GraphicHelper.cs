@@ -157,6 +157,7 @@ namespace LEDEntity
                     g.DrawString(text, font1, brush, rect);
                 }
             }
+            brush.Dispose();
             return bmp;
         }
 

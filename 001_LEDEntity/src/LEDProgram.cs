@@ -968,11 +968,12 @@ namespace LEDEntity{
         }
         /// <summary>
         /// The bitmap is null on the first paint after construction or loading, and again after a
-        /// failed merge leaves it unset, so it is generated here on demand.
+        /// failed merge leaves it unset, so it is generated here on demand; while it stays unset
+        /// nothing is painted.
         /// </summary>
         private void PicturePaint(object sender, PaintEventArgs e) {
             if(showBmp == null) GenerateShowBmp();
-            PaintVisible(showBmp, e.Graphics);
+            if(showBmp != null) PaintVisible(showBmp, e.Graphics);
         }
         /// <summary>
         /// 调整节目边框，查询调整分区尺寸的模式

@@ -50,6 +50,7 @@ namespace LEDEntity
                 {
                     g.DrawImage(centerBmp, (width - centerBmp.Width) / 2, (height - centerBmp.Height) / 2);
                 }
+                g.Dispose();
                 return destBmp;
             }
             
@@ -83,8 +84,11 @@ namespace LEDEntity
             {
                 if (centerBmp.Width > contentWidth || centerBmp.Height > contentHeight)
                 {
-                    g.Clip = new Region(new Rectangle(borderWidth, borderWidth, contentWidth, contentHeight));
-                    g.DrawImage(centerBmp, borderWidth, borderWidth);
+                    using (Region clip = new Region(new Rectangle(borderWidth, borderWidth, contentWidth, contentHeight)))
+                    {
+                        g.Clip = clip;
+                        g.DrawImage(centerBmp, borderWidth, borderWidth);
+                    }
                 }
                 else
                 {
@@ -92,6 +96,7 @@ namespace LEDEntity
                 }
             }
 
+            g.Dispose();
             return destBmp;
         }
     }

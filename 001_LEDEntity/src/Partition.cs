@@ -395,9 +395,9 @@ namespace LEDEntity
         public void UpdateDisplayPanelLocation()
         {
             // Places the control at the outer corner (X, Y) of BorderRect, which includes the
-            // border.
+            // border, scaled to pixels at the screen's zoom.
             if (DisplayCtrl != null)
-                DisplayCtrl.Location = BorderRect.Location;
+                DisplayCtrl.Location = new Point(BorderRect.X * ZoomMultiple, BorderRect.Y * ZoomMultiple);
         }
         [NonSerialized]
         private EventHandler<PlayDataWrapperEnabledChangeArgs> playDataWrapperEnableChangeHandler;

@@ -1,10 +1,10 @@
 /*
  * Queues partitions and parses them one at a time on a single thread-pool loop, which Run starts
- * and Stop ends. Callers add work through AddParseListItem. The loop takes the head partition,
- * calls ClientChange on it, then removes the head, always holding syncRoot while it touches the
- * list. ObjectParsing and ParseComplete mark the change from idle to busy and back. Both events
- * are raised on the pool thread, not the caller's thread. When the list is empty the loop polls
- * every 300 ms.
+ * (unless one still runs) and Stop ends. Callers add work through AddParseListItem. The loop
+ * takes the head partition, calls ClientChange on it, then removes the head, always holding
+ * syncRoot while it touches the list. ObjectParsing and ParseComplete mark the change from idle
+ * to busy and back. Both events are raised on the pool thread, not the caller's thread. When the
+ * list is empty the loop polls every 300 ms.
  */
 using System.Collections.Generic;
 using System.Threading;
@@ -19,6 +19,11 @@ namespace LEDEntity
         /// parsed finishes first.
         /// </summary>
         private static bool running = false;
+        /// <summary>
+        /// Set while a loop runs, under syncRoot: a Run before a stopped loop's next check lets
+        /// that loop go on instead of starting a second one on the same list.
+        /// </summary>
+        private static bool looping = false;
         private static List<Partition> objList = new List<Partition>();
         private static object syncRoot = new object();
 
@@ -42,7 +47,13 @@ namespace LEDEntity
         public static void Run()
         {
             // Set before the work item is queued, so the loop's first check sees true.
-            running = true;
+            lock (syncRoot)
+            {
+                running = true;
+                if (looping)
+                    return;
+                looping = true;
+            }
             ThreadPool.QueueUserWorkItem(ParseProc);
 
             Logger.Log("Start BackgroundWorker");
@@ -117,13 +128,18 @@ namespace LEDEntity
         ///</summary>
         private static void ParseProc(object stateInfo)
         {
-            while (running)
+            while (true)
             {
                 int objCnt = 0;
-                // Only the count is read under the lock. The lock is released before GetParsingObj
-                // takes it again.
+                // Only the flags and the count are read under the lock. The lock is released
+                // before GetParsingObj takes it again.
                 lock (syncRoot)
                 {
+                    if (!running)
+                    {
+                        looping = false;
+                        return;
+                    }
                     objCnt = objList.Count;
                 }
 

@@ -22,6 +22,8 @@ namespace LEDEntity
     public static class RtfHelper
     {
         private const int MinSelLen = 20;
+        // Loads of an RTF file that exists but is held by another writer, 20 ms apart.
+        private const int LoadRetries = 50;
 
         /// <summary>
         /// Returns the pieces of every non-empty line in document order, each no wider than the
@@ -51,15 +53,17 @@ namespace LEDEntity
                         contentRect = e.NewRectangle;
                     };
 
-                // Retries the load with no delay or limit for as long as it throws IOException;
-                // any other exception reaches the caller.
+                // Retries the load while the file exists but cannot be read (another writer holds
+                // it), up to LoadRetries times; a missing file or any other exception reaches the
+                // caller.
+                int tries = 0;
                 while (true)
                 {
                     try {
                         rtbSrc.LoadFile(rtfPath);
                         break;
                     }
-                    catch (IOException) { }
+                    catch (IOException) when (File.Exists(rtfPath) && ++tries < LoadRetries) { System.Threading.Thread.Sleep(20); }
                 }
                 
                 // Both enumerators advance together even when an empty line is skipped, so the Nth
@@ -123,13 +127,14 @@ namespace LEDEntity
             int lineIndex;
             using (RichTextBox rtb = new RichTextBox())
             {
+                int tries = 0;
                 while (true)
                 {
                     try {
                         rtb.LoadFile(rtfPath);
                         break;
                     }
-                    catch (IOException) { }
+                    catch (IOException) when (File.Exists(rtfPath) && ++tries < LoadRetries) { System.Threading.Thread.Sleep(20); }
                 }
                 while ((lineIndex = rtb.Text.IndexOf('\n', startIndex)) >= 0)
                 {
@@ -303,6 +308,7 @@ namespace LEDEntity
                         contentRect = e.NewRectangle;
                     };
 
+                int tries = 0;
                 while (true)
                 {
                     try
@@ -310,7 +316,7 @@ namespace LEDEntity
                         rtbSrc.LoadFile(rtfPath);
                         break;
                     }
-                    catch (IOException) { }
+                    catch (IOException) when (File.Exists(rtfPath) && ++tries < LoadRetries) { System.Threading.Thread.Sleep(20); }
                 }
 
                 var txtLines = rtbSrc.Lines.GetEnumerator();
@@ -324,7 +330,7 @@ namespace LEDEntity
                         continue;//空行不生成rtf
                     }
                     rtbSrc.Select(rtfIndexes.Current, txtLine.Length);
-                    var resRtfs = CutRtfByWidth(rtbSrc.SelectedRtf, pageWidth, false);
+                    var resRtfs = CutRtfByWidth(rtbSrc.SelectedRtf, pageWidth, rightToLeft);
 
                     int resCount = resRtfs.Count();
                     int resIndex = 0;

@@ -607,6 +607,7 @@ namespace LEDEntity
             // The border bitmap and the content are combined at the zone's Width and Height.
             MergeBmp mergeBmp = new MergeBmp(this.Width, this.Height, this.borderObj.Bmp, bgroundBmp);
             this.bmpShow = mergeBmp.Merge();
+            bgroundBmp.Dispose();
         }
 
         protected override IPreview GetPreviewInterface()

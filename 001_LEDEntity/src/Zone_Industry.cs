@@ -187,6 +187,7 @@ namespace LEDEntity
             instance.NormalColor = this.NormalColor;
             instance.WarningColor = this.WarningColor;
             instance.Unit = this.Unit;
+            instance.Alarm = this.Alarm;
             instance.BorderEnableFlag = this.BorderEnableFlag;
             instance.BorderEffect = this.BorderEffect;
             instance.BorderSpeed = this.BorderSpeed;
@@ -289,6 +290,7 @@ namespace LEDEntity
             }
 
             g.DrawImage(itemBmp, X + borderObj.BorderHeight, Y + borderObj.BorderHeight);
+            itemBmp.Dispose();
 
             base.DrawToItemBmp(g);
         }

@@ -239,6 +239,7 @@ namespace LEDEntity
             // These are null after deserialization, and PreviewParse cannot fill a list the
             // previewer does not share.
             multiActParticipant = new MultiActPreviewer(false);
+            multiActParticipant.PvType = PreviewType.eDefault;
             previewFrameList = new List<FrameEachPicture>();
             multiActParticipant.SetFrameList(previewFrameList);
 
@@ -648,6 +649,7 @@ namespace LEDEntity
                         Bitmap partitionBmp = IsAnimation ? tmpBmp : contentBmp;
                         MergeBmp mergeBmp = new MergeBmp(Width, Height, borderObj.Bmp, partitionBmp);
                         bmpShow = mergeBmp.Merge();
+                        contentBmp.Dispose();
                     }
                 }
             }

@@ -757,10 +757,10 @@ namespace LEDEntity
 					y = (int)(centerY + -Math.Cos(i * Math.PI / 180) * radius - uiParam.minutePointSize / 2);
 					if (0 == uiParam.minutePointType)
 					{
-						g.DrawImage(GetCircleBmp(uiParam.minutePointColor, uiParam.minutePointSize), x, y);
+						using (Bitmap mark = GetCircleBmp(uiParam.minutePointColor, uiParam.minutePointSize)) g.DrawImage(mark, x, y);
 					}
 					else if (1 == uiParam.minutePointType)
-						g.DrawImage(GetRectBmp(uiParam.minutePointColor, uiParam.minutePointSize), x, y);
+						using (Bitmap mark = GetRectBmp(uiParam.minutePointColor, uiParam.minutePointSize)) g.DrawImage(mark, x, y);
 				}
 			}
 			// When the 3, 6, 9 and 12 markers look the same as the other hour markers, the hour
@@ -791,10 +791,10 @@ namespace LEDEntity
 					y = (int)(centerY - (float)(Math.Cos(i * Math.PI / 180) * radius) - uiParam.hourPointSize / 2);
 					if (0 == uiParam.hourPointType)
 					{
-						g.DrawImage(GetCircleBmp(uiParam.hourPointColor, uiParam.hourPointSize), x, y);
+						using (Bitmap mark = GetCircleBmp(uiParam.hourPointColor, uiParam.hourPointSize)) g.DrawImage(mark, x, y);
 					}
 					else if (1 == uiParam.hourPointType)
-						g.DrawImage(GetRectBmp(uiParam.hourPointColor, uiParam.hourPointSize), x, y);
+						using (Bitmap mark = GetRectBmp(uiParam.hourPointColor, uiParam.hourPointSize)) g.DrawImage(mark, x, y);
 					else if (2 == uiParam.hourPointType)
 					{
 						// Numerals are moved back by half their measured size so the text is
@@ -827,10 +827,10 @@ namespace LEDEntity
 						y = (int)(centerY + -Math.Cos(i * Math.PI / 180) * radius - uiParam.point369Size / 2);
 						if (0 == uiParam.point369Type)
 						{
-							g.DrawImage(GetCircleBmp(uiParam.point369Color, uiParam.point369Size), x, y);
+							using (Bitmap mark = GetCircleBmp(uiParam.point369Color, uiParam.point369Size)) g.DrawImage(mark, x, y);
 						}
 						else if (1 == uiParam.point369Type)
-							g.DrawImage(GetRectBmp(uiParam.point369Color, uiParam.point369Size), x, y);
+							using (Bitmap mark = GetRectBmp(uiParam.point369Color, uiParam.point369Size)) g.DrawImage(mark, x, y);
 						else if (2 == uiParam.point369Type)
 						{
 							x -= TextRenderer.MeasureText(g, j.ToString(), null, new Size(0, 0), TextFormatFlags.NoPadding).Width / 2;
@@ -875,7 +875,7 @@ namespace LEDEntity
 			pt1.Y = (float)(centerY + radius1 * Math.Cos(angle));
 			pt2.X = (float)(centerX + hourLength * Math.Sin(angle));
 			pt2.Y = (float)(centerY + -hourLength * Math.Cos(angle));
-			g.DrawLine(new Pen(uiParam.hourColor, uiParam.hourWidth), pt1, pt2);
+			using (Pen pen = new Pen(uiParam.hourColor, uiParam.hourWidth)) g.DrawLine(pen, pt1, pt2);
 			//minute
 			angle = (dt.Minute + dt.Second / 60.0f) / 60 * 360;
 			angle = (float)(angle * Math.PI / 180);
@@ -883,7 +883,7 @@ namespace LEDEntity
 			pt1.Y = (float)(centerY + radius1 * Math.Cos(angle));
 			pt2.X = (float)(centerX + minuteLength * Math.Sin(angle));
 			pt2.Y = (float)(centerY + -minuteLength * Math.Cos(angle));
-			g.DrawLine(new Pen(new SolidBrush(uiParam.minuteColor), uiParam.minuteWidth), pt1, pt2);
+			using (Pen pen = new Pen(uiParam.minuteColor, uiParam.minuteWidth)) g.DrawLine(pen, pt1, pt2);
 			//second
 			angle = dt.Second / 60.0f * 360;
 			angle = (float)(angle * Math.PI / 180);
@@ -891,7 +891,7 @@ namespace LEDEntity
 			pt1.Y = (float)(centerY + radius1 * Math.Cos(angle));
 			pt2.X = (float)(centerX + secondLength * Math.Sin(angle));
 			pt2.Y = (float)(centerY + -secondLength * Math.Cos(angle));
-			g.DrawLine(new Pen(new SolidBrush(uiParam.secondColor), uiParam.secondWidth), pt1, pt2);
+			using (Pen pen = new Pen(uiParam.secondColor, uiParam.secondWidth)) g.DrawLine(pen, pt1, pt2);
 		}
 
 		private void ShowDateFunc(ref int x, int y, Graphics g, bool paintNumbers, ref bool offsetAdded)
@@ -932,8 +932,9 @@ namespace LEDEntity
 			}
 			size = TextRenderer.MeasureText(g, str.Substring(8, 2), uiParam.txtFont, new Size(0, 0), flags);
 			x += size.Width;
-			TextRenderer.DrawText(g, str.Substring(10, 1), uiParam.txtFont, new Point(x, y), Color.Red, flags);
-			x += TextRenderer.MeasureText(g, str.Substring(10, 1), uiParam.txtFont, new Size(0, 0), flags).Width;
+			// Whatever follows the day (nothing for yyyy/MM/dd) is drawn after it.
+			TextRenderer.DrawText(g, str.Substring(10), uiParam.txtFont, new Point(x, y), Color.Red, flags);
+			x += TextRenderer.MeasureText(g, str.Substring(10), uiParam.txtFont, new Size(0, 0), flags).Width;
 		}
 
 		private void ShowWeekFunc(ref int x, int y, Graphics g, bool paintNumbers, ref bool offsetAdded)

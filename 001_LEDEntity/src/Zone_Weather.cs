@@ -691,6 +691,7 @@ namespace LEDEntity
             UpdateNavigationCtrlDelegate updateNavigation, KeyEventHandler deleteKeyProc)
         {
             multiActParticipant = new MultiActPreviewer(false);
+            multiActParticipant.PvType = PreviewType.pvText;
             previewFrameList = new List<FrameEachPicture>();
             multiActParticipant.SetFrameList(previewFrameList);
             updateNavigationCtrl = updateNavigation;

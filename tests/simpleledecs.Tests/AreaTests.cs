@@ -95,11 +95,7 @@ namespace simpleledecs.Tests
                 Assert.Contains(pages, Lit);
 
                 // A pasted copy has the same pages.
-                foreach (string item in new[] { "copyMenuItem", "pasteMenuItem" })
-                    ((ToolStripMenuItem)typeof(Form1).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
-                Zone_SubTitle copy = (Zone_SubTitle)Tree(form).SelectedNode.Tag;
-                Assert.NotSame(zone, copy);
-                Assert.Equal(pages.Count, Frames(copy).Single().bmps.Count());
+                Assert.Equal(pages.Count, Frames(CopyAndPaste(form, zone)).Single().bmps.Count());
 
                 // A page effect lays the wrapped lines of a longer text on several pages.
                 zone.RtfObj.SetInitText("One\nTwo\nThree");
@@ -110,6 +106,45 @@ namespace simpleledecs.Tests
                 pages = Frames(zone).Single().bmps.ToList();
                 Assert.Equal(3, pages.Count);
                 Assert.All(pages, page => Assert.True(page.Size == size && Lit(page)));
+            }
+        }
+
+        private static Bitmap Solid(Color color, int width)
+        {
+            Bitmap bmp = new Bitmap(width, 4);
+            using (Graphics g = Graphics.FromImage(bmp))
+                g.Clear(color);
+            return bmp;
+        }
+
+        [Fact]
+        public void SingleLinePiecesLieSideBySideAcrossThePages()
+        {
+            // 10 + 2 + 10 + 2 + 10 columns make two pages of 20: red 0-9 and green 12-19, then
+            // green 20-21 and blue 24-33.
+            RtfSingleLinePagesMgr mgr = new RtfSingleLinePagesMgr(new[] { Solid(Color.Red, 10), Solid(Color.Lime, 10), Solid(Color.Blue, 10) }, 2, new Size(20, 4));
+            Assert.Equal(2, mgr.GetFrameCount());
+            foreach (Func<int, Bitmap> page in new Func<int, Bitmap>[] { mgr.GetFrameEx, mgr.GetFrame })
+            {
+                Assert.Equal(new[] { Color.Red.ToArgb(), Color.Lime.ToArgb() }, new[] { 5, 15 }.Select(x => page(0).GetPixel(x, 0).ToArgb()));
+                Assert.Equal(new[] { Color.Lime.ToArgb(), Color.Blue.ToArgb() }, new[] { 1, 10 }.Select(x => page(1).GetPixel(x, 0).ToArgb()));
+            }
+        }
+
+        [Fact]
+        public void RtfFileThatIsMissingOrHeldFailsTheCutInsteadOfWaiting()
+        {
+            string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".rtf");
+            string held = Path.GetTempFileName();
+            using (new FileStream(held, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                foreach (System.Action cut in new System.Action[] { () => RtfHelper.CutRtf(missing).ToList(),
+                    () => RtfHelper.SingleLineRtfToBmp(missing, 16, 0).ToList(), () => RtfHelper.SingleLineRtfToBmp(held, 16, 0).ToList() })
+                {
+                    System.Threading.Tasks.Task<Exception> run = System.Threading.Tasks.Task.Run(() => Record.Exception(cut));
+                    Assert.True(run.Wait(10000));
+                    Assert.IsAssignableFrom<IOException>(run.Result);
+                }
             }
         }
 
@@ -128,6 +163,41 @@ namespace simpleledecs.Tests
                 Assert.Equal(new[] { Color.Red.ToArgb(), Color.Lime.ToArgb(), Color.Blue.ToArgb() },
                     bmps.Select(b => b.GetPixel(b.Width / 2, b.Height / 2).ToArgb()));
                 Assert.All(bmps, b => Assert.Equal(zone.RectWithoutBorder.Size, b.Size));
+            }
+        }
+
+        /// <summary>
+        /// Copy on the Edit menu, then the other menu items (Add show to paste into a new show,
+        /// Paste): the pasted area is selected.
+        /// </summary>
+        private static T CopyAndPaste<T>(Form1 form, T area, params string[] items) where T : Partition
+        {
+            Tree(form).SelectedNode = area.Node;
+            foreach (string item in new[] { "copyMenuItem" }.Concat(items).Concat(new[] { "pasteMenuItem" }))
+                ((ToolStripMenuItem)typeof(Form1).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+            Assert.NotSame(area, Tree(form).SelectedNode.Tag);
+            return (T)Tree(form).SelectedNode.Tag;
+        }
+
+        [Fact]
+        public void PastedCopyKeepsTheAreasContentAndSettings()
+        {
+            using (Form1 form = NewForm())
+            {
+                Zone_Animation animation = Add<Zone_Animation>(form, "addAnimationMenuItem");
+                animation.LoadFile(WriteGif());
+                animation.AnimationType = BgType.Animation;
+                Zone_Animation animationCopy = CopyAndPaste(form, animation);
+                Assert.Equal(BgType.Animation, animationCopy.AnimationType);
+                Assert.Equal(3, animationCopy.FrameCount);
+
+                Zone_Background background = Add<Zone_Background>(form, "addBackgroundMenuItem");
+                background.BgArgs.BgType = BgType.FensanFrame;
+                Assert.Equal(BgType.FensanFrame, CopyAndPaste(form, background, "addProgramMenuItem").BgArgs.BgType);
+
+                Zone_Industry sensor = Add<Zone_Industry>(form, "addIndustryMenuItem");
+                sensor.Alarm = 70;
+                Assert.Equal(70, CopyAndPaste(form, sensor).Alarm);
             }
         }
 
@@ -206,6 +276,7 @@ namespace simpleledecs.Tests
             using (Form1 form = NewForm())
             {
                 Add<Zone_SubTitle>(form, "addSubtitleMenuItem").RtfObj.SetInitText("Kept text");
+                ((ToolStripMenuItem)typeof(Form1).GetField("addWeatherMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
                 Zone_Animation animation = Add<Zone_Animation>(form, "addAnimationMenuItem");
                 animation.Y = 16;
                 animation.LoadFile(WriteGif());
@@ -240,6 +311,9 @@ namespace simpleledecs.Tests
                 Zone_Background background = areas.OfType<Zone_Background>().Single();
                 Assert.Equal(BgType.FensanFrame, background.BgArgs.BgType);
                 Assert.NotEmpty(Frames(background).Single().bmps);
+                // The text areas preview in their layers again.
+                Assert.Equal(LEDCommon.PreviewType.eDefault, areas.OfType<Zone_SubTitle>().Single().GetPartitionPreviewInterfaces().Last().PvType);
+                Assert.Equal(LEDCommon.PreviewType.pvText, areas.OfType<Zone_Weather>().Single().GetPartitionPreviewInterfaces().Last().PvType);
             }
         }
     }

@@ -67,6 +67,12 @@ namespace simpleledecs.Tests
                 Assert.True(date[0].X < date[1].X && date[1].X < date[2].X && date[0].Y == date[2].Y);
                 int[] lengths = { data[at + 26], data[at + 29], data[at + 32] };
                 Assert.True(0 < lengths[0] && lengths[0] < lengths[1] && lengths[1] < lengths[2] && lengths[2] < 16, string.Join(",", lengths));
+                // The area's own dial paints its date.
+                clock.uiParam.showDate = true;
+                clock.uiParam.txtFont = clock.Ft;
+                using (Bitmap dial = new Bitmap(48, 32))
+                using (Graphics g = Graphics.FromImage(dial))
+                    clock.PaintHelper(g, true);
                 // A weekday too wide for the dial does not fit.
                 Assert.True(clock.SizeValid());
                 clock.ShowDate = false;

@@ -39,6 +39,22 @@ namespace simpleledecs.Tests
             public override void UpdateUIParamToControls() { }
         }
 
+        /// <summary>
+        /// An area whose parse takes a while and is counted.
+        /// </summary>
+        private class SlowArea : PlainArea
+        {
+            public int Parsed;
+
+            public SlowArea(DragInfo limit) : base(limit) { }
+
+            public override void ClientChange()
+            {
+                System.Threading.Thread.Sleep(150);
+                System.Threading.Interlocked.Increment(ref Parsed);
+            }
+        }
+
         private static T Field<T>(Form1 form, string name)
         {
             return (T)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -55,9 +71,9 @@ namespace simpleledecs.Tests
             return program.GetPlayData().GenerateData(screen.ScreenBasicConfig, new DisplayConfiguration(), 128, 128, 128)[22];
         }
 
-        private static PlainArea AddArea(LEDProgram program, int x, int y)
+        private static PlainArea AddArea(LEDProgram program, int x, int y, PlainArea area = null)
         {
-            PlainArea area = new PlainArea(program.DragLimitInfo);
+            area = area ?? new PlainArea(program.DragLimitInfo);
             TreeNode node = new TreeNode { Tag = area };
             program.Node.Nodes.Add(node);
             area.Node = node;
@@ -101,6 +117,23 @@ namespace simpleledecs.Tests
         }
 
         [Fact]
+        public void WorkerStoppedAndRunAgainParsesEachQueuedAreaOnce()
+        {
+            BackgroundWorkers.Start();
+            using (Form1 form = new Form1())
+            {
+                LEDProgram program = FirstProgram(form);
+                SlowArea[] areas = Enumerable.Range(0, 4).Select(i => (SlowArea)AddArea(program, 0, i * 8, new SlowArea(program.DragLimitInfo))).ToArray();
+                PartitionBackgroundWorker.Stop();
+                PartitionBackgroundWorker.Run();
+                foreach (SlowArea area in areas)
+                    PartitionBackgroundWorker.AddParseListItem(area);
+                System.Threading.Thread.Sleep(1500);
+                Assert.Equal(new[] { 1, 1, 1, 1 }, areas.Select(a => a.Parsed));
+            }
+        }
+
+        [Fact]
         public void ZoomKeepsAnAreasPlaceInCells()
         {
             using (Form1 form = new Form1())
@@ -113,6 +146,8 @@ namespace simpleledecs.Tests
                 Assert.Equal(new Point(6, 4), area.DisplayCtrl.Location);
                 area.UpdateRect();
                 Assert.Equal(new Rectangle(3, 2, 64, 16), area.BorderRect);
+                area.UpdateDisplayPanelLocation();
+                Assert.Equal(new Point(6, 4), area.DisplayCtrl.Location);
             }
         }
 
