@@ -394,7 +394,7 @@ namespace LEDEffect
         private static Bitmap GetRectCell(int step, int displayHeight, Color color)
         {
             Bitmap bitmap = ImageHelper.NewBmp(step, displayHeight);
-            Bitmap image = ImageCellAnimationHelper.CreateRectangleCell(new Size(step, step), 2, color);
+            using (Bitmap image = ImageCellAnimationHelper.CreateRectangleCell(new Size(step, step), 2, color))
             using (Graphics graphics = Graphics.FromImage(bitmap))
             {
                 int height = (displayHeight / step) * step;
@@ -422,8 +422,9 @@ namespace LEDEffect
         {
             Bitmap bitmap = ImageHelper.NewBmp(step, displayHeight);
             using (Graphics graphics = Graphics.FromImage(bitmap))
+            using (Pen pen = new Pen(color))
             {
-                graphics.DrawLine(new Pen(color), new Point { X = step / 2 }, new Point { X = step / 2, Y = bitmap.Height });
+                graphics.DrawLine(pen, new Point { X = step / 2 }, new Point { X = step / 2, Y = bitmap.Height });
                 return bitmap;
             }
         }
@@ -504,12 +505,15 @@ namespace LEDEffect
                         list.Add(img);
                         num4++;
                     }
+                    brushfillRectangle.Dispose();
                     if (list.Count > 0)
                     {
                         // The newest frame becomes the base for the next pass.
                         last = list[list.Count - 1];
                     }
                 }
+                bitmap.Dispose();
+                bitmap2.Dispose();
             }
             return list.ToArray();
         }

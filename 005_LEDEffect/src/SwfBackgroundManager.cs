@@ -52,8 +52,8 @@ namespace LEDEffect
             XmlDocument xmlDoc = new XmlDocument();
             // Clearing first means each call replaces the previous set instead of appending to it.
             backgroundMovies.Clear();
-            // Any failure here is swallowed, such as a missing folder, Property.xml or companion
-            // XML, or malformed XML. Clips added before the failure stay in the list.
+            // Any failure here, such as a missing folder or Property.xml, or malformed XML, is
+            // logged. Clips added before the failure stay in the list.
             try
             {
                 DirectoryInfo dirInfo = new DirectoryInfo(path);
@@ -73,9 +73,10 @@ namespace LEDEffect
                         {
                             string filePath = file.FullName;
                             // Swaps the last three characters for xml, so D:\Bg\Wave.swf pairs
-                            // with D:\Bg\Wave.xml. That file must exist, or ReadAllBytes throws
-                            // and the rest of the folder is skipped.
+                            // with D:\Bg\Wave.xml. A clip without that file is skipped.
                             string xmlFile = filePath.Substring(0, filePath.Length - 3) + "xml";
+                            if (!File.Exists(xmlFile))
+                                continue;
                             // Takes the file name without its extension, which gives Wave for the
                             // path above. This name is the element looked up under Root.
                             string swfName = Path.GetFileNameWithoutExtension(filePath);
@@ -107,9 +108,9 @@ namespace LEDEffect
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                LEDCommon.Logger.Log(string.Format("SwfBackgroundResourceManager Exception:{0}", ex.Message));
             }
             // 默认的背景
             if (backgroundMovies.Count == 0)
@@ -167,9 +168,10 @@ namespace LEDEffect
 
         public SwfMovie Clone()
         {
-            // MovieData is shared with the copy and MovieParam is cloned. BgProperties is not
-            // carried over, so the copy's property list starts null.
-            return new SwfMovie(this.MovieData, this.MovieParam.Clone());
+            // MovieData is shared with the copy and MovieParam is cloned; a background movie has
+            // none, and neither has its copy. BgProperties is not carried over, so the copy's
+            // property list starts null.
+            return new SwfMovie(this.MovieData, this.MovieParam == null ? null : this.MovieParam.Clone());
         }
 
         public SwfMovie()

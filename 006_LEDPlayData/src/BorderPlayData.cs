@@ -261,6 +261,9 @@ namespace LEDPlayData
                     ms.Write(t2, 0, t2.Length);
                     ms.Write(t3, 0, t3.Length);
                 }
+                b1.Dispose();
+                b2.Dispose();
+                b3.Dispose();
             }
             else
             {

@@ -33,8 +33,8 @@ namespace LEDPlayData
         /// <returns>数据长度</returns>
         public static int GetFormatStringLen(string format, FormatStringPos pos)
         {
-            // A Len of -1 yields format.Length, the whole string's length, regardless of Index.
-            return pos.Len == -1 ? format.Length : pos.Len;
+            // A Len of -1 runs from Index to the end of the format.
+            return pos.Len == -1 ? format.Length - pos.Index : pos.Len;
         }
     }
 }

@@ -142,10 +142,11 @@ namespace LEDPlayData
                 // The bitmap is only the rectangle's size and drawing uses local coordinates from
                 // (0,0). The caller owns and must dispose the returned bitmap.
                 Bitmap bmp = new Bitmap(rect.Width, rect.Height);
+                // PaintHelper fills YearPt, MonthPt, DayPt and WeekPt relative to the bitmap's
+                // top-left corner; those of a hidden date or weekday stay at that corner.
+                YearPt = MonthPt = DayPt = WeekPt = Point.Empty;
                 using (Graphics g = Graphics.FromImage(bmp))
                 {
-                    // PaintHelper fills YearPt, MonthPt, DayPt and WeekPt relative to the bitmap's
-                    // top-left corner.
                     PaintHelper(g, paintNumbers);
                 }
                 //年月日和星期都需要偏移
@@ -351,10 +352,11 @@ namespace LEDPlayData
                     // black.
                     Bitmap bmp = new Bitmap(3, 3);
                     using (Graphics g = Graphics.FromImage(bmp))
+                    using (Pen pen = new Pen(clr))
                     {
                         g.Clear(Color.Black);
-                        g.DrawLine(new Pen(new SolidBrush(clr)), new Point(0, 1), new Point(2, 1));
-                        g.DrawLine(new Pen(new SolidBrush(clr)), new Point(1, 0), new Point(1, 2));
+                        g.DrawLine(pen, new Point(0, 1), new Point(2, 1));
+                        g.DrawLine(pen, new Point(1, 0), new Point(1, 2));
                     }
                     return bmp;
                 case 4:
@@ -362,12 +364,13 @@ namespace LEDPlayData
                     // middle two rows are full.
                     Bitmap bmp1 = new Bitmap(4, 4);
                     using (Graphics g = Graphics.FromImage(bmp1))
+                    using (Pen pen = new Pen(clr))
                     {
                         g.Clear(Color.Black);
-                        g.DrawLine(new Pen(new SolidBrush(clr)), new Point(1, 0), new Point(2, 0));
-                        g.DrawLine(new Pen(new SolidBrush(clr)), new Point(0, 1), new Point(3, 1));
-                        g.DrawLine(new Pen(new SolidBrush(clr)), new Point(0, 2), new Point(3, 2));
-                        g.DrawLine(new Pen(new SolidBrush(clr)), new Point(1, 3), new Point(2, 3));
+                        g.DrawLine(pen, new Point(1, 0), new Point(2, 0));
+                        g.DrawLine(pen, new Point(0, 1), new Point(3, 1));
+                        g.DrawLine(pen, new Point(0, 2), new Point(3, 2));
+                        g.DrawLine(pen, new Point(1, 3), new Point(2, 3));
                     }
                     return bmp1;
                 default :
@@ -404,10 +407,12 @@ namespace LEDPlayData
 
                     if (DialPointType.PointDial == minutePointType)
                     {
-                        g.DrawImage(GetCircleBmp(minutePointColor, minutePointSize), x, y);
+                        using (Bitmap mark = GetCircleBmp(minutePointColor, minutePointSize))
+                            g.DrawImage(mark, x, y);
                     }
                     else if (DialPointType.RectDial == minutePointType)
-                        g.DrawImage(GetRectBmp(minutePointColor, minutePointSize), x, y);
+                        using (Bitmap mark = GetRectBmp(minutePointColor, minutePointSize))
+                            g.DrawImage(mark, x, y);
                 }
             }
 
@@ -446,10 +451,12 @@ namespace LEDPlayData
 
                     if (DialPointType.PointDial == hourPointType)
                     {
-                        g.DrawImage(GetCircleBmp(hourPointColor, hourPointSize), x, y);
+                        using (Bitmap mark = GetCircleBmp(hourPointColor, hourPointSize))
+                            g.DrawImage(mark, x, y);
                     }
                     else if (DialPointType.RectDial == hourPointType)
-                        g.DrawImage(GetRectBmp(hourPointColor, hourPointSize), x, y);
+                        using (Bitmap mark = GetRectBmp(hourPointColor, hourPointSize))
+                            g.DrawImage(mark, x, y);
                     else if (DialPointType.NumberDial == hourPointType)
                     {
                         // For numerals, the point is shifted again by half the text's measured
@@ -496,10 +503,12 @@ namespace LEDPlayData
 
                         if (DialPointType.PointDial == hour369PointType)
                         {
-                            g.DrawImage(GetCircleBmp(hour369PointColor, hour369PointSize), x, y);
+                            using (Bitmap mark = GetCircleBmp(hour369PointColor, hour369PointSize))
+                                g.DrawImage(mark, x, y);
                         }
                         else if (DialPointType.RectDial == hour369PointType)
-                            g.DrawImage(GetRectBmp(hour369PointColor, hour369PointSize), x, y);
+                            using (Bitmap mark = GetRectBmp(hour369PointColor, hour369PointSize))
+                                g.DrawImage(mark, x, y);
                         else if (DialPointType.NumberDial == hour369PointType)
                         {
                             x -= TextRenderer.MeasureText(g, k.ToString(), null,
@@ -559,7 +568,8 @@ namespace LEDPlayData
             endPt.X = (float)(centerX + (Math.Sin(hourAngle)) * hourWheelLen);
             endPt.Y = (float)(centerY - (Math.Cos(hourAngle)) * hourWheelLen);
 
-            g.DrawLine(new Pen(hourWheelColor, hourWheelWidth), startPt, endPt);
+            using (Pen pen = new Pen(hourWheelColor, hourWheelWidth))
+                g.DrawLine(pen, startPt, endPt);
 
             //分针
             float minuteAngle = (dt.Minute + dt.Second / 60f) / 60f * 360;
@@ -570,7 +580,8 @@ namespace LEDPlayData
             endPt.X = (float)(centerX + (Math.Sin(minuteAngle)) * minuteWheelLen);
             endPt.Y = (float)(centerY - (Math.Cos(minuteAngle)) * minuteWheelLen);
 
-            g.DrawLine(new Pen(minuteWheelColor, minuteWheelWidth), startPt, endPt);
+            using (Pen pen = new Pen(minuteWheelColor, minuteWheelWidth))
+                g.DrawLine(pen, startPt, endPt);
 
             //秒针
             float secondsAngle = dt.Second / 60f * 360;
@@ -581,7 +592,8 @@ namespace LEDPlayData
             endPt.X = (float)(centerX + (Math.Sin(secondsAngle)) * secondWheelLen);
             endPt.Y = (float)(centerY - (Math.Cos(secondsAngle)) * secondWheelLen);
 
-            g.DrawLine(new Pen(secondWheelColor, secondWheelWidth), startPt, endPt);
+            using (Pen pen = new Pen(secondWheelColor, secondWheelWidth))
+                g.DrawLine(pen, startPt, endPt);
         }
 
         /// <summary>

@@ -64,6 +64,7 @@ namespace simpleledecs.Tests
             SwfMovie wave = SwfBackgroundResourceManager.BackgroundMovies.First(m => m.MovieData.Name == "Wave");
             Assert.Equal(new object[] { ColorTranslator.FromHtml("#00FF00"), ColorTranslator.FromHtml("#0000FF") }, wave.BgProperties.Select(p => p.Value));
             Assert.Contains("Wave", wave.MovieData.Xml);
+            Assert.Same(wave.MovieData, wave.Clone().MovieData);
 
             string empty = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(empty);

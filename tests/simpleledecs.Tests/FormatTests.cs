@@ -45,6 +45,10 @@ namespace simpleledecs.Tests
             Assert.Equal(dateKey, DateFormatHelper.GetFormat("no such text").Format);
             string[] days = Enum.GetNames(typeof(DayOfWeek));
             Assert.Equal("[ " + DateTime.Now.DayOfWeek + " ]", new WeekFormat(weekKey, null, days, new FormatStringPos(2, 1)).GetWeekString());
+            // Length -1 runs the field to the end of the format, wherever it starts.
+            WeekFormat tail = new WeekFormat("Day: X", null, days, FormatPosHelper.GetFormatStringPos("5,-1"));
+            Assert.Equal("Day: " + DateTime.Now.DayOfWeek, tail.GetWeekString());
+            Assert.Equal(new[] { "Day: ", "X" }, new FormatString(tail.Format, tail.GetPosList()).Split().Select(i => i.Text));
         }
 
         [Fact]
