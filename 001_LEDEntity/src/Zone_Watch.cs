@@ -711,22 +711,24 @@ namespace LEDEntity
 					// pixel.
 					Bitmap bmp3 = new Bitmap(3, 3);
 					using (Graphics g = Graphics.FromImage(bmp3))
+					using (Pen pen = new Pen(clr))
 					{
 						g.Clear(Color.Black);
-						g.DrawLine(new Pen(new SolidBrush(clr)), new Point(0, 1), new Point(2, 1));
-						g.DrawLine(new Pen(new SolidBrush(clr)), new Point(1, 0), new Point(1, 2));
+						g.DrawLine(pen, new Point(0, 1), new Point(2, 1));
+						g.DrawLine(pen, new Point(1, 0), new Point(1, 2));
 					}
 					return bmp3;
 				case 4:
 					// Size 4 is a filled square with its four corner pixels left black.
 					Bitmap bmp = new Bitmap(4, 4);
 					using (Graphics g = Graphics.FromImage(bmp))
+					using (Pen pen = new Pen(clr))
 					{
 						g.Clear(Color.Black);
-						g.DrawLine(new Pen(new SolidBrush(clr)), new Point(1, 0), new Point(2, 0));
-						g.DrawLine(new Pen(new SolidBrush(clr)), new Point(0, 1), new Point(3, 1));
-						g.DrawLine(new Pen(new SolidBrush(clr)), new Point(0, 2), new Point(3, 2));
-						g.DrawLine(new Pen(new SolidBrush(clr)), new Point(1, 3), new Point(2, 3));
+						g.DrawLine(pen, new Point(1, 0), new Point(2, 0));
+						g.DrawLine(pen, new Point(0, 1), new Point(3, 1));
+						g.DrawLine(pen, new Point(0, 2), new Point(3, 2));
+						g.DrawLine(pen, new Point(1, 3), new Point(2, 3));
 					}
 					return bmp;
 				default:
