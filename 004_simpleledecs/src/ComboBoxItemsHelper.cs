@@ -1,7 +1,8 @@
 /*
  * Refills an option combo box according to a label: fixed localized lists for shift-out, clear and
  * dial pointer types, localized enum names for the two border effect kinds, and a single "NA" item
- * for any other label. The previous selection index is carried over to the new list.
+ * for any other label. The previous selection index is carried over to the new list, or the last
+ * item where the new list is shorter.
  */
 using LEDCommon;
 using LEDTools;
@@ -71,8 +72,8 @@ namespace simpleledecs
             if (box.Items.Count > 0)
             {
                 // The kept index must exist in the new list: index 3 from the five-item shift-out
-                // list is out of range for the two clear options and throws.
-                box.SelectedIndex = boxindex;
+                // list becomes 1, the last of the two clear options.
+                box.SelectedIndex = Math.Min(boxindex, box.Items.Count - 1);
             }
         }
     }

@@ -114,8 +114,8 @@ namespace simpleledecs
         /// <param name="box"></param>
         public static void InitComboBox(ComboBox box)
         {
-            // A box with no selection reports -1, which becomes 0; the old index is reused
-            // unchanged, so it must still be below the new item count.
+            // A box with no selection reports -1, which becomes 0; the old index is reused, or the
+            // last item when the new list is shorter.
             int pos = box.SelectedIndex;
             pos = Math.Max(0, pos);
             box.Items.Clear();
@@ -125,7 +125,7 @@ namespace simpleledecs
             }
             if (box.Items.Count > 0)
             {
-                box.SelectedIndex = pos;
+                box.SelectedIndex = Math.Min(pos, box.Items.Count - 1);
             }
         }
 

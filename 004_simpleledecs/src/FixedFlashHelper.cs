@@ -26,6 +26,12 @@ namespace simpleledecs
                 {
                     //-c0a1_06_cn.fish
                     string filename = Path.GetFileNameWithoutExtension(item);
+                    // A name without an underscore followed by two type characters is no preset,
+                    // as "Thumbs" or "a_1", and is skipped.
+                    if (filename.IndexOf('_') < 0 || filename.IndexOf('_') + 3 > filename.Length)
+                    {
+                        continue;
+                    }
                     string pri = filename.Substring(0, filename.IndexOf('_'));
                     string type = filename.Substring(filename.IndexOf('_') + 1, 2);
                     // Name is taken after the last underscore, so with a single underscore, as in

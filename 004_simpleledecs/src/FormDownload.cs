@@ -128,35 +128,38 @@ namespace simpleledecs
 
             try
             {
-                FileStream stream = new FileStream(downloadLinkPath, FileMode.Open, FileAccess.Read);
-                if (stream.Length < maxLinkChars)
+                using (FileStream stream = new FileStream(downloadLinkPath, FileMode.Open, FileAccess.Read))
                 {
-                    byte[] bytes = new byte[stream.Length];
-                    stream.Read(bytes, 0, Convert.ToInt32(stream.Length));
-                    // The bytes are decoded with the system's default ANSI code page, and the
-                    // whole content, including any trailing line break, becomes the URL.
-                    string url = Encoding.Default.GetString(bytes);
-                    if (sender as Button == buttonSelf)
+                    if (stream.Length < maxLinkChars)
                     {
-                        // For example, a link file holding ".../pub/" and a typed "demo.zip" give
-                        // ".../pub/demo.zip".
-                        url += textBoxSelf.Text;
+                        byte[] bytes = new byte[stream.Length];
+                        stream.Read(bytes, 0, Convert.ToInt32(stream.Length));
+                        // The bytes are decoded with the system's default ANSI code page, and the
+                        // whole content, including any trailing line break, becomes the URL.
+                        string url = Encoding.Default.GetString(bytes);
+                        if (sender as Button == buttonSelf)
+                        {
+                            // For example, a link file holding ".../pub/" and a typed "demo.zip" give
+                            // ".../pub/demo.zip".
+                            url += textBoxSelf.Text;
+                        }
+                        // Keeps the text after the last '/', so ".../pub/demo.zip" is saved as
+                        // "demo.zip". With no '/', LastIndexOf gives -1, and the whole URL becomes the
+                        // file name.
+                        string target = PathManager.DownloadTargetPath + url.Substring(url.LastIndexOf('/')+1);
+                        EnableControls(false);
+                        DownloadFileHelper.DownloadFile(url, target, 0, progressBarPercent, labelPercent);
+                        // Shown as soon as DownloadFile returns without throwing.
+                        MessageBox.Show(Tools.GetMsgFunc("DownloadComplete"));
                     }
-                    // Keeps the text after the last '/', so ".../pub/demo.zip" is saved as
-                    // "demo.zip". With no '/', LastIndexOf gives -1, and the whole URL becomes the
-                    // file name.
-                    string target = PathManager.DownloadTargetPath + url.Substring(url.LastIndexOf('/')+1);
-                    EnableControls(false);
-                    DownloadFileHelper.DownloadFile(url, target, 0, progressBarPercent, labelPercent);
-                    // Shown as soon as DownloadFile returns without throwing.
-                    MessageBox.Show(Tools.GetMsgFunc("DownloadComplete"));
                 }
             }
             catch (Exception ex)
             {
-                // Failures such as a missing link file or a download error are only logged, and
-                // execution falls through to re-enable the controls.
+                // Failures such as a missing link file or a download error are logged and shown,
+                // and execution falls through to re-enable the controls.
                 Logger.Log(ex.Message);
+                MessageBox.Show(ex.Message);
             }
             EnableControls(true);
         }

@@ -79,7 +79,7 @@ namespace simpleledecs
             filedlg.Filter = "FirmwareFiles(*.bin)|*.bin";  //文件后缀名过滤
             if (DialogResult.OK == filedlg.ShowDialog()) {
                 textBoxPath.Text = filedlg.FileName;  //使文本框显示选择文件的路径
-                using(FileStream fs = new FileStream(textBoxPath.Text,FileMode.Open))
+                using(FileStream fs = new FileStream(textBoxPath.Text,FileMode.Open,FileAccess.Read))
 	            {
                     int fileLength = (int)fs.Length;
                     // Rounds up to the next multiple of 1024: a 1500-byte file gives ((1500 +
@@ -150,9 +150,9 @@ namespace simpleledecs
                     // Assumes 256 bytes per package: 4 packages after 2 seconds gives 4 * 256 /
                     // 1024 / 2 = 0.50 KB/S.
                     this.toolStripStatusLabelSpeed.Text = string.Format("{0}KB/S", (obj * 256 / 1024f / empasTime.TotalSeconds).ToString("f2"));
-                    // The ratio is integer division: with Maximum 8, obj 2 and 0.5 minutes
-                    // elapsed, 9 / 3 = 3, giving 1.5 minutes, shown below as 90 seconds.
-                    var remainTime = empasTime.TotalMinutes * ((this.progressBarX1.Maximum + 1) / (obj + 1));
+                    // The packages left at the time each sent one took: with Maximum 8, obj 2 and 0.5
+                    // minutes elapsed, 0.5 * 6 / 2 = 1.5 minutes, shown below as 90 seconds.
+                    var remainTime = empasTime.TotalMinutes * (this.progressBarX1.Maximum - obj) / obj;
                     this.toolStripStatusLabelTime.Text = string.Format("{0}/{1}{2}", (int)(empasTime.TotalMinutes * 60), (int)(remainTime * 60), Tools.GetMsgFunc("Seconds"));
                 };
                 this.Invoke(a);

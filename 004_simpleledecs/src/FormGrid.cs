@@ -264,25 +264,27 @@ namespace simpleledecs
                         MessageBox.Show(string.Format("{0}:\n\n{1}", Form1.GetXmlString("OpenFileFail"), errstr));
                         return;
 					}
-					FormSelectExcelSheet frm = new FormSelectExcelSheet(ExcelHelper.GetSheetNames());
-					if (DialogResult.OK == frm.ShowDialog())
-					{				
-						string sheetstring=ExcelHelper.GetSheetStringContent(frm.SheetName);
-						if (string.IsNullOrEmpty(sheetstring))
-						{
-                            MessageBox.Show(Form1.GetXmlString("EmptyExcelSheet"));
-							return;
-						}
-						//把表格数据存入剪贴板再从剪贴板容插入到表格控件中
-						Clipboard.SetText(sheetstring);
-						toolStripButton3_Click(null, EventArgs.Empty);		
-						
-						var sheet=ExcelHelper.GetSheet(frm.SheetName);
-						if (null != sheet)
-						{
-							for (int i = 0; i < sheet.NumMergedRegions; ++i)
+					using (FormSelectExcelSheet frm = new FormSelectExcelSheet(ExcelHelper.GetSheetNames()))
+					{
+						if (DialogResult.OK == frm.ShowDialog())
+						{				
+							string sheetstring=ExcelHelper.GetSheetStringContent(frm.SheetName);
+							if (string.IsNullOrEmpty(sheetstring))
 							{
-								var region = sheet.GetMergedRegion(i);
+                                MessageBox.Show(Form1.GetXmlString("EmptyExcelSheet"));
+								return;
+							}
+							//把表格数据存入剪贴板再从剪贴板容插入到表格控件中
+							Clipboard.SetText(sheetstring);
+							toolStripButton3_Click(null, EventArgs.Empty);		
+						
+							var sheet=ExcelHelper.GetSheet(frm.SheetName);
+							if (null != sheet)
+							{
+								for (int i = 0; i < sheet.NumMergedRegions; ++i)
+								{
+									var region = sheet.GetMergedRegion(i);
+								}
 							}
 						}
 					}
@@ -431,9 +433,10 @@ namespace simpleledecs
 				else if (this.toolStripButtonBottom.Checked)
 					fp.alignV = AlignV_Bottom;
 
-				// Sent as ToArgb values, 0xAARRGGBB.
-				fp.cellColor = this.colorButtonCell.Color.ToArgb();
-				fp.gridLineColor = this.colorButtonLine.Color.ToArgb();
+				// Sent as Win32 colours, 0x00BBGGRR, red in the low byte as the grid reports them
+				// back in DefWndProc.
+				fp.cellColor = ColorTranslator.ToWin32(this.colorButtonCell.Color);
+				fp.gridLineColor = ColorTranslator.ToWin32(this.colorButtonLine.Color);
 
 				GdiStruct.COPYDATASTRUCT copy = new GdiStruct.COPYDATASTRUCT();
 

@@ -329,13 +329,13 @@ namespace simpleledecs
         {
             if (Events.Enabled)
             {
-                // Putting "0" in front makes an empty box parse as 0 instead of throwing. For
+                // Putting "0" in front makes an empty box parse as 0 instead of failing. For
                 // example, "" gives 0 and "25" gives 25.
-                int col = Int32.Parse("0" + (sender as TextBox).Text);
                 // If typing "6" after "25" gives 256, the last character is removed and the box
-                // goes back to "25". The handler is detached around that assignment so setting
-                // Text does not call it again.
-                if (col > 0xFF)
+                // goes back to "25". Pasted text that is no number, as "25a", is cut back the same
+                // way. The handler is detached around that assignment so setting Text does not
+                // call it again.
+                if (!Int32.TryParse("0" + (sender as TextBox).Text, out int col) || col > 0xFF)
                 {
                     toolStripStatusLabelInstruct.Text = "c <= 255";
                     toolStripStatusLabelInstruct.BackColor = Color.Red;

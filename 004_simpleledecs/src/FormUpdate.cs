@@ -90,6 +90,7 @@ namespace simpleledecs
                 {                  
                     this.labelState.Text = LEDTools.Tools.GetMsgFunc("LatestVersion");
                     this.labelState.BackColor = Color.Empty;
+                    this.buttonUpdate.Enabled = false;
                 }
                 else
                 {
@@ -124,8 +125,9 @@ namespace simpleledecs
                 }
                 catch (System.Exception ex)
                 {
-                    // Exceptions are only logged, and the controls are still re-enabled below.
+                    // Exceptions are logged and shown, and the controls are still re-enabled below.
                     LEDCommon.Logger.Log(String.Format("Update Exception:{0}", ex.Message));
+                    MessageBox.Show(ex.Message);
                 }
             }
             else

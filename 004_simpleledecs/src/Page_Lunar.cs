@@ -151,6 +151,9 @@ namespace simpleledecs
 					checkBoxXTrebleLine.Checked = true;
 					break;
 			}
+			// OnLineModeChange does not run while the switch is off, so the alignment group
+			// follows the zone's line mode here.
+			groupPanel2.Enabled = checkBoxXTrebleLine.Checked;
 			switch (lunar.Align)
 			{
 				case AlignMode.Left:

@@ -117,7 +117,7 @@ namespace simpleledecs
         public static void InitComboBox(ComboBox box)
         {
             // The current index, or 0 when nothing is selected (-1), is restored after refilling,
-            // and it must be smaller than the new item count.
+            // or the last item when the new list is shorter.
             int pos = box.SelectedIndex;
             pos = Math.Max(0, pos);
             box.Items.Clear();
@@ -127,7 +127,7 @@ namespace simpleledecs
             }
             if (box.Items.Count > 0)
             {
-                box.SelectedIndex = pos;
+                box.SelectedIndex = Math.Min(pos, box.Items.Count - 1);
             }
         }
 

@@ -123,8 +123,8 @@ namespace simpleledecs
         /// <param name="box"></param>
         public static void InitComboBox(ComboBox box)
         {
-            // -1 (no selection) becomes 0, and the old index is reapplied after refilling, so it
-            // must stay below the new item count.
+            // -1 (no selection) becomes 0, and the old index is reapplied after refilling, or the
+            // last item when the new list is shorter.
             int pos = box.SelectedIndex;
             pos = Math.Max(0, pos);
             box.Items.Clear();
@@ -134,7 +134,7 @@ namespace simpleledecs
             }
             if (box.Items.Count > 0)
             {
-                box.SelectedIndex = pos;
+                box.SelectedIndex = Math.Min(pos, box.Items.Count - 1);
             }
         }
 

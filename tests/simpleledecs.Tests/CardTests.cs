@@ -182,10 +182,30 @@ namespace simpleledecs.Tests
             {
                 byte[] image = new byte[3 * 1024];
                 new Random(3).NextBytes(image);
+                // The update dialog loads the image while another program has it open for reading.
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".bin");
+                File.WriteAllBytes(file, image);
+                byte[] loaded;
+                using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+                using (FormFirmwareUpdate dialog = new FormFirmwareUpdate(new LEDScreen()))
+                using (System.Windows.Forms.Timer chooser = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    chooser.Tick += delegate
+                    {
+                        chooser.Stop();
+                        Form files = Application.OpenForms[Application.OpenForms.Count - 1];
+                        files.Controls.OfType<ComboBox>().First(c => c.Text.Length == 0).Text = file;
+                        ((Button)files.AcceptButton).PerformClick();
+                    };
+                    chooser.Start();
+                    Call(dialog, "buttonXOpen_Click");
+                    loaded = Get<byte[]>(dialog, "updateData");
+                }
+                File.Delete(file);
                 Connect(ClientTo(port));
                 CommonGroupWriteDataCompleteArgs args = Complete<CommonGroupWriteDataCompleteArgs>(
                     h => CommonCardFunctions.CommonUpdateComplete += h, h => CommonCardFunctions.CommonUpdateComplete -= h,
-                    () => CommonCardFunctions.CommonUpdate(1, image, false));
+                    () => CommonCardFunctions.CommonUpdate(1, loaded, false));
                 string error;
                 CommonCardFunctions.Close(out error);
 
@@ -356,6 +376,11 @@ namespace simpleledecs.Tests
                     Call(form, "ReadIP");
                     WaitFor(() => !Get<bool>(form, "sending"));
                     Assert.Equal(new[] { "198.51.100.7", "198.51.100.7", "WLPNET_0000_0042" }, new[] { p.IP, screen.ScreenBasicConfig.ScreenIP, p.NetDescription });
+
+                    // Pasted text that is no number is cut back like a value past 255.
+                    TextBox octet = Get<TextBox>(form, "textBoxIP4");
+                    octet.Text = "7a";
+                    Assert.Equal("7", octet.Text);
                 }
             }
             finally

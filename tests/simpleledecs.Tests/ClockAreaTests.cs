@@ -134,6 +134,11 @@ namespace simpleledecs.Tests
                 Application.DoEvents();
                 Assert.Equal("40", x.Text);
                 Assert.Equal(new Rectangle(40, 0, 24, 16), new Rectangle(data.X, data.Y, data.Width, data.Height));
+                // Alignment is offered for three lines only, also once the page shows another area.
+                Control align = page.Controls.Find("groupPanel2", true)[0];
+                Assert.True(align.Enabled);
+                Add(form, "addLunarMenuItem");
+                Assert.False(align.Enabled);
             }
         }
 

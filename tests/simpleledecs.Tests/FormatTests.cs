@@ -58,6 +58,8 @@ namespace simpleledecs.Tests
                 string fish = Path.Combine(dir, "-c0a1_06_cn.fish");
                 File.WriteAllText(fish, "");
                 File.WriteAllText(Path.Combine(dir, "01_01_Wave.swf"), "");
+                // A file that is no preset, here one whose name has no underscore, is passed over.
+                File.WriteAllText(Path.Combine(dir, "Thumbs.db"), "");
                 FixedFlashHelper.Load(dir);
                 using (ComboBox box = new ComboBox())
                 {
