@@ -129,29 +129,27 @@ namespace simpleledecs
             try
             {
                 using (FileStream stream = new FileStream(downloadLinkPath, FileMode.Open, FileAccess.Read))
+                if (stream.Length < maxLinkChars)
                 {
-                    if (stream.Length < maxLinkChars)
+                    byte[] bytes = new byte[stream.Length];
+                    stream.Read(bytes, 0, Convert.ToInt32(stream.Length));
+                    // The bytes are decoded with the system's default ANSI code page, and the
+                    // whole content, including any trailing line break, becomes the URL.
+                    string url = Encoding.Default.GetString(bytes);
+                    if (sender as Button == buttonSelf)
                     {
-                        byte[] bytes = new byte[stream.Length];
-                        stream.Read(bytes, 0, Convert.ToInt32(stream.Length));
-                        // The bytes are decoded with the system's default ANSI code page, and the
-                        // whole content, including any trailing line break, becomes the URL.
-                        string url = Encoding.Default.GetString(bytes);
-                        if (sender as Button == buttonSelf)
-                        {
-                            // For example, a link file holding ".../pub/" and a typed "demo.zip" give
-                            // ".../pub/demo.zip".
-                            url += textBoxSelf.Text;
-                        }
-                        // Keeps the text after the last '/', so ".../pub/demo.zip" is saved as
-                        // "demo.zip". With no '/', LastIndexOf gives -1, and the whole URL becomes the
-                        // file name.
-                        string target = PathManager.DownloadTargetPath + url.Substring(url.LastIndexOf('/')+1);
-                        EnableControls(false);
-                        DownloadFileHelper.DownloadFile(url, target, 0, progressBarPercent, labelPercent);
-                        // Shown as soon as DownloadFile returns without throwing.
-                        MessageBox.Show(Tools.GetMsgFunc("DownloadComplete"));
+                        // For example, a link file holding ".../pub/" and a typed "demo.zip" give
+                        // ".../pub/demo.zip".
+                        url += textBoxSelf.Text;
                     }
+                    // Keeps the text after the last '/', so ".../pub/demo.zip" is saved as
+                    // "demo.zip". With no '/', LastIndexOf gives -1, and the whole URL becomes the
+                    // file name.
+                    string target = PathManager.DownloadTargetPath + url.Substring(url.LastIndexOf('/')+1);
+                    EnableControls(false);
+                    DownloadFileHelper.DownloadFile(url, target, 0, progressBarPercent, labelPercent);
+                    // Shown as soon as DownloadFile returns without throwing.
+                    MessageBox.Show(Tools.GetMsgFunc("DownloadComplete"));
                 }
             }
             catch (Exception ex)

@@ -265,26 +265,24 @@ namespace simpleledecs
                         return;
 					}
 					using (FormSelectExcelSheet frm = new FormSelectExcelSheet(ExcelHelper.GetSheetNames()))
-					{
-						if (DialogResult.OK == frm.ShowDialog())
-						{				
-							string sheetstring=ExcelHelper.GetSheetStringContent(frm.SheetName);
-							if (string.IsNullOrEmpty(sheetstring))
-							{
-                                MessageBox.Show(Form1.GetXmlString("EmptyExcelSheet"));
-								return;
-							}
-							//把表格数据存入剪贴板再从剪贴板容插入到表格控件中
-							Clipboard.SetText(sheetstring);
-							toolStripButton3_Click(null, EventArgs.Empty);		
+					if (DialogResult.OK == frm.ShowDialog())
+					{				
+						string sheetstring=ExcelHelper.GetSheetStringContent(frm.SheetName);
+						if (string.IsNullOrEmpty(sheetstring))
+						{
+                            MessageBox.Show(Form1.GetXmlString("EmptyExcelSheet"));
+							return;
+						}
+						//把表格数据存入剪贴板再从剪贴板容插入到表格控件中
+						Clipboard.SetText(sheetstring);
+						toolStripButton3_Click(null, EventArgs.Empty);		
 						
-							var sheet=ExcelHelper.GetSheet(frm.SheetName);
-							if (null != sheet)
+						var sheet=ExcelHelper.GetSheet(frm.SheetName);
+						if (null != sheet)
+						{
+							for (int i = 0; i < sheet.NumMergedRegions; ++i)
 							{
-								for (int i = 0; i < sheet.NumMergedRegions; ++i)
-								{
-									var region = sheet.GetMergedRegion(i);
-								}
+								var region = sheet.GetMergedRegion(i);
 							}
 						}
 					}
