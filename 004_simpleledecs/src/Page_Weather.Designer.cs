@@ -363,9 +363,6 @@ namespace simpleledecs
         /// </summary>
         private void UpdateWeatherInformation(string[] webxmlWeathers)
         {
-            //控件值更改的事件不触发
-            this.eventSwitchex.TryDisable();
-
             if (webxmlWeathers != null)
             {
                 if (webxmlWeathers.Length > 20)
@@ -374,6 +371,8 @@ namespace simpleledecs
                     {
                         if (this.checkBoxManual.Checked == false)
                         {
+                            //控件值更改的事件不触发
+                            var disabled = this.eventSwitchex.TryDisable();
                             this.textBoxCity.Text = webxmlWeathers[1];
                             this.textBoxWeather.Text = webxmlWeathers[6];
                             this.textBoxTemperature.Text = webxmlWeathers[5];
@@ -383,15 +382,16 @@ namespace simpleledecs
                             this.textBoxNextDay.Text = webxmlWeathers[13] + ";" + webxmlWeathers[12];
                             this.textBoxThirdDay.Text = webxmlWeathers[18] + ";" + webxmlWeathers[17];
 
-                            this.eventSwitchex.Enable();
+                            //恢复控件值更改的事件触发
+                            if (disabled)
+                            {
+                                this.eventSwitchex.Enable();
+                            }
                             this.WeatherInfomationChanged(null, null);
                         }
                     }));
                 }
             }
-
-            //恢复控件值更改的事件触发
-            this.eventSwitchex.Enable();
         }
         /// <summary>
         /// 复制天气
@@ -562,7 +562,7 @@ namespace simpleledecs
         #endregion
         private void WeatherInfomationChanged(object sender, EventArgs e)
         {
-            if (this.weather != null)
+            if (this.weather != null && this.eventSwitchex.Enabled)
             {
                 this.weather.SingleOrMultiLine = radioButtonSingleLine.Checked;
                 this.weather.CheckBoxCityChecked = this.checkBoxCity.Checked; 
@@ -573,9 +573,9 @@ namespace simpleledecs
                 this.weather.CheckBoxIndexChecked = this.checkBoxIndex.Checked;
                 this.weather.CheckBoxNextDayChecked = this.checkBoxNextDay.Checked;
                 this.weather.CheckBoxThirdDayChecked = this.checkBoxThirdDay.Checked;
+                this.CloneWeatherInformation();
             }
 
-            this.CloneWeatherInformation();
             if (this.eventSwitchex.Enabled)
             {
                 StringBuilder str = new StringBuilder();
@@ -628,6 +628,12 @@ namespace simpleledecs
                     this.textBoxWeather.Text = Tools.GetMsgFunc("WeatherManualMode");
                     strVal = this.textBoxWeather.Text;
                 }
+                // The new text keeps the font and colour of the area's text, those of its first
+                // character as the caret after it reads them (Mono reads a whole selection's from
+                // before its start, and none from a selection past the end of an empty box).
+                this.richTextBox1.Select(1, 0);
+                Font font = this.richTextBox1.SelectionFont;
+                Color color = this.richTextBox1.SelectionColor;
                 if (!string.IsNullOrEmpty(strVal))
                 {
                     this.richTextBox1.Text = strVal;
@@ -637,8 +643,8 @@ namespace simpleledecs
                     this.richTextBox1.Text = "Weather...";
                 }
                 this.richTextBox1.SelectAll();
-                this.richTextBox1.SelectionColor = Color.Red;
-                this.richTextBox1.SelectionFont = new Font(SystemFonts.DefaultFont.Name, int.Parse(ConfigurationManager.AppSettings["DftFontSize"]));
+                this.richTextBox1.SelectionColor = color;
+                this.richTextBox1.SelectionFont = font;
                 this.OnRtfAttributeChange();
             }
         }
@@ -924,16 +930,18 @@ namespace simpleledecs
         {
             if (this.weather != null)
             {
-                while (true)
+                for (int tries = 1; ; tries++)
                 {
                     try
                     {
                         this.richTextBox1.SaveFile(this.weather.RtfObj.Path);
                         break;
                     }
-                    catch (IOException)
+                    catch (IOException) when (tries < 50)
                     {
-                        continue;
+                        // The area's parse may be reading the file; a path that stays unwritable
+                        // throws once the tries are spent.
+                        Thread.Sleep(20);
                     }
                 }
                 PartitionBackgroundWorker.AddParseListItem(this.weather);

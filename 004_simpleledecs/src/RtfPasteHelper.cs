@@ -27,9 +27,9 @@ namespace simpleledecs
                     pasteLength = box1.Text.Length;
                 }
             }
-            // This is checked after the RTF branch, so when non-empty plain text is present, its
-            // length replaces the RTF-derived one.
-            if (textFormat)
+            // Plain text is measured only without RTF: it counts two characters for each "\r\n"
+            // line break, which the box holds as one.
+            else if (textFormat)
             {
                 format = DataFormats.Text;
                 string text = Clipboard.GetData(format) as string;
@@ -87,21 +87,25 @@ namespace simpleledecs
         public static void ResetRtfSelectionColor(RichTextBox box, int start, int end)
         {
             box.Select(start, end - start);
-            // A range holding several colors reports Color.Empty, so recursion continues only into
-            // halves that are uniformly black.
-            if (box.SelectionColor != Color.Black)
+            // A range holding several colors reports Color.Empty (Mono: the color of its first
+            // character), so only a single character's color stops the recursion. A color read
+            // back from the box is not the named Color.Black, so the values are compared. Mono
+            // counts a selection that reaches the last line break one longer, so the range's
+            // own length is used.
+            if (end - start < 1
+                || end - start == 1 && box.SelectionColor.ToArgb() != Color.Black.ToArgb())
             {
                 return;
             }
 
-            if (box.SelectionLength == 1)
+            if (end - start == 1)
             {
                 box.SelectionColor = Color.Red;
             }
             else
             {
-                // For example, an all-black range 0 to 4 splits into 0-2 and 2-4, then into single
-                // characters, each set red.
+                // For example, a range 0 to 4 splits into 0-2 and 2-4, then into single characters,
+                // each black one set red.
                 int middle = (start + end) / 2;
                 ResetRtfSelectionColor(box, start, middle);
                 ResetRtfSelectionColor(box, middle, end);

@@ -169,7 +169,7 @@ namespace simpleledecs.Tests
                     Page_Weather page = form.Controls.OfType<Page_Weather>().Single();
                     Assert.True(page.Visible);
                     // The area's own city is fetched first; as a user would, the test chooses once
-                    // that forecast is shown (while it is being applied the page ignores a choice).
+                    // that forecast is shown.
                     WaitFor(() => AreaText(zone).StartsWith(zone.City + ";"));
                     ((ComboBox)Field(page, "comboBoxProvince")).SelectedItem = "Guangdong";
                     ((ComboBox)Field(page, "comboBoxCity")).SelectedItem = "Jiangmen";
@@ -196,6 +196,53 @@ namespace simpleledecs.Tests
             finally
             {
                 server.Stop();
+            }
+        }
+
+        /// <summary>
+        /// A weather area filled in by hand on Page_Weather: showing another area in between leaves
+        /// its items and ticks as they were, an edit keeps the chosen font size, and a text file
+        /// that cannot be written is reported instead of being tried for ever.
+        /// </summary>
+        [Fact]
+        public void ManualAreaKeepsItsItemsTicksAndFontAndAnUnwritableFileIsReported()
+        {
+            Tools.GetMsgFunc = Form1.GetXmlString;
+            BackgroundWorkers.Start();
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                ToolStripMenuItem add = (ToolStripMenuItem)Field(form, "addWeatherMenuItem");
+                TreeView tree = (TreeView)Field(form, "treeView");
+                add.PerformClick();
+                TreeNode first = tree.SelectedNode;
+                Zone_Weather zone = (Zone_Weather)first.Tag;
+                Page_Weather page = form.Controls.OfType<Page_Weather>().Single();
+                System.Func<string, Control> box = name => (Control)Field(page, name);
+                ((CheckBox)box("checkBoxManual")).Checked = true;
+                box("textBoxWeather").Text = "Sunny";
+                ((ComboBox)box("comboBoxFontSize")).SelectedItem = "20";
+                ((CheckBox)box("checkBoxWind")).Checked = false;
+                using (RichTextBox text = new RichTextBox())
+                {
+                    text.LoadFile(zone.RtfObj.Path);
+                    Assert.StartsWith("Sunny;", text.Text);
+                    Assert.Equal(20, text.SelectionFont.Size);
+                }
+
+                add.PerformClick();
+                ((CheckBox)box("checkBoxManual")).Checked = true;
+                box("textBoxCity").Text = "Here";
+                box("textBoxWeather").Text = "Snow";
+                tree.SelectedNode = first;
+                Assert.Equal("Sunny", box("textBoxWeather").Text);
+                Assert.Equal("Sunny", zone.WeatherData.Weather);
+                Assert.False(((CheckBox)box("checkBoxWind")).Checked);
+
+                zone.RtfObj.Path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "weather.rtf");
+                Assert.ThrowsAny<IOException>(() => box("textBoxWeather").Text = "Fog");
+                // The areas are parsed before the window goes.
+                WaitFor(() => true);
             }
         }
     }
