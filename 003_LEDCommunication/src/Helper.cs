@@ -137,9 +137,9 @@ namespace LEDCommunication
 
         private Socket tcpListener;//服务器端的Socket
         /// <summary>
-        /// Entries are added in AcceptTcpClient and removed when a receive reads zero bytes. The
-        /// whole list is cleared when listening starts or stops. It is read and changed both from
-        /// callback threads and from the caller's thread.
+        /// Entries are added in AcceptTcpClient and removed when a receive reads zero bytes or
+        /// fails. The whole list is cleared when listening starts or stops. It is read and changed both from
+        /// callback threads and from the caller's thread, so each use locks it.
         /// </summary>
         private Dictionary<IPEndPoint, TcpServerState> tcpServerList = new Dictionary<IPEndPoint, TcpServerState>();//服务端客户端列表
 
@@ -224,17 +224,20 @@ namespace LEDCommunication
         {
             get
             {
-                if (tcpServerList.Keys.Count < 1)
+                lock (tcpServerList)
                 {
-                    return null;
+                    if (tcpServerList.Keys.Count < 1)
+                    {
+                        return null;
+                    }
+                    List<IPEndPoint> list = new List<IPEndPoint>();
+                    list.Clear();
+                    foreach (IPEndPoint ip in tcpServerList.Keys)
+                    {
+                        list.Add(ip);
+                    }
+                    return list;
                 }
-                List<IPEndPoint> list = new List<IPEndPoint>();
-                list.Clear();
-                foreach (IPEndPoint ip in tcpServerList.Keys)
-                {
-                    list.Add(ip);
-                }
-                return list;
 
             }
         }
@@ -308,7 +311,8 @@ namespace LEDCommunication
                 try
                 {
                     //清空服务器端监听客户端列表
-                    tcpServerList.Clear();
+                    lock (tcpServerList)
+                        tcpServerList.Clear();
                     // The client list was cleared just before this, so entries from an earlier
                     // session never mix with new connections.
                     tcpListener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -330,8 +334,13 @@ namespace LEDCommunication
                 }
                 catch (Exception ex)
                 {
-                    // On failure, for example when the port is already bound, the server stays
-                    // marked as not listening and the method returns false.
+                    // On failure, for example when the port is already bound, the new socket is
+                    // closed, the server stays marked as not listening and the method returns
+                    // false.
+                    if (tcpListener != null)
+                    {
+                        tcpListener.Close();
+                    }
                     ShowMessage(string.Format("Exception Listen:{0}-->{1}", LocalEp,ex.Message), " ", "Port Unavailable");
                     Logger.Log(string.Format("Exception Listen:{0}-->{1}", LocalEp, ex.Message+"Port Unavailable"));
                     IsClientConnect = false;
@@ -354,19 +363,22 @@ namespace LEDCommunication
                         tcpListener.Dispose();
                     }
                     //向客户端发送消息，主动关闭和客户端的Socket对象
-                    if (tcpServerList.Count > 0)
+                    lock (tcpServerList)
                     {
-                        // Each client socket is shut down in both directions before it is closed,
-                        // so the peer sees an orderly end of the connection.
-                        foreach (TcpServerState myserver in tcpServerList.Values)
+                        if (tcpServerList.Count > 0)
                         {
-                            Socket tcpServer = myserver.TcpServer;
-                            Logger.Log(string.Format("Server:{0} Close,Client:{1} Offline", tcpServer.LocalEndPoint, tcpServer.RemoteEndPoint));
-                            tcpServer.Shutdown(SocketShutdown.Both);
-                            tcpServer.Close();
+                            // Each client socket is shut down in both directions before it is
+                            // closed, so the peer sees an orderly end of the connection.
+                            foreach (TcpServerState myserver in tcpServerList.Values)
+                            {
+                                Socket tcpServer = myserver.TcpServer;
+                                Logger.Log(string.Format("Server:{0} Close,Client:{1} Offline", tcpServer.LocalEndPoint, tcpServer.RemoteEndPoint));
+                                tcpServer.Shutdown(SocketShutdown.Both);
+                                tcpServer.Close();
+                            }
+                            ShowMessage(null, string.Format("{0} Client Closed", tcpServerList.Count), null);
+                            tcpServerList.Clear();
                         }
-                        ShowMessage(null, string.Format("{0} Client Closed", tcpServerList.Count), null);
-                        tcpServerList.Clear();
                     }
                     IsClientConnect = false;
                     flag = true;
@@ -405,7 +417,8 @@ namespace LEDCommunication
                 // RemoteEp now holds the same object that becomes the dictionary key, so the
                 // greeting sent below matches that key in Send and reaches only this client.
                 RemoteEp = SocketServer.RemoteEndPoint as IPEndPoint;
-                tcpServerList.Add(RemoteEp, acceptclient);
+                lock (tcpServerList)
+                    tcpServerList.Add(RemoteEp, acceptclient);
                 string I_GET_YOU = "I GET YOU->" + RemoteEp.ToString();
                 // Encoding.Default is the system ANSI code page, so the greeting's bytes depend on
                 // the machine's regional settings.
@@ -429,8 +442,9 @@ namespace LEDCommunication
         public void EndReceive(IAsyncResult obj)
         {
             // One step of a per-client receive loop: copy the bytes read, raise DataReceived, then
-            // re-arm on the same buffer. A read of zero means the peer closed, so the client is
-            // removed and the loop stops. If the socket is already disconnected, the callback
+            // re-arm on the same buffer. A read of zero means the peer closed, and an error that
+            // the connection failed or a handler threw, so the client is removed, its socket
+            // closed and the loop stops. If the socket is already disconnected, the callback
             // returns without calling EndReceive.
             try
             {
@@ -447,10 +461,10 @@ namespace LEDCommunication
                         byte[] serverdata = new byte[recv];
                         Buffer.BlockCopy(tcpserver.TcpBuffer, 0, serverdata, 0, recv);
                         ShowMessage(null, null, string.Format("{0} Received->{1}", recv, BITools.BytesToHex(serverdata)));
-                        OnDataReceived(serverdata);
-                        // Handlers have already run by this point, so a Send made from inside a
-                        // handler still uses the previous RemoteEp.
+                        // Set before the handlers run, so a Send made from inside a handler
+                        // replies to this client.
                         RemoteEp = tcpServer.RemoteEndPoint as IPEndPoint;
+                        OnDataReceived(serverdata);
                         tcpServer.BeginReceive(tcpserver.TcpBuffer, 0, TcpServerState.TcpBufferSize, SocketFlags.None, new AsyncCallback(EndReceive), tcpserver);
                     }
                     else
@@ -459,7 +473,9 @@ namespace LEDCommunication
                         // Dictionary lookup uses IPEndPoint.Equals, which compares address and
                         // port, so an endpoint object different from the stored key still removes
                         // the right entry.
-                        tcpServerList.Remove(tcpServer.RemoteEndPoint as IPEndPoint);
+                        lock (tcpServerList)
+                            tcpServerList.Remove(tcpServer.RemoteEndPoint as IPEndPoint);
+                        tcpServer.Close();
                     }
                 }
             }
@@ -467,6 +483,18 @@ namespace LEDCommunication
             {
                 ShowMessage(null, "Client Disconnect", string.Format("Receive Error->{0}", ex.Message));
                 Logger.Log(string.Format("Receive Error->{0},Client Disconnect", ex.Message));
+                // The entry is found by its state, as a failed socket may no longer report its
+                // remote endpoint.
+                TcpServerState failed = obj.AsyncState as TcpServerState;
+                lock (tcpServerList)
+                {
+                    IPEndPoint ip = tcpServerList.Keys.FirstOrDefault(k => tcpServerList[k] == failed);
+                    if (ip != null)
+                    {
+                        tcpServerList.Remove(ip);
+                    }
+                }
+                failed.TcpServer.Close();
             }
         }
 
@@ -506,54 +534,57 @@ namespace LEDCommunication
                     Logger.Log(string.Format("Listener Not Start,Sending Canceled,Please Start Listener"));
                     return;
                 }
-                if (tcpServerList.Count <= 0)
+                lock (tcpServerList)
                 {
-                    ShowMessage(null, string.Format("Server Not Start,Sending Canceled,Please Wait Client Connect"), null);
-                    Logger.Log(string.Format("Server Not Start,Sending Canceled,Please Wait Client Connect"));
-                    return;
-                }
-                // The log records the target RemoteEp, which is null when the data is broadcast.
-                if (CommLog != null)
-                    CommLog.WriteLine(RemoteEp, data);
-                if (RemoteEp == null)
-                {
-                    ShowMessage(null, null, string.Format("Send To {0} Client", tcpServerList.Count));
-                    foreach (TcpServerState serverstate in tcpServerList.Values)
+                    if (tcpServerList.Count <= 0)
                     {
-                        Socket tcpServerItem = serverstate.TcpServer;
-                        tcpServerItem.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(EndSend), serverstate);
+                        ShowMessage(null, string.Format("Server Not Start,Sending Canceled,Please Wait Client Connect"), null);
+                        Logger.Log(string.Format("Server Not Start,Sending Canceled,Please Wait Client Connect"));
+                        return;
                     }
-                    return;
-                }
-
-                bool Flag = false;
-
-                // == on IPEndPoint compares references, so a match needs the very object stored as
-                // the key; RemoteEp holds that object right after an accept.
-                foreach (IPEndPoint ip in tcpServerList.Keys)
-                {
-                    if (ip == RemoteEp)
+                    // The log records the target RemoteEp, which is null when the data is
+                    // broadcast.
+                    if (CommLog != null)
+                        CommLog.WriteLine(RemoteEp, data);
+                    if (RemoteEp == null)
                     {
-                        TcpServerState serverstate = tcpServerList[ip];
-                        Socket tcpServerItem = serverstate.TcpServer;
-                        ShowMessage(null, null, string.Format("Send To Client->{0}", RemoteEp));
-                        tcpServerItem.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(EndSend), serverstate);
-                        Flag = true;
+                        ShowMessage(null, null, string.Format("Send To {0} Client", tcpServerList.Count));
+                        foreach (TcpServerState serverstate in tcpServerList.Values)
+                        {
+                            Socket tcpServerItem = serverstate.TcpServer;
+                            tcpServerItem.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(EndSend), serverstate);
+                        }
+                        return;
                     }
-                }
 
-                // No key matched RemoteEp, so the data is sent to every client instead, just as
-                // when RemoteEp is null.
-                if (Flag == false)
-                {
-                    ShowMessage(null, null, string.Format("Send To {0} Client", tcpServerList.Count));
-                    foreach (TcpServerState serverstate in tcpServerList.Values)
+                    bool Flag = false;
+
+                    // Equals compares address and port, so RemoteEp matches its client's key even
+                    // when it holds another endpoint object, as it does after a receive.
+                    foreach (IPEndPoint ip in tcpServerList.Keys)
                     {
-                        Socket tcpServerItem = serverstate.TcpServer;
-                        tcpServerItem.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(EndSend), serverstate);
+                        if (ip.Equals(RemoteEp))
+                        {
+                            TcpServerState serverstate = tcpServerList[ip];
+                            Socket tcpServerItem = serverstate.TcpServer;
+                            ShowMessage(null, null, string.Format("Send To Client->{0}", RemoteEp));
+                            tcpServerItem.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(EndSend), serverstate);
+                            Flag = true;
+                        }
+                    }
+
+                    // No key matched RemoteEp, so the data is sent to every client instead, just as
+                    // when RemoteEp is null.
+                    if (Flag == false)
+                    {
+                        ShowMessage(null, null, string.Format("Send To {0} Client", tcpServerList.Count));
+                        foreach (TcpServerState serverstate in tcpServerList.Values)
+                        {
+                            Socket tcpServerItem = serverstate.TcpServer;
+                            tcpServerItem.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(EndSend), serverstate);
+                        }
                     }
                 }
-
             }
             catch (Exception ex)
             {
@@ -563,8 +594,8 @@ namespace LEDCommunication
         }
 
         /// <summary>
-        /// Finishes one client's send, using the state carried by BeginSend to find the socket, and
-        /// then posts another BeginReceive on that client's buffer.
+        /// Finishes one client's send, using the state carried by BeginSend to find the socket; the
+        /// client's receives stay with the loop that AcceptTcpClient started.
         /// </summary>
         public void EndSend(IAsyncResult obj)
         {
@@ -574,7 +605,6 @@ namespace LEDCommunication
                 Socket tcpServerItem = serverstate.TcpServer;
                 int sendlen = tcpServerItem.EndSend(obj);
                 ShowMessage(null, null, string.Format("{0}bytes Send", sendlen));
-                tcpServerItem.BeginReceive(serverstate.TcpBuffer, 0, TcpServerState.TcpBufferSize, SocketFlags.None, new AsyncCallback(EndReceive), serverstate);
             }
             catch (Exception ex)
             {
@@ -805,11 +835,12 @@ namespace LEDCommunication
                 connectDone = new ManualResetEvent(false);
 
                 // A due time of Infinite keeps the timer from firing until the Change call arms
-                // it, right after BeginConnect has been issued.
+                // it, right before BeginConnect is issued, so a connection that completes at once
+                // still finds it armed and stops it.
                 connectTimer = new System.Threading.Timer(connectTimerTick, tcpClientState, Timeout.Infinite, connectTimeout);
 
-                tcpClient.BeginConnect(RemoteEp, new AsyncCallback(ConnectCallback), tcpClientState);
                 connectTimer.Change(connectTimeout, connectTimeout);
+                tcpClient.BeginConnect(RemoteEp, new AsyncCallback(ConnectCallback), tcpClientState);
                 ShowMessage(string.Format("LocalEp:{0}", tcpClient.LocalEndPoint), string.Format("RemoteEp:{0}", RemoteEp), "Start Connecting...");
                 Logger.Log(string.Format("LocalEp:{0}->Start Connecting RemoteEp:{1}", tcpClient.LocalEndPoint, RemoteEp));
                 // Blocks the calling thread until ConnectCallback or connectTimerTick sets the
@@ -822,8 +853,8 @@ namespace LEDCommunication
                     // The greeting goes through Send, so it is also written to CommLog.
                     string I_Find_You = "I Find You" + RemoteEp;
                     Send(Encoding.Default.GetBytes(I_Find_You));
-                    // The first receive is posted here; SendCallback posts another one after each
-                    // completed send.
+                    // The first receive is posted here; ReceiveCallback posts the next one after
+                    // each read.
                     tcpClient.BeginReceive(tcpClientState.TcpReceiveBuf, 0, tcpClientState.tcpReceiveLength, SocketFlags.None, new AsyncCallback(ReceiveCallback), tcpClientState);
                     ShowMessage(null, null, "Connecting Success");
                     Logger.Log("Connect Success");
@@ -921,7 +952,7 @@ namespace LEDCommunication
         }
 
         /// <summary>
-        /// After each completed send, a further receive is posted on the shared state buffer.
+        /// Finishes a send; the receives stay with the loop that Connect started.
         /// </summary>
         private void SendCallback(IAsyncResult obj)
         {
@@ -930,7 +961,6 @@ namespace LEDCommunication
                 TcpClientState state = obj.AsyncState as TcpClientState;
                 Socket client = state.TcpClient;
                 int sendlen = client.EndSend(obj);
-                client.BeginReceive(state.TcpReceiveBuf, 0, state.tcpReceiveLength, SocketFlags.None, new AsyncCallback(ReceiveCallback), state);
                 ShowMessage(null, null, sendlen.ToString() + "Bytes Send");
             }
             catch (Exception ex)
@@ -942,9 +972,8 @@ namespace LEDCommunication
         }
 
         /// <summary>
-        /// Copies the bytes read into an array of exactly that length and raises DataReceived. It
-        /// posts no further receive, so more data is read only through the receives posted by
-        /// Connect or SendCallback. Zero bytes means the device closed the connection.
+        /// Copies the bytes read into an array of exactly that length, raises DataReceived and posts
+        /// the next receive on the same buffer. Zero bytes means the device closed the connection.
         /// </summary>
         private void ReceiveCallback(IAsyncResult obj)
         {
@@ -959,6 +988,7 @@ namespace LEDCommunication
                     byte[] clientdata = new byte[Receivelen];
                     Buffer.BlockCopy(state.TcpReceiveBuf, 0, clientdata, 0, Receivelen);
                     OnDataReceived(clientdata);
+                    client.BeginReceive(state.TcpReceiveBuf, 0, state.tcpReceiveLength, SocketFlags.None, new AsyncCallback(ReceiveCallback), state);
                 }
                 else
                 {
@@ -979,8 +1009,8 @@ namespace LEDCommunication
         /// <returns>成功/失败</returns>
         public override bool Close(out string error)
         {
-            // Only when connected does it shut the socket down in both directions and then close
-            // it, so the device sees an orderly end; otherwise nothing happens.
+            // Only when connected does it shut the socket down in both directions, close it and
+            // mark it disconnected, so the device sees an orderly end; otherwise nothing happens.
             bool flag = false;
             error = null;
             try
@@ -989,7 +1019,9 @@ namespace LEDCommunication
                 {
                     tcpClient.Shutdown(SocketShutdown.Both);
                     tcpClient.Close();
+                    isTcpClientConnect = false;
                 }
+                flag = true;
             }
             catch (Exception ex)
             {
@@ -1129,8 +1161,10 @@ namespace LEDCommunication
                 portNames.AddRange(PortNames.ToArray());
             }
 
-            // The list is cleared without closing the ports in it, and Close only reaches ports
-            // that are still in this list.
+            // Ports from an earlier Connect are closed before the list is cleared, since Close
+            // only reaches ports that are still in this list.
+            string closeError;
+            Close(out closeError);
             myserialport.Clear();
             if (portNames.Count == 0)
             {
@@ -1229,7 +1263,7 @@ namespace LEDCommunication
             {
                 byte[] bt = new byte[sp.BytesToRead];
                 //获取接收缓冲区中数据
-                sp.Read(bt, 0, sp.BytesToRead);
+                sp.Read(bt, 0, bt.Length);
                 if (bt != null)
                 {
                     OnDataReceived(bt);
