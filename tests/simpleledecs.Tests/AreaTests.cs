@@ -109,20 +109,12 @@ namespace simpleledecs.Tests
             }
         }
 
-        private static Bitmap Solid(Color color, int width)
-        {
-            Bitmap bmp = new Bitmap(width, 4);
-            using (Graphics g = Graphics.FromImage(bmp))
-                g.Clear(color);
-            return bmp;
-        }
-
         [Fact]
         public void SingleLinePiecesLieSideBySideAcrossThePages()
         {
             // 10 + 2 + 10 + 2 + 10 columns make two pages of 20: red 0-9 and green 12-19, then
             // green 20-21 and blue 24-33.
-            RtfSingleLinePagesMgr mgr = new RtfSingleLinePagesMgr(new[] { Solid(Color.Red, 10), Solid(Color.Lime, 10), Solid(Color.Blue, 10) }, 2, new Size(20, 4));
+            RtfSingleLinePagesMgr mgr = new RtfSingleLinePagesMgr(new[] { Color.Red, Color.Lime, Color.Blue }.Select(c => PreviewTests.Filled(10, 4, c)).ToList(), 2, new Size(20, 4));
             Assert.Equal(2, mgr.GetFrameCount());
             foreach (Func<int, Bitmap> page in new Func<int, Bitmap>[] { mgr.GetFrameEx, mgr.GetFrame })
             {

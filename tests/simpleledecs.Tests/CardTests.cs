@@ -97,10 +97,7 @@ namespace simpleledecs.Tests
         {
             int port = TransportTests.FreePort();
             string store = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            TcpServerCommunication server = new TcpServerCommunication(NoStatus);
-            server.Init(new IPEndPoint(IPAddress.Loopback, port), null);
-            bool listening;
-            Assert.True(server.Listen(out listening));
+            TcpServerCommunication server = TransportTests.Listening(port);
             Process card = StartCard(store, "--dial " + port);
             try
             {
@@ -122,7 +119,7 @@ namespace simpleledecs.Tests
             finally
             {
                 Stop(card);
-                server.Listen(out listening);
+                server.Listen(out bool listening);
             }
         }
 

@@ -12,7 +12,7 @@ namespace simpleledecs.Tests
 {
     public class PreviewTests
     {
-        private static Bitmap Filled(int w, int h, Color c)
+        internal static Bitmap Filled(int w, int h, Color c)
         {
             Bitmap bmp = new Bitmap(w, h);
             using (Graphics g = Graphics.FromImage(bmp))

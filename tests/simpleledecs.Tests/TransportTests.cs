@@ -84,9 +84,10 @@ namespace simpleledecs.Tests
             Assert.Contains("Send->127.0.0.1:" + port + ": 55 AA 01", clientText);
             Assert.Contains("Recv: 10 20", clientText);
         }
+
         private static readonly LEDCommon.Func<object, object, object, object> NoStatus = (a, b, c) => null;
 
-        private static TcpServerCommunication Listening(int port)
+        internal static TcpServerCommunication Listening(int port)
         {
             TcpServerCommunication server = new TcpServerCommunication(NoStatus);
             server.Init(new IPEndPoint(IPAddress.Loopback, port), null);
