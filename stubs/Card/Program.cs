@@ -1,6 +1,6 @@
 /*
  * Stand-in for the LED controller card, which cannot be had here. A console program that speaks
- * the card protocol (frame layout in 011_LEDCardFunctions/src/CardFrame.cs, linked in) on this
+ * the card protocol (frame layout in LEDCardFunctions/CardFrame.cs, linked in) on this
  * machine only, over any of:
  *   --listen PORT   TCP on 127.0.0.1:PORT, for the program's TCP client mode
  *   --dial PORT     dials the program's TCP server mode on 127.0.0.1:PORT, again after each drop;
