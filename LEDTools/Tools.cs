@@ -28,7 +28,7 @@ namespace LEDTools
         /// The card's colour code of a colour: bit 0 red, bit 1 green, bit 2 blue, each set when
         /// that channel is at least half lit.
         /// </summary>
-        public static byte GetColorCode(System.Drawing.Color color)
+        public static byte GetColorCode(Color color)
         {
             int code = 0;
             if (color.R >= 0x80) code |= 1;
@@ -40,9 +40,9 @@ namespace LEDTools
         /// <summary>
         /// The size a text takes in a font, without the padding TextRenderer adds by default.
         /// </summary>
-        public static System.Drawing.Size MeasureText(string text, System.Drawing.Font ft)
+        public static Size MeasureText(string text, Font ft)
         {
-            return System.Windows.Forms.TextRenderer.MeasureText(text, ft, new System.Drawing.Size(0, 0),
+            return System.Windows.Forms.TextRenderer.MeasureText(text, ft, new Size(0, 0),
                 System.Windows.Forms.TextFormatFlags.NoPadding);
         }
 
@@ -67,7 +67,7 @@ namespace LEDTools
         /// </summary>
         public static string GetDefaultFontname()
         {
-            return System.Drawing.SystemFonts.DefaultFont.FontFamily.Name;
+            return SystemFonts.DefaultFont.FontFamily.Name;
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace LEDTools
         /// <summary>
         /// A font's family name without the @ that marks the vertical form of a font.
         /// </summary>
-        public static string GetOrginFontName(System.Drawing.Font ft)
+        public static string GetOrginFontName(Font ft)
         {
             return ft.FontFamily.Name.TrimStart('@');
         }
