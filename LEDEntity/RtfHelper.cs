@@ -407,7 +407,7 @@ namespace LEDEntity
             List<Rectangle> contentRects = new List<Rectangle>();
             foreach (var bmp in bmpList)
             {
-                var contentRect = bmp.GetContinuousContentRectList();
+                var contentRect = bmp.GetContentRect();
                 contentRects.Add(contentRect);
             }
             if (contentRects.Count > 0)

@@ -29,7 +29,7 @@ namespace LEDLib
         /// <summary>
         /// The smallest rectangle holding every pixel that is not black; empty when all are black.
         /// </summary>
-        public static Rectangle GetContinuousContentRectList(this Bitmap bmp)
+        public static Rectangle GetContentRect(this Bitmap bmp)
         {
             int left = bmp.Width, top = bmp.Height, right = -1, bottom = -1;
             for (int y = 0; y < bmp.Height; y++)
