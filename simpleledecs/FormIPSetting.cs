@@ -64,7 +64,7 @@ namespace simpleledecs
 
         private void ApplyResource()
         {
-            LEDCommon.Logger.Log(string.Format("multilanguage:{0}", this.Name));
+            Logger.Log(string.Format("multilanguage:{0}", this.Name));
             // Walks the form's controls to replace their texts with translated ones, so it must
             // run after InitializeComponent.
             MultiLanguage.HandleAllControls(this);
@@ -118,7 +118,7 @@ namespace simpleledecs
             toolStripStatusLabelInfo.BackColor = Color.Green;
             // When no message function is set, GetMsgFunc throws here, because unlike the other
             // call sites this one is invoked without ?. (the null-conditional operator).
-            toolStripStatusLabelInfo.Text = LEDTools.Tools.GetMsgFunc("ProtocolNotSupport");
+            toolStripStatusLabelInfo.Text = Tools.GetMsgFunc("ProtocolNotSupport");
 
 
         }
@@ -247,7 +247,7 @@ namespace simpleledecs
 
             // With ?. the message is null when no message function is set, and the box then shows
             // no text.
-            MessageBox.Show(available ? LEDTools.Tools.GetMsgFunc?.Invoke("PortNotAvaiable") : LEDTools.Tools.GetMsgFunc?.Invoke("PortAvaiable"));
+            MessageBox.Show(available ? Tools.GetMsgFunc?.Invoke("PortNotAvaiable") : Tools.GetMsgFunc?.Invoke("PortAvaiable"));
         }
 
         private void IPKindInput(object sender, KeyPressEventArgs e)
@@ -375,7 +375,7 @@ namespace simpleledecs
                 // handler is detached during the change to avoid re-entry.
                 if (len > EthernetParameter.NetDescriptionLength)
                 {
-                    toolStripStatusLabelInstruct.Text = LEDTools.Tools.GetMsgFunc?.Invoke("Chars16");
+                    toolStripStatusLabelInstruct.Text = Tools.GetMsgFunc?.Invoke("Chars16");
                     toolStripStatusLabelInstruct.BackColor = Color.Red;
 
                     (sender as TextBox).TextChanged -= NetIDKindChanged;
@@ -450,7 +450,7 @@ namespace simpleledecs
             if (this.Visible)
                 this.Invoke(af = delegate ()
                 {
-                    MessageBox.Show(LEDTools.Tools.GetMsgFunc?.Invoke(result));
+                    MessageBox.Show(Tools.GetMsgFunc?.Invoke(result));
                     EnableCtrls(true);
                 });
         }
@@ -539,7 +539,7 @@ namespace simpleledecs
             if (this.Visible)
                 this.Invoke(af = delegate ()
                 {
-                    MessageBox.Show(LEDTools.Tools.GetMsgFunc?.Invoke(result));
+                    MessageBox.Show(Tools.GetMsgFunc?.Invoke(result));
                     if (parseData != null)
                     {
                         ParameterToUI();
@@ -571,7 +571,7 @@ namespace simpleledecs
                     }
                     else
                     {
-                        LEDCommon.Logger.Log(string.Format("IP ERROR:{0}", screen.ScreenEthernetParameter.IP));
+                        Logger.Log(string.Format("IP ERROR:{0}", screen.ScreenEthernetParameter.IP));
                     }
 
                     es = screen.ScreenEthernetParameter.NetMask.Split(new char[] { ':', '-', '.' });
@@ -584,7 +584,7 @@ namespace simpleledecs
                     }
                     else
                     {
-                        LEDCommon.Logger.Log(string.Format("NetMask ERROR:{0}", screen.ScreenEthernetParameter.NetMask));
+                        Logger.Log(string.Format("NetMask ERROR:{0}", screen.ScreenEthernetParameter.NetMask));
                     }
 
                     es = screen.ScreenEthernetParameter.GateWay.Split(new char[] { ':', '-', '.' });
@@ -597,7 +597,7 @@ namespace simpleledecs
                     }
                     else
                     {
-                        LEDCommon.Logger.Log(string.Format("GateWay ERROR:{0}", screen.ScreenEthernetParameter.GateWay));
+                        Logger.Log(string.Format("GateWay ERROR:{0}", screen.ScreenEthernetParameter.GateWay));
                     }
 
 
@@ -620,7 +620,7 @@ namespace simpleledecs
                     }
                     else
                     {
-                        LEDCommon.Logger.Log(string.Format("MAC ERROR:{0}", screen.ScreenEthernetParameter.MAC));
+                        Logger.Log(string.Format("MAC ERROR:{0}", screen.ScreenEthernetParameter.MAC));
                     }
 
 
@@ -646,7 +646,7 @@ namespace simpleledecs
                     }
                     else
                     {
-                        LEDCommon.Logger.Log(string.Format("ServerIP ERROR:{0}", screen.ScreenEthernetParameter.ServerIP));
+                        Logger.Log(string.Format("ServerIP ERROR:{0}", screen.ScreenEthernetParameter.ServerIP));
                     }
 
                     numericUpDownServerPort.Value = screen.ScreenEthernetParameter.ServerPort;
@@ -655,7 +655,7 @@ namespace simpleledecs
                 }
                 catch (Exception ex)
                 {
-                    LEDCommon.Logger.Log(ex.Message);
+                    Logger.Log(ex.Message);
                 }
 
                 // Reached even after an exception, because the catch only logs, so validation is
@@ -703,12 +703,12 @@ namespace simpleledecs
                     }
                     catch (Exception ex)
                     {
-                        LEDCommon.Logger.Log(ex.Message);
+                        Logger.Log(ex.Message);
                     }
                 }
                 else
                 {
-                    MessageBox.Show(LEDTools.Tools.GetMsgFunc?.Invoke("InputError"));
+                    MessageBox.Show(Tools.GetMsgFunc?.Invoke("InputError"));
                 }
             }
 
@@ -770,7 +770,7 @@ namespace simpleledecs
             int cd;
             // For IPv4, GetAddressBytes returns the four octets in written order. cd keeps the
             // first octet for the reserved-range test further down.
-            if (System.Net.IPAddress.TryParse(screen.ScreenEthernetParameter.IP, out IPAddress result))
+            if (IPAddress.TryParse(screen.ScreenEthernetParameter.IP, out IPAddress result))
             {
                 byte[] ids = result.GetAddressBytes();
                 cd = ids[0];
@@ -783,7 +783,7 @@ namespace simpleledecs
                 return false;
             }
             int netMask;
-            if (System.Net.IPAddress.TryParse(screen.ScreenEthernetParameter.NetMask, out result))
+            if (IPAddress.TryParse(screen.ScreenEthernetParameter.NetMask, out result))
             {
                 netMask = BITools.BytesToInt(result.GetAddressBytes(), 0, 4, DataType.Endian);
             }
@@ -792,7 +792,7 @@ namespace simpleledecs
                 return false;
             }
             int gateWay;
-            if (System.Net.IPAddress.TryParse(screen.ScreenEthernetParameter.GateWay, out result))
+            if (IPAddress.TryParse(screen.ScreenEthernetParameter.GateWay, out result))
             {
                 gateWay = BITools.BytesToInt(result.GetAddressBytes(), 0, 4, DataType.Endian);
             }
@@ -805,7 +805,7 @@ namespace simpleledecs
             // test.
             if ((netMask & 3) != 0)
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("NetMaskError");
+                error = Tools.GetMsgFunc?.Invoke("NetMaskError");
                 return false;
             }
 
@@ -839,7 +839,7 @@ namespace simpleledecs
 
             if (jNext != 0x01)
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("NetMaskError");
+                error = Tools.GetMsgFunc?.Invoke("NetMaskError");
                 return false;
             }
 
@@ -851,7 +851,7 @@ namespace simpleledecs
                 case 0x7f://127
                 case 0xff://255
                     {
-                        error = LEDTools.Tools.GetMsgFunc?.Invoke("IPError");
+                        error = Tools.GetMsgFunc?.Invoke("IPError");
                         return false;
                     }
             }
@@ -867,7 +867,7 @@ namespace simpleledecs
             // fails.
             if (ip <= lbs || ip >= ubs)
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("IPError");
+                error = Tools.GetMsgFunc?.Invoke("IPError");
                 return false;
             }
 
@@ -877,7 +877,7 @@ namespace simpleledecs
             // address, the broadcast address, or the IP itself.
             if (iGate != lbs || gateWay == lbs || gateWay == ubs || gateWay == ip)
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("GateWayError");
+                error = Tools.GetMsgFunc?.Invoke("GateWayError");
                 return false;
             }
 
@@ -893,18 +893,18 @@ namespace simpleledecs
                 // Each part is read as hex and reduced modulo 256, then written as two upper-case
                 // digits. For example, "e" becomes "0E", so differently typed forms of the same
                 // MAC compare equal below.
-                each[i] = ((int.Parse(items[i], System.Globalization.NumberStyles.AllowHexSpecifier)) % 256).ToString("X2");
+                each[i] = ((int.Parse(items[i], NumberStyles.AllowHexSpecifier)) % 256).ToString("X2");
             }
             string mac = string.Format("{0}:{1}:{2}:{3}:{4}:{5}", each[0], each[1], each[2], each[3], each[4], each[5]);
             // The all-zero and all-FF addresses are rejected.
             if (mac == "00:00:00:00:00:00")
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("MACError");
+                error = Tools.GetMsgFunc?.Invoke("MACError");
                 return false;
             }
             if (mac == "FF:FF:FF:FF:FF:FF")
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("MACError");
+                error = Tools.GetMsgFunc?.Invoke("MACError");
                 return false;
             }
 
@@ -913,7 +913,7 @@ namespace simpleledecs
             // key and text filters only enforce the upper limit.
             if (screen.ScreenEthernetParameter.NetDescription.Length != EthernetParameter.NetDescriptionLength)
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("NetIDError");
+                error = Tools.GetMsgFunc?.Invoke("NetIDError");
                 return false;
             }
 
