@@ -228,8 +228,8 @@ namespace simpleledecs
 
         private void CheckPort(object sender, EventArgs e)
         {
-            bool available = false;
-            //Look through the active TCP listeners; "available" is set when the server port is already in use.
+            bool portInUse = false;
+            //Look through the active TCP listeners; "portInUse" is set when the server port is already in use.
             IPGlobalProperties ipGlobalProperties = IPGlobalProperties.GetIPGlobalProperties();
             // Only TCP listeners on this computer are checked. Ports that are only in use by UDP
             // or by outgoing connections are not seen.
@@ -240,14 +240,14 @@ namespace simpleledecs
                 // Port is an int, so it is cast to decimal to compare it with NumericUpDown.Value.
                 if ((decimal)tcpi.Port == numericUpDownServerPort.Value)
                 {
-                    available = true;
+                    portInUse = true;
                     break;
                 }
             }
 
             // With ?. the message is null when no message function is set, and the box then shows
             // no text.
-            MessageBox.Show(available ? Tools.GetMsgFunc?.Invoke("PortNotAvaiable") : Tools.GetMsgFunc?.Invoke("PortAvaiable"));
+            MessageBox.Show(portInUse ? Tools.GetMsgFunc?.Invoke("PortNotAvaiable") : Tools.GetMsgFunc?.Invoke("PortAvaiable"));
         }
 
         private void IPKindInput(object sender, KeyPressEventArgs e)
@@ -335,7 +335,7 @@ namespace simpleledecs
                 // goes back to "25". Pasted text that is no number, as "25a", is cut back the same
                 // way. The handler is detached around that assignment so setting Text does not
                 // call it again.
-                if (!Int32.TryParse("0" + (sender as TextBox).Text, out int col) || col > 0xFF)
+                if (!Int32.TryParse("0" + (sender as TextBox).Text, out int octet) || octet > 0xFF)
                 {
                     toolStripStatusLabelInstruct.Text = "c <= 255";
                     toolStripStatusLabelInstruct.BackColor = Color.Red;
@@ -767,16 +767,16 @@ namespace simpleledecs
         {
             error = null;
             int ip;
-            int cd;
-            // For IPv4, GetAddressBytes returns the four octets in written order. cd keeps the
+            int firstOctet;
+            // For IPv4, GetAddressBytes returns the four octets in written order. firstOctet keeps the
             // first octet for the reserved-range test further down.
             if (IPAddress.TryParse(screen.ScreenEthernetParameter.IP, out IPAddress result))
             {
-                byte[] ids = result.GetAddressBytes();
-                cd = ids[0];
+                byte[] octets = result.GetAddressBytes();
+                firstOctet = octets[0];
                 // BITools.BytesToInt turns each address into one 32-bit int, so mask, network and
                 // broadcast can be found with bit operations.
-                ip = BITools.BytesToInt(ids, 0, 4, DataType.Endian);
+                ip = BITools.BytesToInt(octets, 0, 4, DataType.Endian);
             }
             else
             {
@@ -810,34 +810,34 @@ namespace simpleledecs
             }
 
             //1111 1111 1111 1111 1111 1111 0000 0000
-            byte jNext = 0x00;
-            int jNetMask = netMask;
-            // Scans all 32 bits from bit 0 upward. jNext goes from 0 to 1 at the first set bit,
+            byte runState = 0x00;
+            int maskBits = netMask;
+            // Scans all 32 bits from bit 0 upward. runState goes from 0 to 1 at the first set bit,
             // and from 1 to 2 at a clear bit seen after that. It ends at 1 only if the set bits
             // form one unbroken run up to bit 31. For example, 0xFFFFFF00 passes. 0xFFFF00FF
             // reaches 2 at bit 8 and fails, and 0 never leaves 0 and fails.
             for (byte j = 0; j < 32; j++)
             {
-                if ((jNetMask & 1) == 1)
+                if ((maskBits & 1) == 1)
                 {
-                    if (jNext == 0x00)
+                    if (runState == 0x00)
                     {
-                        jNext = 0x01;
+                        runState = 0x01;
                     }
                 }
-                if ((jNetMask & 1) == 0)
+                if ((maskBits & 1) == 0)
                 {
-                    if (jNext == 0x01)
+                    if (runState == 0x01)
                     {
-                        jNext = 0x02;
+                        runState = 0x02;
                     }
                 }
                 // A right shift on int copies the sign bit, but after exactly 32 passes each
                 // original bit has been looked at once, so the copied bits are never read.
-                jNetMask = jNetMask >> 1;
+                maskBits = maskBits >> 1;
             }
 
-            if (jNext != 0x01)
+            if (runState != 0x01)
             {
                 error = Tools.GetMsgFunc?.Invoke("NetMaskError");
                 return false;
@@ -845,7 +845,7 @@ namespace simpleledecs
 
 
             // Rejects addresses whose first octet is 0, 127 or 255.
-            switch (cd)
+            switch (firstOctet)
             {
                 case 0x00:
                 case 0x7f://127
@@ -856,26 +856,26 @@ namespace simpleledecs
                     }
             }
 
-            // lbs is the network address (host bits all 0) and ubs is the broadcast address (host
+            // network is the network address (host bits all 0), broadcast the broadcast one (host
             // bits all 1).
-            int lbs = ip & netMask;
-            int ubs = ip | ~netMask;
+            int network = ip & netMask;
+            int broadcast = ip | ~netMask;
 
-            // The mask passed the shape test, so bit 31 is set. ip, lbs and ubs therefore share
+            // The mask passed the shape test, so bit 31 is set. ip, network and broadcast therefore share
             // the same sign, and the signed comparison orders them by host bits alone. For a mask
             // with eight host bits, host part 3 lies between 0 and 255 and passes, while 0 or 255
             // fails.
-            if (ip <= lbs || ip >= ubs)
+            if (ip <= network || ip >= broadcast)
             {
                 error = Tools.GetMsgFunc?.Invoke("IPError");
                 return false;
             }
 
 
-            int iGate = gateWay & netMask;
+            int gatewayNetwork = gateWay & netMask;
             // The gateway must be in the same network as the IP, and must not be the network
             // address, the broadcast address, or the IP itself.
-            if (iGate != lbs || gateWay == lbs || gateWay == ubs || gateWay == ip)
+            if (gatewayNetwork != network || gateWay == network || gateWay == broadcast || gateWay == ip)
             {
                 error = Tools.GetMsgFunc?.Invoke("GateWayError");
                 return false;
@@ -887,15 +887,15 @@ namespace simpleledecs
                 return false;
             }
 
-            string[] each = new string[items.Length];
+            string[] hexParts = new string[items.Length];
             for (byte i = 0; i < 6; i++)
             {
                 // Each part is read as hex and reduced modulo 256, then written as two upper-case
                 // digits. For example, "e" becomes "0E", so differently typed forms of the same
                 // MAC compare equal below.
-                each[i] = ((int.Parse(items[i], NumberStyles.AllowHexSpecifier)) % 256).ToString("X2");
+                hexParts[i] = ((int.Parse(items[i], NumberStyles.AllowHexSpecifier)) % 256).ToString("X2");
             }
-            string mac = string.Format("{0}:{1}:{2}:{3}:{4}:{5}", each[0], each[1], each[2], each[3], each[4], each[5]);
+            string mac = string.Format("{0}:{1}:{2}:{3}:{4}:{5}", hexParts[0], hexParts[1], hexParts[2], hexParts[3], hexParts[4], hexParts[5]);
             // The all-zero and all-FF addresses are rejected.
             if (mac == "00:00:00:00:00:00")
             {
