@@ -31,12 +31,12 @@ namespace simpleledecs
 		{
 			Logger.Log(string.Format("multilanguage:{0}", Name));
 			MultiLanguage.HandleAllControls(this);
-			bool flag = eventSwitchex.TryDisable();
+			bool disabled = eventSwitchex.TryDisable();
 			ComboBoxItemsHelper.Load("BorderPlayType", comboBoxExBorderPlayType);
 			SpeedHelper.LoadSpeed("BorderSpeed", comboBoxExBorderSpeed);
 			// Enable is called only when TryDisable returned true, so a switch that was already
 			// off stays off.
-			if (flag)
+			if (disabled)
 			{
 				eventSwitchex.Enable();
 			}
@@ -96,10 +96,10 @@ namespace simpleledecs
 		public void ReceiveObj(object obj)
 		{
 			lunar = (obj as Zone_Lunar);
-			bool flag = eventSwitchex.TryDisable();
+			bool disabled = eventSwitchex.TryDisable();
 			ChangeColor();
 			UpdateObjParamToControls();
-			if (flag)
+			if (disabled)
 			{
 				eventSwitchex.Enable();
 			}
@@ -178,10 +178,10 @@ namespace simpleledecs
 		public void ChangeLanguage()
 		{
 			ChangeLabelLanguage();
-			bool flag = eventSwitchex.TryDisable();
+			bool disabled = eventSwitchex.TryDisable();
 			ComboBoxItemsHelper.Load("BorderPlayType", comboBoxExBorderPlayType);
 			SpeedHelper.LoadSpeed("BorderSpeed", CboBorderPlaySpeed);
-			if (flag)
+			if (disabled)
 			{
 				eventSwitchex.Enable();
 			}
@@ -196,10 +196,10 @@ namespace simpleledecs
 		{
 			// Raises the upper limit to int.MaxValue so that large positions and sizes are not
 			// clamped by NumericUpDown's default maximum of 100.
-			numericUpDownX.Maximum = 2147483647m;
-			numericUpDownY.Maximum = 2147483647m;
-			numericUpDownWidth.Maximum = 2147483647m;
-			numericUpDownHeight.Maximum = 2147483647m;
+			numericUpDownX.Maximum = int.MaxValue;
+			numericUpDownY.Maximum = int.MaxValue;
+			numericUpDownWidth.Maximum = int.MaxValue;
+			numericUpDownHeight.Maximum = int.MaxValue;
 			Tools.InitFontComboBox(comboBoxExFont);
 			ComboBoxItemsHelper.Load("BorderPlayType", comboBoxExBorderPlayType);
 			SpeedHelper.LoadSpeed("BorderSpeed", CboBorderPlaySpeed);
@@ -256,7 +256,7 @@ namespace simpleledecs
 
 		/// <summary>
 		/// Keeps the line mode consistent with how many items are shown. For example, with year and
-		/// month-day checked and solar term unchecked, num is 2, so a triple-line selection becomes
+		/// month-day checked and solar term unchecked, shownItems is 2, so a triple-line selection becomes
 		/// double-line and alignment is forced to centre. Zero or one item forces single line.
 		/// Three items force triple line and centre. Each radio change made here raises its own
 		/// handler and redraw before the final OnUIChanged.
@@ -265,20 +265,20 @@ namespace simpleledecs
 		{
 			if (eventSwitchex.Enabled)
 			{
-				int num = 0;
+				int shownItems = 0;
 				if (checkBoxXShowYear.Checked)
 				{
-					num++;
+					shownItems++;
 				}
 				if (checkBoxXShowMonthday.Checked)
 				{
-					num++;
+					shownItems++;
 				}
 				if (checkBoxXShowSolarTerm.Checked)
 				{
-					num++;
+					shownItems++;
 				}
-				switch (num)
+				switch (shownItems)
 				{
 					case 0:
 					case 1:
@@ -315,13 +315,9 @@ namespace simpleledecs
 				if (checkBoxXTrebleLine.Checked)
 				{
 					groupPanel2.Enabled = true;
-					CheckBox checkBox = checkBoxXShowMonthday;
-					CheckBox checkBox2 = checkBoxXShowSolarTerm;
-					bool flag = true;
-					checkBoxXShowYear.Checked = flag;
-					bool flag2 = flag;
-					checkBox2.Checked = flag;
-					checkBox.Checked = flag2;
+					checkBoxXShowYear.Checked = true;
+					checkBoxXShowSolarTerm.Checked = true;
+					checkBoxXShowMonthday.Checked = true;
 				}
 				else
 				{
@@ -391,15 +387,15 @@ namespace simpleledecs
 		/// </summary>
 		private void UpdateBorderUIParam()
 		{
-			bool boderEableFlag;
-			ScreenColorType coloType;
+			bool borderEnabled;
+			ScreenColorType colorType;
 			int index;
 			Bitmap border;
 			int playMode;
 			int playSpeedLevel;
-			BorderEventHelper.GetUIParam(GetBorderCtrls(), out boderEableFlag, out coloType, out index, out border, out playMode, out playSpeedLevel);
-			lunar.BorderEnableFlag = boderEableFlag;
-			lunar.BorderColor = coloType;
+			BorderEventHelper.GetUIParam(GetBorderCtrls(), out borderEnabled, out colorType, out index, out border, out playMode, out playSpeedLevel);
+			lunar.BorderEnableFlag = borderEnabled;
+			lunar.BorderColor = colorType;
 			lunar.BorderIndex = index;
 			lunar.BorderEffect = playMode;
 			lunar.BorderSpeed = playSpeedLevel;
@@ -522,20 +518,20 @@ namespace simpleledecs
 		{
 			if (sender == checkBoxXShowYear || sender == checkBoxXShowMonthday || sender == checkBoxXShowSolarTerm)
 			{
-				int num = 0;
+				int shownItems = 0;
 				if (checkBoxXShowYear.Checked)
 				{
-					num++;
+					shownItems++;
 				}
 				if (checkBoxXShowMonthday.Checked)
 				{
-					num++;
+					shownItems++;
 				}
 				if (checkBoxXShowSolarTerm.Checked)
 				{
-					num++;
+					shownItems++;
 				}
-				switch (num)
+				switch (shownItems)
 				{
 					case 0:
 					case 1:
@@ -607,7 +603,7 @@ namespace simpleledecs
 				lunar.JqColor = colorPickerButtonSolarTerm.SelectedColor;
 				// The int cast drops any fraction of the font size, so 12.7 gives a 12-point font.
 				// A new Font is created on every call.
-				lunar.Ft = new Font(comboBoxExFont.Text, (float)((int)numericUpDownFontSize.Value));
+				lunar.Ft = new Font(comboBoxExFont.Text, (int)numericUpDownFontSize.Value);
 			}
 		}
 
