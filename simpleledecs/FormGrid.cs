@@ -166,8 +166,7 @@ namespace simpleledecs
 			this.grayLevel = grayLevel;
 			// Suppresses CellFontChange while the initial colours are set and handlers attached;
 			// Enable runs only if this call was the one that disabled the switch.
-			EventSwitchEx tempEx = this.eventSwitchex;
-			var d0=tempEx.TryDisable();
+			var disabled = this.eventSwitchex.TryDisable();
 			
 			ChangeColor();
 			this.colorButtonCell.Color = Color.Red;
@@ -179,9 +178,9 @@ namespace simpleledecs
 			this.toolStripComboBoxCellWidth.TextChanged += new EventHandler(CellWidthChange);
 			this.toolStripComboBoxCellHeight.TextChanged += new EventHandler(CellHeightChange);
 			this.panelEx1.ClientSizeChanged += new EventHandler(panelEx1_ClientSizeChanged);
-			if (d0)
+			if (disabled)
             {
-                tempEx.Enable();
+                this.eventSwitchex.Enable();
             }
            
             // These run after the switch is re-enabled, so selecting default font, size and
@@ -455,7 +454,7 @@ namespace simpleledecs
 
 				// 0x4A is WM_COPYDATA. SendMessage returns only after the receiver has handled the
 				// copied data, so the buffer can be released right after.
-				GdiStruct.SendMessage(((IntPtr)this.gridCtrlHandle).ToInt32(), 0x4A, 0, ref copy);
+				GdiStruct.SendMessage(this.gridCtrlHandle.ToInt32(), 0x4A, 0, ref copy);
 				// Frees the native string that StructureToPtr allocated for name; this must happen
 				// before the pin is released, while ptr is still valid.
 				Marshal.DestroyStructure(ptr, typeof(FontParam));
@@ -626,8 +625,7 @@ namespace simpleledecs
 						GdiStruct.COPYDATASTRUCT cs = (GdiStruct.COPYDATASTRUCT)m.GetLParam(typeof(GdiStruct.COPYDATASTRUCT));
 						// Reading fp.name marshals the UTF-16 string the grid's pointer refers to.
 						FontParam fp = (FontParam)Marshal.PtrToStructure((IntPtr)cs.lpData, typeof(FontParam));
-						EventSwitchEx tempEx = this.eventSwitchex;
-						var d0 = tempEx.TryDisable();
+						var disabled = this.eventSwitchex.TryDisable();
 						this.toolStripComboBoxFont.Text = fp.name;
 						this.toolStripTextBoxFontSize.Text = fp.size.ToString();
 						this.toolStripButtonBold.Checked = (fp.bold == 1);
@@ -645,14 +643,14 @@ namespace simpleledecs
 						// The low byte becomes red, the next byte green and the third byte blue,
 						// with alpha forced to 0xFF. For example, 0x00FF8040 gives 0xFF4080FF. The
 						// line colour field is not read back.
-						byte type = (byte)(fp.cellColor);
+						byte red = (byte)fp.cellColor;
 						byte green = (byte)(fp.cellColor >> 8);
 						byte blue = (byte)(fp.cellColor >> 16);
-						this.colorButtonCell.Color = Color.FromArgb(unchecked((int)0xff000000) + (type << 16) + (green << 8) + blue);
+						this.colorButtonCell.Color = Color.FromArgb(unchecked((int)0xff000000) + (red << 16) + (green << 8) + blue);
 
-						if (d0)
+						if (disabled)
 						{
-							tempEx.Enable();
+							this.eventSwitchex.Enable();
 						}
 					}
 					break;
