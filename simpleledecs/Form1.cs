@@ -814,22 +814,22 @@ namespace simpleledecs
             }
         }
 
-        private void updateMenuItem_Click(object sender, System.EventArgs e)
+        private void updateMenuItem_Click(object sender, EventArgs e)
         {
             ShowWindow(new FormUpdate());
         }
 
-        private void downloadMenuItem_Click(object sender, System.EventArgs e)
+        private void downloadMenuItem_Click(object sender, EventArgs e)
         {
             ShowWindow(new FormDownload());
         }
 
-        private void advanceInstructMenuItem_Click(object sender, System.EventArgs e)
+        private void advanceInstructMenuItem_Click(object sender, EventArgs e)
         {
             ShowWindow(new FormAdvanceInstruct());
         }
 
-        private void aboutMenuItem_Click(object sender, System.EventArgs e)
+        private void aboutMenuItem_Click(object sender, EventArgs e)
         {
             ShowWindow(new FormAbout());
         }
@@ -902,7 +902,7 @@ namespace simpleledecs
         /// <summary>
         /// Saves the selected screen's play package to a drive.
         /// </summary>
-        private void saveToUdiskMenuItem_Click(object sender, System.EventArgs e)
+        private void saveToUdiskMenuItem_Click(object sender, EventArgs e)
         {
             ShowWindow(new FormSavetoUdisk(SelectedScreen));
         }
