@@ -443,8 +443,8 @@ namespace simpleledecs
             {
                 var disable = this.eventSwitchex.TryDisable();
                 var fontName = this.comboBoxExFont.Text;
-                var checkbox = sender as ToolStripButton;
-                var clicked = checkbox != null && checkbox.Checked;
+                var button = sender as ToolStripButton;
+                var clicked = button != null && button.Checked;
 
                 if (this.weather != null)
                 {
@@ -527,19 +527,19 @@ namespace simpleledecs
         {
             bool enabled;
             ScreenColorType color;
-            int Index;
-            Bitmap Bmp;
+            int index;
+            Bitmap bmp;
             int effect;
             int speed;
-            BorderEventHelper.GetUIParam(this.GetBorderCtrls(), out enabled, out color, out Index, out Bmp, out effect, out speed);
+            BorderEventHelper.GetUIParam(this.GetBorderCtrls(), out enabled, out color, out index, out bmp, out effect, out speed);
             if (this.weather != null)
             {
                 this.weather.BorderEnableFlag = enabled;
                 this.weather.BorderColor = color;
-                this.weather.BorderIndex = Index;
+                this.weather.BorderIndex = index;
                 this.weather.BorderEffect = effect;
                 this.weather.BorderSpeed = speed;
-                this.weather.BorderBmp = Bmp;
+                this.weather.BorderBmp = bmp;
             }
         }
         private void ReParseBecauseBorder()
@@ -726,9 +726,9 @@ namespace simpleledecs
         }
         #endregion
         #region RichTextBox控件事件
-        private int GetRtfBoxInputWidth(Effect e)
+        private int GetRtfBoxInputWidth(Effect effect)
         {
-            switch (e)
+            switch (effect)
             {
                 case Effect.AddressDisplay:
                 case Effect.ManualMove:
