@@ -561,39 +561,39 @@ namespace simpleledecs
                     // Splitting on ':', '-' and '.' accepts dotted addresses as well as dash- or
                     // colon-separated ones. Any count other than four parts is logged, and those
                     // boxes keep their old text.
-                    string[] es = screen.ScreenEthernetParameter.IP.Split(new char[] { ':', '-', '.' });
-                    if (es.Length == 4)
+                    string[] octets = screen.ScreenEthernetParameter.IP.Split(new char[] { ':', '-', '.' });
+                    if (octets.Length == 4)
                     {
-                        textBoxIP1.Text = es[0];
-                        textBoxIP2.Text = es[1];
-                        textBoxIP3.Text = es[2];
-                        textBoxIP4.Text = es[3];
+                        textBoxIP1.Text = octets[0];
+                        textBoxIP2.Text = octets[1];
+                        textBoxIP3.Text = octets[2];
+                        textBoxIP4.Text = octets[3];
                     }
                     else
                     {
                         Logger.Log(string.Format("IP ERROR:{0}", screen.ScreenEthernetParameter.IP));
                     }
 
-                    es = screen.ScreenEthernetParameter.NetMask.Split(new char[] { ':', '-', '.' });
-                    if (es.Length == 4)
+                    octets = screen.ScreenEthernetParameter.NetMask.Split(new char[] { ':', '-', '.' });
+                    if (octets.Length == 4)
                     {
-                        textBoxMask1.Text = es[0];
-                        textBoxMask2.Text = es[1];
-                        textBoxMask3.Text = es[2];
-                        textBoxMask4.Text = es[3];
+                        textBoxMask1.Text = octets[0];
+                        textBoxMask2.Text = octets[1];
+                        textBoxMask3.Text = octets[2];
+                        textBoxMask4.Text = octets[3];
                     }
                     else
                     {
                         Logger.Log(string.Format("NetMask ERROR:{0}", screen.ScreenEthernetParameter.NetMask));
                     }
 
-                    es = screen.ScreenEthernetParameter.GateWay.Split(new char[] { ':', '-', '.' });
-                    if (es.Length == 4)
+                    octets = screen.ScreenEthernetParameter.GateWay.Split(new char[] { ':', '-', '.' });
+                    if (octets.Length == 4)
                     {
-                        textBoxGate1.Text = es[0];
-                        textBoxGate2.Text = es[1];
-                        textBoxGate3.Text = es[2];
-                        textBoxGate4.Text = es[3];
+                        textBoxGate1.Text = octets[0];
+                        textBoxGate2.Text = octets[1];
+                        textBoxGate3.Text = octets[2];
+                        textBoxGate4.Text = octets[3];
                     }
                     else
                     {
@@ -636,13 +636,13 @@ namespace simpleledecs
                     //server
                     checkBox1.Checked = screen.ScreenEthernetParameter.Client == 1;
 
-                    es = screen.ScreenEthernetParameter.ServerIP.Split(new char[] { ':', '-', '.' });
-                    if (es.Length == 4)
+                    octets = screen.ScreenEthernetParameter.ServerIP.Split(new char[] { ':', '-', '.' });
+                    if (octets.Length == 4)
                     {
-                        textBoxServer1.Text = es[0];
-                        textBoxServer2.Text = es[1];
-                        textBoxServer3.Text = es[2];
-                        textBoxServer4.Text = es[3];
+                        textBoxServer1.Text = octets[0];
+                        textBoxServer2.Text = octets[1];
+                        textBoxServer3.Text = octets[2];
+                        textBoxServer4.Text = octets[3];
                     }
                     else
                     {
