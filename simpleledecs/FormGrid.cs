@@ -208,40 +208,40 @@ namespace simpleledecs
 		/// </summary>
 		private void CellWidthChange(object sender,EventArgs e)
 		{
-			int v = 50;
+			int width = 50;
 			try
 			{
-				v = int.Parse(this.toolStripComboBoxCellWidth.Text);
+				width = int.Parse(this.toolStripComboBoxCellWidth.Text);
 				
 			}
 			catch
 			{
-				v = 50;
+				width = 50;
 			}
-			if (v > 500 || v < 0)
+			if (width > 500 || width < 0)
 			{
-				v = 50;
+				width = 50;
 			}
-			GdiStruct.SendMessage(this.gridCtrlHandle, Msg_CellWidth, v, (IntPtr)v);
+			GdiStruct.SendMessage(this.gridCtrlHandle, Msg_CellWidth, width, (IntPtr)width);
 		}
 
 		private void CellHeightChange(object sender, EventArgs e)
 		{
-			int v = 50;
+			int height = 50;
 			try
 			{
-				v = int.Parse(this.toolStripComboBoxCellHeight.Text);
+				height = int.Parse(this.toolStripComboBoxCellHeight.Text);
 
 			}
 			catch
 			{
-				v = 50;
+				height = 50;
 			}
-			if (v > 500 || v < 0)
+			if (height > 500 || height < 0)
 			{
-				v = 50;
+				height = 50;
 			}
-			GdiStruct.SendMessage(this.gridCtrlHandle, Msg_CellHeight, v, (IntPtr)v);
+			GdiStruct.SendMessage(this.gridCtrlHandle, Msg_CellHeight, height, (IntPtr)height);
 		}
 
 
@@ -441,11 +441,11 @@ namespace simpleledecs
 				// for name and the other fields sit at a fixed address for WM_COPYDATA.
 				int FontParamSize = Marshal.SizeOf(typeof(FontParam));
 
-				byte[] ba = new byte[FontParamSize];
+				byte[] buffer = new byte[FontParamSize];
 
-				GCHandle h = GCHandle.Alloc(ba, GCHandleType.Pinned);
+				GCHandle pin = GCHandle.Alloc(buffer, GCHandleType.Pinned);
 
-				IntPtr ptr = h.AddrOfPinnedObject();
+				IntPtr ptr = pin.AddrOfPinnedObject();
 
 				Marshal.StructureToPtr(fp, ptr, false);
 				
@@ -458,7 +458,7 @@ namespace simpleledecs
 				// Frees the native string that StructureToPtr allocated for name; this must happen
 				// before the pin is released, while ptr is still valid.
 				Marshal.DestroyStructure(ptr, typeof(FontParam));
-				h.Free();
+				pin.Free();
 			}
 		}
 
