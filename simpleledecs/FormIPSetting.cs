@@ -64,7 +64,7 @@ namespace simpleledecs
 
         private void ApplyResource()
         {
-            LEDCommon.Logger.Log(string.Format("multilanguage:{0}", this.Name));
+            Logger.Log(string.Format("multilanguage:{0}", this.Name));
             // Walks the form's controls to replace their texts with translated ones, so it must
             // run after InitializeComponent.
             MultiLanguage.HandleAllControls(this);
@@ -118,7 +118,7 @@ namespace simpleledecs
             toolStripStatusLabelInfo.BackColor = Color.Green;
             // When no message function is set, GetMsgFunc throws here, because unlike the other
             // call sites this one is invoked without ?. (the null-conditional operator).
-            toolStripStatusLabelInfo.Text = LEDTools.Tools.GetMsgFunc("ProtocolNotSupport");
+            toolStripStatusLabelInfo.Text = Tools.GetMsgFunc("ProtocolNotSupport");
 
 
         }
@@ -228,8 +228,8 @@ namespace simpleledecs
 
         private void CheckPort(object sender, EventArgs e)
         {
-            bool available = false;
-            //Look through the active TCP listeners; "available" is set when the server port is already in use.
+            bool portInUse = false;
+            //Look through the active TCP listeners; "portInUse" is set when the server port is already in use.
             IPGlobalProperties ipGlobalProperties = IPGlobalProperties.GetIPGlobalProperties();
             // Only TCP listeners on this computer are checked. Ports that are only in use by UDP
             // or by outgoing connections are not seen.
@@ -240,14 +240,14 @@ namespace simpleledecs
                 // Port is an int, so it is cast to decimal to compare it with NumericUpDown.Value.
                 if ((decimal)tcpi.Port == numericUpDownServerPort.Value)
                 {
-                    available = true;
+                    portInUse = true;
                     break;
                 }
             }
 
             // With ?. the message is null when no message function is set, and the box then shows
             // no text.
-            MessageBox.Show(available ? LEDTools.Tools.GetMsgFunc?.Invoke("PortNotAvaiable") : LEDTools.Tools.GetMsgFunc?.Invoke("PortAvaiable"));
+            MessageBox.Show(portInUse ? Tools.GetMsgFunc?.Invoke("PortNotAvaiable") : Tools.GetMsgFunc?.Invoke("PortAvaiable"));
         }
 
         private void IPKindInput(object sender, KeyPressEventArgs e)
@@ -335,7 +335,7 @@ namespace simpleledecs
                 // goes back to "25". Pasted text that is no number, as "25a", is cut back the same
                 // way. The handler is detached around that assignment so setting Text does not
                 // call it again.
-                if (!Int32.TryParse("0" + (sender as TextBox).Text, out int col) || col > 0xFF)
+                if (!Int32.TryParse("0" + (sender as TextBox).Text, out int octet) || octet > 0xFF)
                 {
                     toolStripStatusLabelInstruct.Text = "c <= 255";
                     toolStripStatusLabelInstruct.BackColor = Color.Red;
@@ -375,7 +375,7 @@ namespace simpleledecs
                 // handler is detached during the change to avoid re-entry.
                 if (len > EthernetParameter.NetDescriptionLength)
                 {
-                    toolStripStatusLabelInstruct.Text = LEDTools.Tools.GetMsgFunc?.Invoke("Chars16");
+                    toolStripStatusLabelInstruct.Text = Tools.GetMsgFunc?.Invoke("Chars16");
                     toolStripStatusLabelInstruct.BackColor = Color.Red;
 
                     (sender as TextBox).TextChanged -= NetIDKindChanged;
@@ -450,7 +450,7 @@ namespace simpleledecs
             if (this.Visible)
                 this.Invoke(af = delegate ()
                 {
-                    MessageBox.Show(LEDTools.Tools.GetMsgFunc?.Invoke(result));
+                    MessageBox.Show(Tools.GetMsgFunc?.Invoke(result));
                     EnableCtrls(true);
                 });
         }
@@ -539,7 +539,7 @@ namespace simpleledecs
             if (this.Visible)
                 this.Invoke(af = delegate ()
                 {
-                    MessageBox.Show(LEDTools.Tools.GetMsgFunc?.Invoke(result));
+                    MessageBox.Show(Tools.GetMsgFunc?.Invoke(result));
                     if (parseData != null)
                     {
                         ParameterToUI();
@@ -561,43 +561,43 @@ namespace simpleledecs
                     // Splitting on ':', '-' and '.' accepts dotted addresses as well as dash- or
                     // colon-separated ones. Any count other than four parts is logged, and those
                     // boxes keep their old text.
-                    string[] es = screen.ScreenEthernetParameter.IP.Split(new char[] { ':', '-', '.' });
-                    if (es.Length == 4)
+                    string[] octets = screen.ScreenEthernetParameter.IP.Split(new char[] { ':', '-', '.' });
+                    if (octets.Length == 4)
                     {
-                        textBoxIP1.Text = es[0];
-                        textBoxIP2.Text = es[1];
-                        textBoxIP3.Text = es[2];
-                        textBoxIP4.Text = es[3];
+                        textBoxIP1.Text = octets[0];
+                        textBoxIP2.Text = octets[1];
+                        textBoxIP3.Text = octets[2];
+                        textBoxIP4.Text = octets[3];
                     }
                     else
                     {
-                        LEDCommon.Logger.Log(string.Format("IP ERROR:{0}", screen.ScreenEthernetParameter.IP));
+                        Logger.Log(string.Format("IP ERROR:{0}", screen.ScreenEthernetParameter.IP));
                     }
 
-                    es = screen.ScreenEthernetParameter.NetMask.Split(new char[] { ':', '-', '.' });
-                    if (es.Length == 4)
+                    octets = screen.ScreenEthernetParameter.NetMask.Split(new char[] { ':', '-', '.' });
+                    if (octets.Length == 4)
                     {
-                        textBoxMask1.Text = es[0];
-                        textBoxMask2.Text = es[1];
-                        textBoxMask3.Text = es[2];
-                        textBoxMask4.Text = es[3];
+                        textBoxMask1.Text = octets[0];
+                        textBoxMask2.Text = octets[1];
+                        textBoxMask3.Text = octets[2];
+                        textBoxMask4.Text = octets[3];
                     }
                     else
                     {
-                        LEDCommon.Logger.Log(string.Format("NetMask ERROR:{0}", screen.ScreenEthernetParameter.NetMask));
+                        Logger.Log(string.Format("NetMask ERROR:{0}", screen.ScreenEthernetParameter.NetMask));
                     }
 
-                    es = screen.ScreenEthernetParameter.GateWay.Split(new char[] { ':', '-', '.' });
-                    if (es.Length == 4)
+                    octets = screen.ScreenEthernetParameter.GateWay.Split(new char[] { ':', '-', '.' });
+                    if (octets.Length == 4)
                     {
-                        textBoxGate1.Text = es[0];
-                        textBoxGate2.Text = es[1];
-                        textBoxGate3.Text = es[2];
-                        textBoxGate4.Text = es[3];
+                        textBoxGate1.Text = octets[0];
+                        textBoxGate2.Text = octets[1];
+                        textBoxGate3.Text = octets[2];
+                        textBoxGate4.Text = octets[3];
                     }
                     else
                     {
-                        LEDCommon.Logger.Log(string.Format("GateWay ERROR:{0}", screen.ScreenEthernetParameter.GateWay));
+                        Logger.Log(string.Format("GateWay ERROR:{0}", screen.ScreenEthernetParameter.GateWay));
                     }
 
 
@@ -620,7 +620,7 @@ namespace simpleledecs
                     }
                     else
                     {
-                        LEDCommon.Logger.Log(string.Format("MAC ERROR:{0}", screen.ScreenEthernetParameter.MAC));
+                        Logger.Log(string.Format("MAC ERROR:{0}", screen.ScreenEthernetParameter.MAC));
                     }
 
 
@@ -636,17 +636,17 @@ namespace simpleledecs
                     //server
                     checkBox1.Checked = screen.ScreenEthernetParameter.Client == 1;
 
-                    es = screen.ScreenEthernetParameter.ServerIP.Split(new char[] { ':', '-', '.' });
-                    if (es.Length == 4)
+                    octets = screen.ScreenEthernetParameter.ServerIP.Split(new char[] { ':', '-', '.' });
+                    if (octets.Length == 4)
                     {
-                        textBoxServer1.Text = es[0];
-                        textBoxServer2.Text = es[1];
-                        textBoxServer3.Text = es[2];
-                        textBoxServer4.Text = es[3];
+                        textBoxServer1.Text = octets[0];
+                        textBoxServer2.Text = octets[1];
+                        textBoxServer3.Text = octets[2];
+                        textBoxServer4.Text = octets[3];
                     }
                     else
                     {
-                        LEDCommon.Logger.Log(string.Format("ServerIP ERROR:{0}", screen.ScreenEthernetParameter.ServerIP));
+                        Logger.Log(string.Format("ServerIP ERROR:{0}", screen.ScreenEthernetParameter.ServerIP));
                     }
 
                     numericUpDownServerPort.Value = screen.ScreenEthernetParameter.ServerPort;
@@ -655,7 +655,7 @@ namespace simpleledecs
                 }
                 catch (Exception ex)
                 {
-                    LEDCommon.Logger.Log(ex.Message);
+                    Logger.Log(ex.Message);
                 }
 
                 // Reached even after an exception, because the catch only logs, so validation is
@@ -703,12 +703,12 @@ namespace simpleledecs
                     }
                     catch (Exception ex)
                     {
-                        LEDCommon.Logger.Log(ex.Message);
+                        Logger.Log(ex.Message);
                     }
                 }
                 else
                 {
-                    MessageBox.Show(LEDTools.Tools.GetMsgFunc?.Invoke("InputError"));
+                    MessageBox.Show(Tools.GetMsgFunc?.Invoke("InputError"));
                 }
             }
 
@@ -767,23 +767,23 @@ namespace simpleledecs
         {
             error = null;
             int ip;
-            int cd;
-            // For IPv4, GetAddressBytes returns the four octets in written order. cd keeps the
+            int firstOctet;
+            // For IPv4, GetAddressBytes returns the four octets in written order. firstOctet keeps the
             // first octet for the reserved-range test further down.
-            if (System.Net.IPAddress.TryParse(screen.ScreenEthernetParameter.IP, out IPAddress result))
+            if (IPAddress.TryParse(screen.ScreenEthernetParameter.IP, out IPAddress result))
             {
-                byte[] ids = result.GetAddressBytes();
-                cd = ids[0];
+                byte[] octets = result.GetAddressBytes();
+                firstOctet = octets[0];
                 // BITools.BytesToInt turns each address into one 32-bit int, so mask, network and
                 // broadcast can be found with bit operations.
-                ip = BITools.BytesToInt(ids, 0, 4, DataType.Endian);
+                ip = BITools.BytesToInt(octets, 0, 4, DataType.Endian);
             }
             else
             {
                 return false;
             }
             int netMask;
-            if (System.Net.IPAddress.TryParse(screen.ScreenEthernetParameter.NetMask, out result))
+            if (IPAddress.TryParse(screen.ScreenEthernetParameter.NetMask, out result))
             {
                 netMask = BITools.BytesToInt(result.GetAddressBytes(), 0, 4, DataType.Endian);
             }
@@ -792,7 +792,7 @@ namespace simpleledecs
                 return false;
             }
             int gateWay;
-            if (System.Net.IPAddress.TryParse(screen.ScreenEthernetParameter.GateWay, out result))
+            if (IPAddress.TryParse(screen.ScreenEthernetParameter.GateWay, out result))
             {
                 gateWay = BITools.BytesToInt(result.GetAddressBytes(), 0, 4, DataType.Endian);
             }
@@ -805,79 +805,79 @@ namespace simpleledecs
             // test.
             if ((netMask & 3) != 0)
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("NetMaskError");
+                error = Tools.GetMsgFunc?.Invoke("NetMaskError");
                 return false;
             }
 
             //1111 1111 1111 1111 1111 1111 0000 0000
-            byte jNext = 0x00;
-            int jNetMask = netMask;
-            // Scans all 32 bits from bit 0 upward. jNext goes from 0 to 1 at the first set bit,
+            byte runState = 0x00;
+            int maskBits = netMask;
+            // Scans all 32 bits from bit 0 upward. runState goes from 0 to 1 at the first set bit,
             // and from 1 to 2 at a clear bit seen after that. It ends at 1 only if the set bits
             // form one unbroken run up to bit 31. For example, 0xFFFFFF00 passes. 0xFFFF00FF
             // reaches 2 at bit 8 and fails, and 0 never leaves 0 and fails.
             for (byte j = 0; j < 32; j++)
             {
-                if ((jNetMask & 1) == 1)
+                if ((maskBits & 1) == 1)
                 {
-                    if (jNext == 0x00)
+                    if (runState == 0x00)
                     {
-                        jNext = 0x01;
+                        runState = 0x01;
                     }
                 }
-                if ((jNetMask & 1) == 0)
+                if ((maskBits & 1) == 0)
                 {
-                    if (jNext == 0x01)
+                    if (runState == 0x01)
                     {
-                        jNext = 0x02;
+                        runState = 0x02;
                     }
                 }
                 // A right shift on int copies the sign bit, but after exactly 32 passes each
                 // original bit has been looked at once, so the copied bits are never read.
-                jNetMask = jNetMask >> 1;
+                maskBits = maskBits >> 1;
             }
 
-            if (jNext != 0x01)
+            if (runState != 0x01)
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("NetMaskError");
+                error = Tools.GetMsgFunc?.Invoke("NetMaskError");
                 return false;
             }
 
 
             // Rejects addresses whose first octet is 0, 127 or 255.
-            switch (cd)
+            switch (firstOctet)
             {
                 case 0x00:
                 case 0x7f://127
                 case 0xff://255
                     {
-                        error = LEDTools.Tools.GetMsgFunc?.Invoke("IPError");
+                        error = Tools.GetMsgFunc?.Invoke("IPError");
                         return false;
                     }
             }
 
-            // lbs is the network address (host bits all 0) and ubs is the broadcast address (host
+            // network is the network address (host bits all 0), broadcast the broadcast one (host
             // bits all 1).
-            int lbs = ip & netMask;
-            int ubs = ip | ~netMask;
+            int network = ip & netMask;
+            int broadcast = ip | ~netMask;
 
-            // The mask passed the shape test, so bit 31 is set. ip, lbs and ubs therefore share
+            // The mask passed the shape test, so bit 31 is set. ip, network and broadcast therefore share
             // the same sign, and the signed comparison orders them by host bits alone. For a mask
             // with eight host bits, host part 3 lies between 0 and 255 and passes, while 0 or 255
             // fails.
-            if (ip <= lbs || ip >= ubs)
+            if (ip <= network || ip >= broadcast)
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("IPError");
+                error = Tools.GetMsgFunc?.Invoke("IPError");
                 return false;
             }
 
 
-            int iGate = gateWay & netMask;
+            int gatewayNetwork = gateWay & netMask;
             // The gateway must be in the same network as the IP, and must not be the network
             // address, the broadcast address, or the IP itself.
-            if (iGate != lbs || gateWay == lbs || gateWay == ubs || gateWay == ip)
+            if (gatewayNetwork != network || gateWay == network || gateWay == broadcast || gateWay == ip)
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("GateWayError");
+                error = Tools.GetMsgFunc?.Invoke("GateWayError");
                 return false;
             }
 
@@ -887,24 +887,24 @@ namespace simpleledecs
                 return false;
             }
 
-            string[] each = new string[items.Length];
+            string[] hexParts = new string[items.Length];
             for (byte i = 0; i < 6; i++)
             {
                 // Each part is read as hex and reduced modulo 256, then written as two upper-case
                 // digits. For example, "e" becomes "0E", so differently typed forms of the same
                 // MAC compare equal below.
-                each[i] = ((int.Parse(items[i], System.Globalization.NumberStyles.AllowHexSpecifier)) % 256).ToString("X2");
+                hexParts[i] = ((int.Parse(items[i], NumberStyles.AllowHexSpecifier)) % 256).ToString("X2");
             }
-            string mac = string.Format("{0}:{1}:{2}:{3}:{4}:{5}", each[0], each[1], each[2], each[3], each[4], each[5]);
+            string mac = string.Format("{0}:{1}:{2}:{3}:{4}:{5}", hexParts[0], hexParts[1], hexParts[2], hexParts[3], hexParts[4], hexParts[5]);
             // The all-zero and all-FF addresses are rejected.
             if (mac == "00:00:00:00:00:00")
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("MACError");
+                error = Tools.GetMsgFunc?.Invoke("MACError");
                 return false;
             }
             if (mac == "FF:FF:FF:FF:FF:FF")
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("MACError");
+                error = Tools.GetMsgFunc?.Invoke("MACError");
                 return false;
             }
 
@@ -913,7 +913,7 @@ namespace simpleledecs
             // key and text filters only enforce the upper limit.
             if (screen.ScreenEthernetParameter.NetDescription.Length != EthernetParameter.NetDescriptionLength)
             {
-                error = LEDTools.Tools.GetMsgFunc?.Invoke("NetIDError");
+                error = Tools.GetMsgFunc?.Invoke("NetIDError");
                 return false;
             }
 
