@@ -73,7 +73,7 @@ namespace LEDEntity{
         /// </summary>
         private TreeNode node=null;
         [NonSerialized]
-        private LEDPreview.PreviewMgr previewMgr=new PreviewMgr();
+        private PreviewMgr previewMgr=new PreviewMgr();
         /// <summary>
         /// Play content for the whole show. The border's and each enabled area's play data are
         /// added here and removed again when disabled or deleted.
@@ -572,11 +572,11 @@ namespace LEDEntity{
         /// finishes. The frame bitmap is locked while it is painted, and drawing goes straight
         /// through CreateGraphics rather than the Paint event.
         /// </summary>
-        void previewMgr_Previewing(Bitmap obj) {
+        void previewMgr_Previewing(Bitmap frame) {
             displayCtrl.Invoke((LEDCommon.Action)(() => {
                 using (var g = displayCtrl.CreateGraphics()) {
-                    lock (obj) {
-                        this.PaintVisible(obj, g);
+                    lock (frame) {
+                        this.PaintVisible(frame, g);
                     }
                 }
             }));
@@ -605,14 +605,14 @@ namespace LEDEntity{
                     next = node.Nodes[j].Tag as IIntersectsWith;
                     isSame = pre.IntersectsWith(next);
                     if (isSame) {
-                        System.Windows.Forms.MessageBox.Show(
+                        MessageBox.Show(
                             string.Format("{0}\r\n{1}\r\n{2}",
                             getMsgFunc.Invoke("Intersect"),
                             string.Format("[{0}][{1}][{2}]", node.Parent.Text, node.Text, node.Nodes[i].Text),
                             string.Format("[{0}][{1}][{2}]", node.Parent.Text, node.Text, node.Nodes[j].Text)),
                             Tools.GetRemindString(),
-                            System.Windows.Forms.MessageBoxButtons.OK,
-                            System.Windows.Forms.MessageBoxIcon.Asterisk
+                            MessageBoxButtons.OK,
+                            MessageBoxIcon.Asterisk
                         );
                         return isSame;
                     }
@@ -869,7 +869,7 @@ namespace LEDEntity{
             if (!this.disposed) {
                 if (disposing) {
                     if (this.node != null && displayCtrl!=null) {
-                        LEDScreen s = node.Parent.Tag as LEDScreen;
+                        LEDScreen screen = node.Parent.Tag as LEDScreen;
 
                         recoverNum(Number);
                         Partition item = null;
@@ -880,7 +880,7 @@ namespace LEDEntity{
                         playData.Clear();
                         this.displayCtrl.Dispose();
                         node.Remove();
-                        s.MultiProgramDefaultPlayTypeCheck();
+                        screen.MultiProgramDefaultPlayTypeCheck();
                     }
                 }
                 displayCtrl = null;
@@ -953,14 +953,14 @@ namespace LEDEntity{
                 actualRect.Width = Tools.GetActualSize(src.Width, ZoomNum);
                 actualRect.Height = Tools.GetActualSize(src.Height, ZoomNum);
                 using (Bitmap tmpBmp = new Bitmap(Tools.GetActualSize(src.Width, ZoomNum), Tools.GetActualSize(src.Height, ZoomNum))) {
-                    using (Graphics ggg = Graphics.FromImage(tmpBmp)) {
-                        ggg.DrawImage(bmp, new Rectangle(0, 0, tmpBmp.Width, tmpBmp.Height),
+                    using (Graphics tmpG = Graphics.FromImage(tmpBmp)) {
+                        tmpG.DrawImage(bmp, new Rectangle(0, 0, tmpBmp.Width, tmpBmp.Height),
                                     actualRect,
                                     GraphicsUnit.Pixel);
 
                     }
-                    using (Bitmap gao = BmpTools.GetCelledBmp(tmpBmp, ZoomNum)) {
-                        g.DrawImage(gao, src.Location);
+                    using (Bitmap celledBmp = BmpTools.GetCelledBmp(tmpBmp, ZoomNum)) {
+                        g.DrawImage(celledBmp, src.Location);
                     }
                 }
             }
@@ -1062,12 +1062,12 @@ namespace LEDEntity{
         /// example 128 x 3 = 384 pixels. Children without a Partition Tag are skipped.
         /// </summary>
         public void ChangeSize(Size sz) {
-            Size ritem = sz;
+            Size partitionSize = sz;
             previewMgr.Size = sz;
             if (borderObj != null) {
                 borderObj.ChangeSize(sz);
                 if (sz.Width > borderObj.BorderHeight && sz.Height > borderObj.BorderHeight) {
-                    ritem = new Size(sz.Width - borderObj.BorderHeight, sz.Height - borderObj.BorderHeight);
+                    partitionSize = new Size(sz.Width - borderObj.BorderHeight, sz.Height - borderObj.BorderHeight);
                 }
             }
             DisplayCtrl.Width = sz.Width * Tools.ZoomNumToCellWidth(ZoomNum);
@@ -1078,7 +1078,7 @@ namespace LEDEntity{
                     if (nd != null) {
                         Partition pt = nd.Tag as Partition;
                         if (pt != null) {
-                            pt.ChangeSize(ritem);
+                            pt.ChangeSize(partitionSize);
                         }
                     }
                 }
@@ -1109,20 +1109,20 @@ namespace LEDEntity{
         /// show's border thickness.
         /// </summary>
         public object Clone() {
-            TreeNode tree = new TreeNode();
-            tree.ImageIndex = this.node.ImageIndex;
-            tree.SelectedImageIndex = this.node.ImageIndex;
-            LEDProgram newProgram = new LEDProgram(tree, this.displayCtrl.Parent, this.displayCtrl.Width, this.displayCtrl.Height);
+            TreeNode newNode = new TreeNode();
+            newNode.ImageIndex = this.node.ImageIndex;
+            newNode.SelectedImageIndex = this.node.ImageIndex;
+            LEDProgram newProgram = new LEDProgram(newNode, this.displayCtrl.Parent, this.displayCtrl.Width, this.displayCtrl.Height);
             newProgram.dragInfo = new DragInfo(newProgram.displayCtrl);
             newProgram.dragInfo.BorderHeight = this.dragInfo.BorderHeight;
-            tree.Tag = newProgram;
+            newNode.Tag = newProgram;
             Partition item=null;
             // Each area is cloned, its node attached to the new tree, its drag limits pointed at
             // the new show, and then it is registered through AddPartition, so it is numbered in
             // the copy's own pools.
             for (int i = 0; i < node.Nodes.Count; i++) {
                 item = (node.Nodes[i].Tag as ICloneable).Clone() as Partition;
-                tree.Nodes.Add(item.Node);
+                newNode.Nodes.Add(item.Node);
                 item.DragLimit = newProgram.dragInfo;
                 newProgram.AddPartition(item);
                 item.ChangeLanguage();
@@ -1137,11 +1137,11 @@ namespace LEDEntity{
             newProgram.BorderSpeed = this.BorderSpeed;
             newProgram.BorderIndex = this.BorderIndex;
             newProgram.BorderColor = this.BorderColor;
-            Bitmap b = this.BorderBmp;
-            if (b != null) {
-                b = (Bitmap)b.Clone();
+            Bitmap borderBmp = this.BorderBmp;
+            if (borderBmp != null) {
+                borderBmp = (Bitmap)borderBmp.Clone();
             }
-            newProgram.BorderBmp = b;
+            newProgram.BorderBmp = borderBmp;
             // The schedule is copied through the properties so the copy's playData is updated as
             // well. Both play-count setters call SetPlayCount, so the result is the same in either
             // order. Number is not copied.
