@@ -139,19 +139,19 @@ namespace LEDEntity
             // tempWidth=128-100-4=24 and Width becomes 24. With X=126, tempWidth=-2, so the border
             // is disabled and Width=2 fills to the edge. X or Y at or past the edge is first reset
             // to 0.
-            bool flag = false;
+            bool clipped = false;
             if (this.X >= sz.Width)
                 this.X = 0;
             if (this.Y >= sz.Height)
                 this.Y = 0;
-            System.Int32 borderHeight = 0;
+            int borderHeight = 0;
             if (this.borderObj != null)
             {
                 borderHeight = this.borderObj.BorderHeight;
             }
             if (this.X + this.Width > sz.Width)
             {
-                int tempWidth = (System.Int32)(sz.Width - this.X - borderHeight * 2);
+                int tempWidth = sz.Width - this.X - borderHeight * 2;
                 if (tempWidth <= 0)
                 {
                     // This branch reads borderObj without a null check, so it needs a border
@@ -163,11 +163,11 @@ namespace LEDEntity
                 {
                     this.Width = tempWidth;
                 }
-                flag = true;
+                clipped = true;
             }
             if (this.Y + this.Height > sz.Height)
             {
-                int tempHeight = (System.Int32)(sz.Height - this.Y - borderHeight * 2);
+                int tempHeight = sz.Height - this.Y - borderHeight * 2;
                 if (tempHeight <= 0)
                 {
                     this.borderObj.Enabled = false;
@@ -177,12 +177,12 @@ namespace LEDEntity
                 {
                     this.Height = tempHeight;
                 }
-                flag = true;
+                clipped = true;
             }
 
-            // Only width or height clipping sets flag. A reset of X or Y alone updates the control
+            // Only width or height clipping sets clipped. A reset of X or Y alone updates the control
             // through the setter but does not call ClientChange.
-            if (flag)
+            if (clipped)
             {
                 this.ClientChange();
             }
@@ -361,13 +361,13 @@ namespace LEDEntity
                     return supportedEffects;
                 else
                 {
-                    System.Collections.Generic.List<System.Int32> returnValue = new System.Collections.Generic.List<System.Int32>();
+                    System.Collections.Generic.List<int> returnValue = new System.Collections.Generic.List<int>();
                     returnValue.Clear();
                     // One entry is added per enum name, so two names that share a value give that
                     // value twice.
-                    foreach (string item2 in System.Enum.GetNames(typeof(Effect)))
+                    foreach (string name in Enum.GetNames(typeof(Effect)))
                     {
-                        returnValue.Add((int)System.Enum.Parse(typeof(Effect), item2));
+                        returnValue.Add((int)Enum.Parse(typeof(Effect), name));
                     }
                     return returnValue.ToArray();
                 }
@@ -432,25 +432,25 @@ namespace LEDEntity
         /// <summary>
         /// 显示区域的实际矩形大小
         /// </summary>
-        public System.Drawing.Rectangle Rect
+        public Rectangle Rect
         {
             // Pixel geometry of the control; IntersectsWith compares these values, while
             // BorderRect uses unscaled units.
-            get { return new System.Drawing.Rectangle(DisplayCtrl.Location, DisplayCtrl.Size); }
+            get { return new Rectangle(DisplayCtrl.Location, DisplayCtrl.Size); }
         }
 
         /// <summary>
         /// 显示区域的实际矩形大小，不包含拉伸系数。矩形大小包含边框
         /// </summary>
-        public System.Drawing.Rectangle BorderRect
+        public Rectangle BorderRect
         {
-            get { return new System.Drawing.Rectangle(this.X, this.Y, this.Width, this.Height); }
+            get { return new Rectangle(this.X, this.Y, this.Width, this.Height); }
         }
 
         /// <summary>
         /// 显示区域的实际矩形大小，不包含拉伸系数
         /// </summary>
-        public System.Drawing.Rectangle RectWithoutBorder
+        public Rectangle RectWithoutBorder
         {
             get
             {
@@ -461,7 +461,7 @@ namespace LEDEntity
                     int borderHeight = this.borderObj.BorderHeight;
                     int width = this.BorderRect.Width - 2 * borderHeight;
                     int height = this.BorderRect.Height - 2 * borderHeight;
-                    return new System.Drawing.Rectangle(this.BorderRect.X + borderHeight, this.BorderRect.Y + borderHeight, width <= 0 ? 1 : width, height <= 0 ? 1 : height);
+                    return new Rectangle(this.BorderRect.X + borderHeight, this.BorderRect.Y + borderHeight, width <= 0 ? 1 : width, height <= 0 ? 1 : height);
                 }
                 else
                     return this.BorderRect;
@@ -658,10 +658,10 @@ namespace LEDEntity
                 returnValue.Add(borderObj.GetPreviewInterface());
             returnValue.Add(GetPreviewInterface());
 
-            bool flag = true;
-            while (flag)
+            bool removed = true;
+            while (removed)
             {
-                flag = returnValue.Remove(null);
+                removed = returnValue.Remove(null);
             }
 
             return returnValue.ToArray();
@@ -755,18 +755,18 @@ namespace LEDEntity
             {
                 // True only when the node has both a parent and a grandparent, which are the
                 // program and screen levels the other members read.
-                bool bl = false;
+                bool canBeParsed = false;
                 if (this.Node != null)
                 {
                     if (this.Node.Parent != null)
                     {
                         if (this.Node.Parent.Parent != null)
                         {
-                            bl = true;
+                            canBeParsed = true;
                         }
                     }
                 }
-                return bl;
+                return canBeParsed;
             }
         }
 
@@ -779,7 +779,7 @@ namespace LEDEntity
             Dispose(true);
 
             // 通知垃圾回收器不再调用终结器（Finalizer）
-            System.GC.SuppressFinalize(this);
+            GC.SuppressFinalize(this);
         }
 
         /// <summary>
