@@ -15,12 +15,12 @@ namespace LEDEntity
         int height;
         Bitmap borderBmp;
         Bitmap centerBmp;
-        public MergeBmp(int w, int h, Bitmap border, Bitmap major)
+        public MergeBmp(int width, int height, Bitmap border, Bitmap center)
         {
-            this.width = w;
-            this.height = h;
+            this.width = width;
+            this.height = height;
             this.borderBmp = border;
-            this.centerBmp = major;                      
+            this.centerBmp = center;                      
         }
 
         public Bitmap Merge()
@@ -64,15 +64,15 @@ namespace LEDEntity
                 // holding the same lock.
                 borderWidth = borderBmp.Height;
             }
-            Rectangle rect1 = new Rectangle(0, 0, width, borderWidth);
-            Rectangle rect2 = new Rectangle(width - borderWidth, 0, borderWidth, height);
-            Rectangle rect3 = new Rectangle(0, height - borderWidth, width, borderWidth);
-            Rectangle rect4 = new Rectangle(0, 0, borderWidth, height);
+            Rectangle topRect = new Rectangle(0, 0, width, borderWidth);
+            Rectangle rightRect = new Rectangle(width - borderWidth, 0, borderWidth, height);
+            Rectangle bottomRect = new Rectangle(0, height - borderWidth, width, borderWidth);
+            Rectangle leftRect = new Rectangle(0, 0, borderWidth, height);
 
-            Tools.ShowSingleBorder(g, rect1, 0, borderBmp);
-            Tools.ShowSingleBorder(g, rect2, 90, borderBmp);
-            Tools.ShowSingleBorder(g, rect3, 180, borderBmp);
-            Tools.ShowSingleBorder(g, rect4, 270, borderBmp);
+            Tools.ShowSingleBorder(g, topRect, 0, borderBmp);
+            Tools.ShowSingleBorder(g, rightRect, 90, borderBmp);
+            Tools.ShowSingleBorder(g, bottomRect, 180, borderBmp);
+            Tools.ShowSingleBorder(g, leftRect, 270, borderBmp);
 
             // For example, a 64×32 canvas with a 2-pixel border leaves 60×28, and a 40×16 picture
             // is drawn at (12, 8). A picture too big for this area is clipped to it, so it cannot
