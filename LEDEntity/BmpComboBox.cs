@@ -27,19 +27,19 @@ namespace LEDEntity
             Rectangle bounds = e.Bounds;
             if (e.Index >= 0)
             {
-                Bitmap n = (Bitmap)Items[e.Index];
-                lock (n)
+                Bitmap bmp = (Bitmap)Items[e.Index];
+                lock (bmp)
                 {
-                    Rectangle srcRect = new Rectangle(0, 0, n.Width, n.Height);
-                    string txtH = n.Height.ToString();
+                    Rectangle srcRect = new Rectangle(0, 0, bmp.Width, bmp.Height);
+                    string txtH = bmp.Height.ToString();
                     Size szH = TextRenderer.MeasureText(txtH, Font);
 
                     int txtTop = (bounds.Height - szH.Height) / 2 + bounds.Top;
                     Rectangle destRect = new Rectangle(e.Bounds.X, e.Bounds.Top + e.Bounds.Height / 5,
-                        e.Bounds.Width * 4 / 5, n.Height * 2);
+                        e.Bounds.Width * 4 / 5, bmp.Height * 2);
                     e.Graphics.FillRectangle(Brushes.LightBlue, bounds);
 
-                    e.Graphics.DrawImage(n, destRect, srcRect, GraphicsUnit.Pixel);
+                    e.Graphics.DrawImage(bmp, destRect, srcRect, GraphicsUnit.Pixel);
 
                     TextRenderer.DrawText(e.Graphics, txtH, Font, new Point(
                         destRect.Left + destRect.Width + 3, txtTop), Color.Black, TextFormatFlags.NoPadding);
