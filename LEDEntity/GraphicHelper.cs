@@ -57,7 +57,7 @@ namespace LEDEntity
                 {
                     using (Graphics g = Graphics.FromImage(bmp))
                     {
-                        using (Font font1 = new Font(font, fontSize))
+                        using (Font textFont = new Font(font, fontSize))
                         {
                             int step = GraphicHelper.GetStepByFontSize(fontSize);
                             while (i < newText.Length)
@@ -65,17 +65,17 @@ namespace LEDEntity
                                 // Pieces are 20 characters long whatever the font size, with the
                                 // last one shorter: 45 characters give 20, 20 and 5.
                                 var tempText = newText.Substring(i, Math.Min(step, newText.Length - i));
-                                SizeF size1 = g.MeasureString(tempText, font1);
-                                Size size1Round = Size.Round(size1);
-                                size1Round.Width += 2;
+                                SizeF textSize = g.MeasureString(tempText, textFont);
+                                Size pieceSize = Size.Round(textSize);
+                                pieceSize.Width += 2;
 
-                                Bitmap tempBmp = CreateGradientText(tempText, font, fontSize, size1Round, rectBlend,
+                                Bitmap tempBmp = CreateGradientText(tempText, font, fontSize, pieceSize, rectBlend,
                                     colors, GetColorBelendAvgPositions(colors), angle);
 
-                                var tempBmp0 = BITools.GetVerticalCenterBmp(tempBmp,
+                                var centeredBmp = BITools.GetVerticalCenterBmp(tempBmp,
                                     new Size(tempBmp.Width, displaySize.Height), true);
 
-                                var retBmp = BITools.GetHorizontallyNoBlackBmp(tempBmp0, true);
+                                var retBmp = BITools.GetHorizontallyNoBlackBmp(centeredBmp, true);
 
                                 bmps.Add(retBmp);
                                 i += tempText.Length;
@@ -141,20 +141,20 @@ namespace LEDEntity
 
             // Colours and positions pair by index, so the arrays need equal length.
             // GetColorBelendAvgPositions gives that only for two or more colours.
-            ColorBlend colorBules = new ColorBlend()
+            ColorBlend colorBlend = new ColorBlend()
             {
                 Colors = colors,
                 Positions = positions
             };
 
-            brush.InterpolationColors = colorBules;
+            brush.InterpolationColors = colorBlend;
 
             using (Graphics g = Graphics.FromImage(bmp))
             {
-                using (Font font1 = new Font(font, fontSize))
+                using (Font textFont = new Font(font, fontSize))
                 {
                     g.Clear(Color.Black);
-                    g.DrawString(text, font1, brush, rect);
+                    g.DrawString(text, textFont, brush, rect);
                 }
             }
             brush.Dispose();
