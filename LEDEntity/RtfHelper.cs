@@ -279,7 +279,7 @@ namespace LEDEntity
         /// Returns one bitmap per piece, each exactly height pixels tall and centred on a band
         /// shared by all of them; wordSpace is applied before rendering.
         /// </summary>
-        public static IEnumerable<System.Drawing.Bitmap> SingleLineRtfToBmp(string rtfPath, int height, int wordSpace, bool rightToLeft = false)
+        public static IEnumerable<Bitmap> SingleLineRtfToBmp(string rtfPath, int height, int wordSpace, bool rightToLeft = false)
         {
             List<Bitmap> bmpList = new List<Bitmap>();
 
@@ -356,12 +356,11 @@ namespace LEDEntity
                         //需要加上两个终止符的位置（一个在末尾，一个在换行处），可以正好容多出两个字符。
                         var bmp = new Bitmap(width + continueLeftAdded, bmpHeight);
 
-                        LEDLib.WordSpaceHelper.SetRtfWordSpace(rtbSrcLine, wordSpace);
-                        LEDTools.Tools.RtfToBmp(rtbSrcLine, bmp, 0, -1);
+                        WordSpaceHelper.SetRtfWordSpace(rtbSrcLine, wordSpace);
+                        Tools.RtfToBmp(rtbSrcLine, bmp, 0, -1);
                         resIndex++;
                         bool removeHead = rightToLeft;
                         bool removeTail = !rightToLeft;
-                        Bitmap bmp2 = null;
                         // Trims black columns from the leading end for right-to-left text and from
                         // the trailing end otherwise. A null result counts as an all-black piece,
                         // and it is replaced by a blank bitmap of the measured width so its space
