@@ -58,22 +58,22 @@ namespace LEDEntity
 
             Bitmap bmp = new Bitmap(displaySize.Width, displaySize.Height);
 
-            int xSorWidth = index * displaySize.Width;
-            int xEorWidth = (index + 1) * displaySize.Width;
+            int pageLeft = index * displaySize.Width;
+            int pageRight = (index + 1) * displaySize.Width;
             int x = 0, maxX=0;
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 foreach (var item in bmps)
                 {
                     maxX = x + item.Width;
-                    // Any image that overlaps the page, even partly, is drawn at x - xSorWidth,
+                    // Any image that overlaps the page, even partly, is drawn at x - pageLeft,
                     // and the bitmap bounds clip the rest. For example, on page 1 of a 64-wide
                     // display, an image 30 wide at x 44 is drawn at -20 and shows its last 10
                     // columns.
-                    bool between = maxX > xSorWidth && x < xEorWidth;
+                    bool between = maxX > pageLeft && x < pageRight;
                     if (between)
                     {
-                        g.DrawImage(item, new Point(x - xSorWidth, 0));
+                        g.DrawImage(item, new Point(x - pageLeft, 0));
                     }
                     x += item.Width + space;
                 }
@@ -91,7 +91,7 @@ namespace LEDEntity
 
             Bitmap bmp = new Bitmap(displaySize.Width, displaySize.Height);
 
-            int xSorWidth = index * displaySize.Width;
+            int pageLeft = index * displaySize.Width;
             int x = 0;
             Rectangle src = Rectangle.Empty;
             Rectangle dest = Rectangle.Empty;
@@ -105,12 +105,12 @@ namespace LEDEntity
                 foreach (var item in bmps)
                 {
 
-                    if (x > xSorWidth)
+                    if (x > pageLeft)
                     {
                         // The image starts inside the page: drawn from its first column at
-                        // x - xSorWidth, up to the page's right edge.
+                        // x - pageLeft, up to the page's right edge.
                         src.X = 0;
-                        dest.X = x - xSorWidth;
+                        dest.X = x - pageLeft;
                         remainWidth = displaySize.Width - dest.X;
                         src.Width = Math.Min(item.Width, remainWidth);
                         dest.Width = src.Width;
@@ -121,15 +121,15 @@ namespace LEDEntity
                         }
                         x += item.Width + space;
                     }
-                    else if (x + item.Width + space > xSorWidth)
+                    else if (x + item.Width + space > pageLeft)
                     {
-                        // The image straddles the page start, so only its part right of xSorWidth
+                        // The image straddles the page start, so only its part right of pageLeft
                         // is copied. For example, x 44, width 30 and page start 64 give
                         // prevRemainWidth 10 and src.X 20, so columns 20 to 29 land at the page's
                         // left edge.
-                        if (x + item.Width > xSorWidth)
+                        if (x + item.Width > pageLeft)
                         {
-                            prevRemainWidth = x + item.Width - xSorWidth;
+                            prevRemainWidth = x + item.Width - pageLeft;
                             src.X = item.Width - prevRemainWidth;
                             src.Width = Math.Min(prevRemainWidth, remainWidth);
                             dest.Width = src.Width;
@@ -147,11 +147,11 @@ namespace LEDEntity
                             // Only the gap after this image reaches into the page, so dest.X
                             // becomes the column where the next image begins. For example, x 30,
                             // width 30, space 8 and start 64 give dest.X 4, leaving 60 columns.
-                            if (space - (xSorWidth-x-item.Width) > remainWidth)
+                            if (space - (pageLeft-x-item.Width) > remainWidth)
                             {
                                 break;
                             }
-                            dest.X = x + item.Width + space - xSorWidth;
+                            dest.X = x + item.Width + space - pageLeft;
                             remainWidth -= dest.X;
                             x += item.Width + space;
                         }
