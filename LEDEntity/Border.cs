@@ -109,12 +109,12 @@ namespace LEDEntity
         /// Null gives null. The lock on the source serialises the clone with BorderHeight, which
         /// locks the same Bmp.
         /// </summary>
-        private Bitmap CreatePreviewBorderBmp(Bitmap orgin)
+        private Bitmap CreatePreviewBorderBmp(Bitmap source)
         {
-            if (orgin == null ) return null;
-            lock (orgin)
+            if (source == null ) return null;
+            lock (source)
             {
-                return orgin.Clone() as Bitmap;
+                return source.Clone() as Bitmap;
             }
         }
 
@@ -250,7 +250,7 @@ namespace LEDEntity
         {
         }
 
-        public System.Object Clone()
+        public object Clone()
         {
             return null;
         }
@@ -269,7 +269,7 @@ namespace LEDEntity
         }
 
 
-        public void DoSpecialEffects(System.Drawing.Graphics g, int effectCode)
+        public void DoSpecialEffects(Graphics g, int effectCode)
         {
         }
 
@@ -312,8 +312,8 @@ namespace LEDEntity
         {
             if (Enabled)
             {
-                int orgin = (int)this.Color;
-                if (orgin > (int)color)
+                int storedColor = (int)this.Color;
+                if (storedColor > (int)color)
                 {
                     Enabled = false;
                 }
