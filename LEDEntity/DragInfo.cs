@@ -16,16 +16,16 @@ namespace LEDEntity
 	/// </summary>
 	public class DragInfo
 	{
-		private System.Windows.Forms.Control control;
+		private Control control;
 		private int borderHeight;
 		private int zoomNum;
 
-		public DragInfo(System.Windows.Forms.Control ctrl)
+		public DragInfo(Control ctrl)
 		{
 			this.control = ctrl;
 		}
 
-		public System.Windows.Forms.Control Ctrl
+		public Control Ctrl
 		{
 			get { return this.control; }
 		}

@@ -39,7 +39,7 @@ namespace LEDEntity {
         public void ChangeLanguage() {
         }
         #endregion
-        LEDPlayData.PartitionBorderPlayData playData = new LEDPlayData.PartitionBorderPlayData();
+        PartitionBorderPlayData playData = new PartitionBorderPlayData();
         #region 构造方法
         public PartitionBorder(Control partitionCtrl):base(){
             this.partitionCtrl = partitionCtrl;
@@ -167,7 +167,7 @@ namespace LEDEntity {
         /// <summary>
         /// Returns the live instance, so changes made through it reach this border's properties.
         /// </summary>
-        public override LEDPlayData.ILedPartitionPlayData GetPlayData()
+        public override ILedPartitionPlayData GetPlayData()
         {
             return playData;
         }

@@ -26,14 +26,14 @@ namespace LEDEntity
         #endregion
 
         #region 字段
-        LEDPlayData.BorderPlayData playData = new LEDPlayData.BorderPlayData();
+        BorderPlayData playData = new BorderPlayData();
         #endregion
         #region 属性
 
         /// <summary>
         /// Reads from playData, so a value set only on the base class is not seen here.
         /// </summary>
-        public override System.Drawing.Bitmap Bmp
+        public override Bitmap Bmp
         {
             get
             {
@@ -170,7 +170,7 @@ namespace LEDEntity
         /// Returns the live instance, so changes made through it show up in this border's
         /// properties.
         /// </summary>
-        public override LEDPlayData.ILedPartitionPlayData GetPlayData()
+        public override ILedPartitionPlayData GetPlayData()
         {
             return playData;
         }
