@@ -54,8 +54,7 @@ namespace LEDEntity
 
         public static void UnPackFile(Stream sourceStream)
         {
-            var idx = Tools.GenerateNewFileName();
-            Path = Tools.GetTempFileFullPath(idx);
+            Path = Tools.GetTempFileFullPath(Tools.GenerateNewFileName());
             var originalPosition = sourceStream.Position;
             long length;
             byte[] byteArray;

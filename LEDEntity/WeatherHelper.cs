@@ -21,8 +21,7 @@ namespace LEDEntity
         {
             try
             {
-                String[] result = webxmlWeather.getSupportProvince();
-                return result;
+                return webxmlWeather.getSupportProvince();
             }
             catch
             {
@@ -61,8 +60,7 @@ namespace LEDEntity
         {
             try
             {
-                String[] result = webxmlWeather.getWeatherbyCityName(city);
-                return result;
+                return webxmlWeather.getWeatherbyCityName(city);
             }
             catch
             {
