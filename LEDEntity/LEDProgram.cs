@@ -526,10 +526,10 @@ namespace LEDEntity{
                                             ,PartitionCount_NoLimit,PartitionCount_NoLimit ,1,PartitionCount_NoLimit,PartitionCount_NoLimit
             };
             for (int i = 0; i < 13; i++) {
-                var tmp = new S_PartitionCounting();
-                tmp.counting = new SubItemCounting(MAX_PARTITION_COUNT);
-                tmp.nodes = new List<TreeNode>();
-                partitionCounting.Add(tmp);
+                var slot = new S_PartitionCounting();
+                slot.counting = new SubItemCounting(MAX_PARTITION_COUNT);
+                slot.nodes = new List<TreeNode>();
+                partitionCounting.Add(slot);
             }
             // Preview frames arrive through previewMgr_Previewing, and previewMgr_PreviewExit
             // restores normal painting when the preview ends.
