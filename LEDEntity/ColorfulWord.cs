@@ -18,7 +18,7 @@ namespace LEDEntity
         public Color[] colors;
         public int angle;
         public bool rectBlend;
-        public LEDCommon.Effect effect;
+        public Effect effect;
         public int speed;
         public int stay;
         public int exit;

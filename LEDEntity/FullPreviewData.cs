@@ -17,7 +17,7 @@ namespace LEDEntity
 
     public class FullPreviewData
     {
-        public LEDCommon.Effect Effect { get; set; }
+        public Effect Effect { get; set; }
         public IEnumerable<Bitmap> Bitmaps { get; set; }
     }
 }
