@@ -32,47 +32,9 @@ namespace LEDCommunication
     public abstract class CommunicationBase
     {
         /// <summary>
-        /// Backing delegate for DataReceived; it is only ever replaced as a whole, so a snapshot
-        /// read into a local stays valid while another thread subscribes or unsubscribes.
-        /// </summary>
-        private Action<byte[]> funcDataReceived;
-        /// <summary>
         /// 设置数据收发事件的Action
         /// </summary>
-        public event Action<byte[]> DataReceived
-        {
-            // Lock-free subscribe: build the combined delegate from a snapshot and store it only
-            // if the field still holds that snapshot; if another thread changed the field in
-            // between, the loop retries on the newer value.
-            add
-            {
-                Action<byte[]> current = funcDataReceived;
-                Action<byte[]> fund;
-                do
-                {
-                    fund = current;
-                    Action<byte[]> func1 = (Action<byte[]>)Delegate.Combine(fund, value);
-                    // CompareExchange returns the value the field held before the call, so getting
-                    // fund back means the swap took effect and the loop can end.
-                    current = System.Threading.Interlocked.CompareExchange<Action<byte[]>>(ref funcDataReceived, func1, fund);
-                }
-                while (current != fund);
-            }
-            // Same retry loop as add, using Delegate.Remove; removing a handler that was never
-            // added leaves the delegate unchanged, and the loop ends on its first pass.
-            remove
-            {
-                Action<byte[]> current = funcDataReceived;
-                Action<byte[]> fund;
-                do
-                {
-                    fund = current;
-                    Action<byte[]> func1 = (Action<byte[]>)Delegate.Remove(fund, value);
-                    current = System.Threading.Interlocked.CompareExchange<Action<byte[]>>(ref funcDataReceived, func1, fund);
-                }
-                while (current != fund);
-            }
-        }
+        public event Action<byte[]> DataReceived;
 
         /// <summary>
         /// Optional transfer log; when null, neither received nor sent data is written anywhere
@@ -99,7 +61,7 @@ namespace LEDCommunication
         {
             // Copying the field into a local means a concurrent unsubscribe that sets it to null
             // cannot cause a null call between the check and the invoke.
-            Action<byte[]> func = funcDataReceived;
+            Action<byte[]> func = DataReceived;
             // The data is logged before handlers run, so the log entry exists even if a handler
             // throws.
             if (CommLog != null)
