@@ -234,25 +234,25 @@ namespace LEDCommunication
         /// <summary>
         /// 初始化本地EndPoint和远程EndPoint
         /// </summary>
-        /// <param name="obj">本地EndPoint</param>
-        /// <param name="arg">远程EndPoint</param>
-        public void Init(object obj, object arg)
+        /// <param name="local">本地EndPoint</param>
+        /// <param name="remote">远程EndPoint</param>
+        public void Init(object local, object remote)
         {
             // A null local argument keeps the current LocalEp, while the remote argument is always
             // applied. Anything that is not an IPEndPoint becomes null through as: LocalEp turns
             // that into its default, and RemoteEp stores it, which means send-to-all.
             try
             {
-                if (obj != null)
+                if (local != null)
                 {
-                    LocalEp = obj as IPEndPoint;
+                    LocalEp = local as IPEndPoint;
                 }
 
-                RemoteEp = arg as IPEndPoint;
+                RemoteEp = remote as IPEndPoint;
             }
             catch (Exception ex)
             {
-                ShowMessage(null, null,string.Format( "Illegal Args:{0}<->{1}<->{2}", obj.ToString(), arg.ToString(),ex.Message));
+                ShowMessage(null, null,string.Format( "Illegal Args:{0}<->{1}<->{2}", local.ToString(), remote.ToString(),ex.Message));
             }
         }
 
@@ -749,18 +749,18 @@ namespace LEDCommunication
         /// <summary>
         /// 初始化本地EndPoint和远程EndPoint
         /// </summary>
-        /// <param name="obj">本地EndPoint</param>
-        /// <param name="arg">远程EndPoint</param>
-        public void Init(object obj, object arg)
+        /// <param name="local">本地EndPoint</param>
+        /// <param name="remote">远程EndPoint</param>
+        public void Init(object local, object remote)
         {
             // As the server's Init: a null local argument keeps the current LocalEp, while the
             // remote argument is always applied; a null remote returns to the fixed address.
-            if (obj != null)
+            if (local != null)
             {
-                LocalEp = obj as IPEndPoint;
+                LocalEp = local as IPEndPoint;
             }
 
-            remoteEp = arg as IPEndPoint;
+            remoteEp = remote as IPEndPoint;
         }
 
         /// <summary>
