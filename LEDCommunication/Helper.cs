@@ -264,10 +264,10 @@ namespace LEDCommunication
         public override bool Listen(out bool isconnect)
         {
             // Listen is a toggle: when not listening it opens a fresh socket and starts accepting,
-            // otherwise it closes the listener and every client socket. flag reports whether the
+            // otherwise it closes the listener and every client socket. success reports whether the
             // toggle succeeded and isconnect the state afterwards; for example, a successful call
             // while listening returns true with isconnect false.
-            bool flag = false;
+            bool success = false;
             if (IsClientConnect == false)
             {
                 try
@@ -292,7 +292,7 @@ namespace LEDCommunication
                     IsClientConnect = true;
                     ShowMessage(string.Format("Start Listen:{0}", LocalEp), " ", " ");
                     Logger.Log(string.Format("Start Listen:{0}", LocalEp));
-                    flag = true;
+                    success = true;
                 }
                 catch (Exception ex)
                 {
@@ -343,20 +343,20 @@ namespace LEDCommunication
                         }
                     }
                     IsClientConnect = false;
-                    flag = true;
+                    success = true;
                 }
                 catch (Exception ex)
                 {
                     ShowMessage(string.Format("Close Error", LocalEp), " ", ex.Message);
                     Logger.Log(string.Format("Close Error->{0}", ex.Message));
                     // A failure while stopping also leaves the server marked as not listening, but
-                    // flag stays false.
+                    // success stays false.
                     IsClientConnect = false;
                 }
 
             }
             isconnect = IsClientConnect;
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -519,7 +519,7 @@ namespace LEDCommunication
                         return;
                     }
 
-                    bool Flag = false;
+                    bool sent = false;
 
                     // Equals compares address and port, so RemoteEp matches its client's key even
                     // when it holds another endpoint object, as it does after a receive.
@@ -531,13 +531,13 @@ namespace LEDCommunication
                             Socket tcpServerItem = serverstate.TcpServer;
                             ShowMessage(null, null, string.Format("Send To Client->{0}", RemoteEp));
                             tcpServerItem.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(EndSend), serverstate);
-                            Flag = true;
+                            sent = true;
                         }
                     }
 
                     // No key matched RemoteEp, so the data is sent to every client instead, just as
                     // when RemoteEp is null.
-                    if (Flag == false)
+                    if (sent == false)
                     {
                         ShowMessage(null, null, string.Format("Send To {0} Client", tcpServerList.Count));
                         foreach (TcpServerState serverstate in tcpServerList.Values)
@@ -582,7 +582,7 @@ namespace LEDCommunication
         /// </summary>
         public override bool Close(out string error)
         {
-            bool flag = false;
+            bool success = false;
             error = null;
             try
             {
@@ -591,14 +591,14 @@ namespace LEDCommunication
                     ShowMessage(null, string.Format("{0} Client Online", tcpServerList.Count), null);
                     Logger.Log(string.Format("{0} Client Online", tcpServerList.Count));
                 }
-                flag = true;
+                success = true;
             }
             catch (Exception ex)
             {
                 ShowMessage(string.Format("Close Error->{0}", ex.Message), " ", " ");
                 Logger.Log(string.Format("Close Error->{0}", ex.Message));
             }
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -787,7 +787,7 @@ namespace LEDCommunication
             // Each call starts from isTcpClientConnect false and builds a new socket, state and
             // wait handle. The result is whatever value the callback or the timer left in the flag
             // once connectDone is set.
-            bool flag = false;
+            bool success = false;
             error = null;
             try
             {
@@ -809,8 +809,8 @@ namespace LEDCommunication
                 // event.
                 connectDone.WaitOne();
 
-                flag = isTcpClientConnect;
-                if (flag == true)
+                success = isTcpClientConnect;
+                if (success == true)
                 {
                     // The greeting goes through Send, so it is also written to CommLog.
                     string I_Find_You = "I Find You" + RemoteEp;
@@ -832,7 +832,7 @@ namespace LEDCommunication
                 ShowMessage(null, null, string.Format("Connecting Exception->{0}", ex.Message));
                 Logger.Log(string.Format("LocalEp:{0} Start Connecting RemoteEp:{1} Exception->{2}", tcpClient.LocalEndPoint, tcpClient.RemoteEndPoint, ex.Message));
             }
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -973,7 +973,7 @@ namespace LEDCommunication
         {
             // Only when connected does it shut the socket down in both directions, close it and
             // mark it disconnected, so the device sees an orderly end; otherwise nothing happens.
-            bool flag = false;
+            bool success = false;
             error = null;
             try
             {
@@ -983,14 +983,14 @@ namespace LEDCommunication
                     tcpClient.Close();
                     isTcpClientConnect = false;
                 }
-                flag = true;
+                success = true;
             }
             catch (Exception ex)
             {
                 ShowMessage(null, null, string.Format("Close Exception->{0}", ex.Message));
                 Logger.Log(string.Format("Close Exception->{0}", ex.Message));
             }
-            return flag;
+            return success;
         }
 
         private void ShowMessage(object objMaster, object objSlave, object objStatus)
@@ -1101,9 +1101,9 @@ namespace LEDCommunication
         public override bool Connect(out string error)
         {
             // Returns true only if every port opens; each failure appends its message to error and
-            // sets flag false, while ports that did open stay open and in the list. An empty name
+            // sets success false, while ports that did open stay open and in the list. An empty name
             // list returns true with error set to "no com".
-            bool flag = true;
+            bool success = true;
             error = null;
 
             List<string> portNames = new List<string>();
@@ -1159,13 +1159,13 @@ namespace LEDCommunication
                             {
                                 error = error + ex.Message;
                                 Logger.Log(string.Format("{0} Open Fail:{1}", s, ex.Message));
-                                flag = false;
+                                success = false;
                             }
                         }
                     }
                 }
 
-            return flag;
+            return success;
         }
         /// <summary>
         /// 断开
@@ -1176,7 +1176,7 @@ namespace LEDCommunication
             // Detaches the handler and closes each open port; failures are collected into error
             // and make the result false. When there are no ports from an earlier Connect, it
             // returns true with error set to "no com".
-            bool flag = true;
+            bool success = true;
             error = null;
 
             if (myserialport.Count > 0)
@@ -1197,7 +1197,7 @@ namespace LEDCommunication
                         {
                             Logger.Log(string.Format("{0} Close Fail:{1}", sp.PortName, ex.Message));
                             error = error + ex.Message;
-                            flag = false;
+                            success = false;
                         }
                     }
                 }
@@ -1208,7 +1208,7 @@ namespace LEDCommunication
                 error = "no com";
             }
 
-            return flag;
+            return success;
         }
 
         /// <summary>
