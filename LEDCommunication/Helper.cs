@@ -331,9 +331,9 @@ namespace LEDCommunication
                         {
                             // Each client socket is shut down in both directions before it is
                             // closed, so the peer sees an orderly end of the connection.
-                            foreach (TcpServerState myserver in tcpServerList.Values)
+                            foreach (TcpServerState state in tcpServerList.Values)
                             {
-                                Socket tcpServer = myserver.TcpServer;
+                                Socket tcpServer = state.TcpServer;
                                 Logger.Log(string.Format("Server:{0} Close,Client:{1} Offline", tcpServer.LocalEndPoint, tcpServer.RemoteEndPoint));
                                 tcpServer.Shutdown(SocketShutdown.Both);
                                 tcpServer.Close();
@@ -369,16 +369,16 @@ namespace LEDCommunication
         {
             try
             {
-                Socket s = obj.AsyncState as Socket;
-                Socket SocketServer = s.EndAccept(obj);
-                TcpServerState acceptclient = new TcpServerState(SocketServer);
+                Socket listener = obj.AsyncState as Socket;
+                Socket clientSocket = listener.EndAccept(obj);
+                TcpServerState acceptclient = new TcpServerState(clientSocket);
                 // Each client has its own TcpServerState buffer, so clients never share a receive
                 // buffer.
-                SocketServer.BeginReceive(acceptclient.TcpBuffer, 0, TcpServerState.TcpBufferSize, SocketFlags.None, new AsyncCallback(EndReceive), acceptclient);//开始监听服务器端的数据
+                clientSocket.BeginReceive(acceptclient.TcpBuffer, 0, TcpServerState.TcpBufferSize, SocketFlags.None, new AsyncCallback(EndReceive), acceptclient);//开始监听服务器端的数据
                 IsClientConnect = true;
                 // RemoteEp now holds the same object that becomes the dictionary key, so the
                 // greeting sent below matches that key in Send and reaches only this client.
-                RemoteEp = SocketServer.RemoteEndPoint as IPEndPoint;
+                RemoteEp = clientSocket.RemoteEndPoint as IPEndPoint;
                 lock (tcpServerList)
                     tcpServerList.Add(RemoteEp, acceptclient);
                 string I_GET_YOU = "I GET YOU->" + RemoteEp.ToString();
@@ -410,8 +410,8 @@ namespace LEDCommunication
             // returns without calling EndReceive.
             try
             {
-                TcpServerState tcpserver = obj.AsyncState as TcpServerState;
-                Socket tcpServer = tcpserver.TcpServer;
+                TcpServerState state = obj.AsyncState as TcpServerState;
+                Socket tcpServer = state.TcpServer;
                 if (tcpServer.Connected == true)
                 {
                     int recv = tcpServer.EndReceive(obj);
@@ -421,13 +421,13 @@ namespace LEDCommunication
                         // BeginReceive; for example, with 7 bytes read out of the 2048-byte
                         // buffer, handlers get a 7-byte array.
                         byte[] serverdata = new byte[recv];
-                        Buffer.BlockCopy(tcpserver.TcpBuffer, 0, serverdata, 0, recv);
+                        Buffer.BlockCopy(state.TcpBuffer, 0, serverdata, 0, recv);
                         ShowMessage(null, null, string.Format("{0} Received->{1}", recv, BITools.BytesToHex(serverdata)));
                         // Set before the handlers run, so a Send made from inside a handler
                         // replies to this client.
                         RemoteEp = tcpServer.RemoteEndPoint as IPEndPoint;
                         OnDataReceived(serverdata);
-                        tcpServer.BeginReceive(tcpserver.TcpBuffer, 0, TcpServerState.TcpBufferSize, SocketFlags.None, new AsyncCallback(EndReceive), tcpserver);
+                        tcpServer.BeginReceive(state.TcpBuffer, 0, TcpServerState.TcpBufferSize, SocketFlags.None, new AsyncCallback(EndReceive), state);
                     }
                     else
                     {
@@ -943,12 +943,12 @@ namespace LEDCommunication
             {
                 TcpClientState state = obj.AsyncState as TcpClientState;
                 Socket client = state.TcpClient;
-                int Receivelen = client.EndReceive(obj);
-                ShowMessage(null, null, Receivelen.ToString() + "Bytes Received");
-                if (Receivelen > 0)
+                int received = client.EndReceive(obj);
+                ShowMessage(null, null, received.ToString() + "Bytes Received");
+                if (received > 0)
                 {
-                    byte[] clientdata = new byte[Receivelen];
-                    Buffer.BlockCopy(state.TcpReceiveBuf, 0, clientdata, 0, Receivelen);
+                    byte[] clientdata = new byte[received];
+                    Buffer.BlockCopy(state.TcpReceiveBuf, 0, clientdata, 0, received);
                     OnDataReceived(clientdata);
                     client.BeginReceive(state.TcpReceiveBuf, 0, state.tcpReceiveLength, SocketFlags.None, new AsyncCallback(ReceiveCallback), state);
                 }
