@@ -1060,7 +1060,7 @@ namespace LEDCommunication
         /// <summary>
         /// Ports created by the most recent Connect; Close and the next Connect empty it.
         /// </summary>
-        List<SerialPort> myserialport = new List<SerialPort>();
+        List<SerialPort> serialPorts = new List<SerialPort>();
         /// <summary>
         /// Names supplied by Init; when it is empty, Connect falls back to SerialPort.GetPortNames.
         /// </summary>
@@ -1127,7 +1127,7 @@ namespace LEDCommunication
             // only reaches ports that are still in this list.
             string closeError;
             Close(out closeError);
-            myserialport.Clear();
+            serialPorts.Clear();
             if (portNames.Count == 0)
             {
                 error = "no com";
@@ -1142,17 +1142,17 @@ namespace LEDCommunication
                     {
                         //串口数据要与主机之间的要保持一致，波特率、校验位、停止位
                         //初始化SerialPort对象
-                        SerialPort mySerialPort = new SerialPort();
-                        mySerialPort.PortName = s;
+                        SerialPort port = new SerialPort();
+                        port.PortName = s;
                         // SerialPort raises DataReceived on a secondary thread, so subscribers to
                         // this class's DataReceived run there too.
-                        mySerialPort.DataReceived += new SerialDataReceivedEventHandler(serialPort_DataReceived);
-                        myserialport.Add(mySerialPort);
-                        if (!mySerialPort.IsOpen)
+                        port.DataReceived += new SerialDataReceivedEventHandler(serialPort_DataReceived);
+                        serialPorts.Add(port);
+                        if (!port.IsOpen)
                         {
                             try
                             {
-                                mySerialPort.Open();
+                                port.Open();
                                 Logger.Log(string.Format("{0} Open Success", s));
                             }
                             catch (Exception ex)
@@ -1179,9 +1179,9 @@ namespace LEDCommunication
             bool success = true;
             error = null;
 
-            if (myserialport.Count > 0)
+            if (serialPorts.Count > 0)
             {
-                foreach (SerialPort sp in myserialport)
+                foreach (SerialPort sp in serialPorts)
                 {
                     if (sp.IsOpen)
                     {
@@ -1201,7 +1201,7 @@ namespace LEDCommunication
                         }
                     }
                 }
-                myserialport.Clear();
+                serialPorts.Clear();
             }
             else
             {
@@ -1265,9 +1265,9 @@ namespace LEDCommunication
         /// </summary>
         public void myserialport_send(byte[] bt)
         {
-            if (myserialport.Count > 0)
+            if (serialPorts.Count > 0)
             {
-                foreach (SerialPort sp in myserialport)
+                foreach (SerialPort sp in serialPorts)
                 {
                     if (sp.IsOpen)//判断是否打开串口
                     {
