@@ -365,12 +365,12 @@ namespace LEDCommunication
         /// ordering is how stopping works: after Listen closes the listener, EndAccept throws and
         /// the catch ends without re-arming.
         /// </summary>
-        public void AcceptTcpClient(IAsyncResult obj)
+        public void AcceptTcpClient(IAsyncResult ar)
         {
             try
             {
-                Socket listener = obj.AsyncState as Socket;
-                Socket clientSocket = listener.EndAccept(obj);
+                Socket listener = ar.AsyncState as Socket;
+                Socket clientSocket = listener.EndAccept(ar);
                 TcpServerState acceptclient = new TcpServerState(clientSocket);
                 // Each client has its own TcpServerState buffer, so clients never share a receive
                 // buffer.
@@ -400,8 +400,8 @@ namespace LEDCommunication
         /// <summary>
         /// 数据异步接收
         /// </summary>
-        /// <param name="obj"></param>
-        public void EndReceive(IAsyncResult obj)
+        /// <param name="ar"></param>
+        public void EndReceive(IAsyncResult ar)
         {
             // One step of a per-client receive loop: copy the bytes read, raise DataReceived, then
             // re-arm on the same buffer. A read of zero means the peer closed, and an error that
@@ -410,11 +410,11 @@ namespace LEDCommunication
             // returns without calling EndReceive.
             try
             {
-                TcpServerState state = obj.AsyncState as TcpServerState;
+                TcpServerState state = ar.AsyncState as TcpServerState;
                 Socket tcpServer = state.TcpServer;
                 if (tcpServer.Connected == true)
                 {
-                    int recv = tcpServer.EndReceive(obj);
+                    int recv = tcpServer.EndReceive(ar);
                     if (recv > 0)
                     {
                         // A new array is needed because TcpBuffer is reused by the next
@@ -447,7 +447,7 @@ namespace LEDCommunication
                 Logger.Log(string.Format("Receive Error->{0},Client Disconnect", ex.Message));
                 // The entry is found by its state, as a failed socket may no longer report its
                 // remote endpoint.
-                TcpServerState failed = obj.AsyncState as TcpServerState;
+                TcpServerState failed = ar.AsyncState as TcpServerState;
                 lock (tcpServerList)
                 {
                     IPEndPoint ip = tcpServerList.Keys.FirstOrDefault(k => tcpServerList[k] == failed);
@@ -559,13 +559,13 @@ namespace LEDCommunication
         /// Finishes one client's send, using the state carried by BeginSend to find the socket; the
         /// client's receives stay with the loop that AcceptTcpClient started.
         /// </summary>
-        public void EndSend(IAsyncResult obj)
+        public void EndSend(IAsyncResult ar)
         {
             try
             {
-                TcpServerState serverstate = obj.AsyncState as TcpServerState;
+                TcpServerState serverstate = ar.AsyncState as TcpServerState;
                 Socket tcpServerItem = serverstate.TcpServer;
-                int sendlen = tcpServerItem.EndSend(obj);
+                int sendlen = tcpServerItem.EndSend(ar);
                 ShowMessage(null, null, string.Format("{0}bytes Send", sendlen));
             }
             catch (Exception ex)
@@ -840,12 +840,12 @@ namespace LEDCommunication
         /// is set only after EndConnect completes without an exception; a refused connection
         /// releases Connect with the flag still false.
         /// </summary>
-        private void ConnectCallback(IAsyncResult obj)
+        private void ConnectCallback(IAsyncResult ar)
         {
             try
             {
                 connectTimer.Change(Timeout.Infinite, connectTimeout);
-                tcpClient.EndConnect(obj);
+                tcpClient.EndConnect(ar);
                 isTcpClientConnect = true;
                 connectDone.Set();
             }
@@ -862,7 +862,7 @@ namespace LEDCommunication
         /// Connect. If the connection completes after this, ConnectCallback still sets the flag,
         /// but Connect has already read it.
         /// </summary>
-        private void connectTimerTick(object obj)
+        private void connectTimerTick(object state)
         {
             connectTimer.Change(Timeout.Infinite, connectTimeout);
             try
@@ -916,13 +916,13 @@ namespace LEDCommunication
         /// <summary>
         /// Finishes a send; the receives stay with the loop that Connect started.
         /// </summary>
-        private void SendCallback(IAsyncResult obj)
+        private void SendCallback(IAsyncResult ar)
         {
             try
             {
-                TcpClientState state = obj.AsyncState as TcpClientState;
+                TcpClientState state = ar.AsyncState as TcpClientState;
                 Socket client = state.TcpClient;
-                int sendlen = client.EndSend(obj);
+                int sendlen = client.EndSend(ar);
                 ShowMessage(null, null, sendlen.ToString() + "Bytes Send");
             }
             catch (Exception ex)
@@ -937,13 +937,13 @@ namespace LEDCommunication
         /// Copies the bytes read into an array of exactly that length, raises DataReceived and posts
         /// the next receive on the same buffer. Zero bytes means the device closed the connection.
         /// </summary>
-        private void ReceiveCallback(IAsyncResult obj)
+        private void ReceiveCallback(IAsyncResult ar)
         {
             try
             {
-                TcpClientState state = obj.AsyncState as TcpClientState;
+                TcpClientState state = ar.AsyncState as TcpClientState;
                 Socket client = state.TcpClient;
-                int received = client.EndReceive(obj);
+                int received = client.EndReceive(ar);
                 ShowMessage(null, null, received.ToString() + "Bytes Received");
                 if (received > 0)
                 {
