@@ -1223,12 +1223,12 @@ namespace LEDCommunication
             SerialPort sp = (SerialPort)sender;
             try
             {
-                byte[] bt = new byte[sp.BytesToRead];
+                byte[] data = new byte[sp.BytesToRead];
                 //获取接收缓冲区中数据
-                sp.Read(bt, 0, bt.Length);
-                if (bt != null)
+                sp.Read(data, 0, data.Length);
+                if (data != null)
                 {
-                    OnDataReceived(bt);
+                    OnDataReceived(data);
                 }
                 else
                 {
@@ -1263,7 +1263,7 @@ namespace LEDCommunication
         /// Writes the same bytes to each open port in turn, synchronously on the caller's thread. A
         /// write failure on one port is logged, and the remaining ports still receive the data.
         /// </summary>
-        public void myserialport_send(byte[] bt)
+        public void myserialport_send(byte[] data)
         {
             if (serialPorts.Count > 0)
             {
@@ -1274,7 +1274,7 @@ namespace LEDCommunication
                         try
                         {
                             //将数据写入输出缓冲区
-                            sp.Write(bt, 0, bt.Length);
+                            sp.Write(data, 0, data.Length);
                         }
                         catch (Exception ex)
                         {
