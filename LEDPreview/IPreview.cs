@@ -20,7 +20,7 @@ namespace LEDPreview
         Effect Effect { get; }
         Bitmap BgPic { get; set; }
         //指定当前的Preview类型
-        LEDCommon.PreviewType PvType { get; set; }
+        PreviewType PvType { get; set; }
         Rectangle Rect { get; set; }
         bool Running { get; set; }
         SyncEvents SyncEvent { get; set; }
