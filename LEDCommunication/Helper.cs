@@ -32,47 +32,9 @@ namespace LEDCommunication
     public abstract class CommunicationBase
     {
         /// <summary>
-        /// Backing delegate for DataReceived; it is only ever replaced as a whole, so a snapshot
-        /// read into a local stays valid while another thread subscribes or unsubscribes.
-        /// </summary>
-        private Action<byte[]> funcDataReceived;
-        /// <summary>
         /// 设置数据收发事件的Action
         /// </summary>
-        public event Action<byte[]> DataReceived
-        {
-            // Lock-free subscribe: build the combined delegate from a snapshot and store it only
-            // if the field still holds that snapshot; if another thread changed the field in
-            // between, the loop retries on the newer value.
-            add
-            {
-                Action<byte[]> current = funcDataReceived;
-                Action<byte[]> fund;
-                do
-                {
-                    fund = current;
-                    Action<byte[]> func1 = (Action<byte[]>)Delegate.Combine(fund, value);
-                    // CompareExchange returns the value the field held before the call, so getting
-                    // fund back means the swap took effect and the loop can end.
-                    current = System.Threading.Interlocked.CompareExchange<Action<byte[]>>(ref funcDataReceived, func1, fund);
-                }
-                while (current != fund);
-            }
-            // Same retry loop as add, using Delegate.Remove; removing a handler that was never
-            // added leaves the delegate unchanged, and the loop ends on its first pass.
-            remove
-            {
-                Action<byte[]> current = funcDataReceived;
-                Action<byte[]> fund;
-                do
-                {
-                    fund = current;
-                    Action<byte[]> func1 = (Action<byte[]>)Delegate.Remove(fund, value);
-                    current = System.Threading.Interlocked.CompareExchange<Action<byte[]>>(ref funcDataReceived, func1, fund);
-                }
-                while (current != fund);
-            }
-        }
+        public event Action<byte[]> DataReceived;
 
         /// <summary>
         /// Optional transfer log; when null, neither received nor sent data is written anywhere
@@ -99,7 +61,7 @@ namespace LEDCommunication
         {
             // Copying the field into a local means a concurrent unsubscribe that sets it to null
             // cannot cause a null call between the check and the invoke.
-            Action<byte[]> func = funcDataReceived;
+            Action<byte[]> func = DataReceived;
             // The data is logged before handlers run, so the log entry exists even if a handler
             // throws.
             if (CommLog != null)
@@ -272,25 +234,25 @@ namespace LEDCommunication
         /// <summary>
         /// 初始化本地EndPoint和远程EndPoint
         /// </summary>
-        /// <param name="obj">本地EndPoint</param>
-        /// <param name="arg">远程EndPoint</param>
-        public void Init(object obj, object arg)
+        /// <param name="local">本地EndPoint</param>
+        /// <param name="remote">远程EndPoint</param>
+        public void Init(object local, object remote)
         {
             // A null local argument keeps the current LocalEp, while the remote argument is always
             // applied. Anything that is not an IPEndPoint becomes null through as: LocalEp turns
             // that into its default, and RemoteEp stores it, which means send-to-all.
             try
             {
-                if (obj != null)
+                if (local != null)
                 {
-                    LocalEp = obj as IPEndPoint;
+                    LocalEp = local as IPEndPoint;
                 }
 
-                RemoteEp = arg as IPEndPoint;
+                RemoteEp = remote as IPEndPoint;
             }
             catch (Exception ex)
             {
-                ShowMessage(null, null,string.Format( "Illegal Args:{0}<->{1}<->{2}", obj.ToString(), arg.ToString(),ex.Message));
+                ShowMessage(null, null,string.Format( "Illegal Args:{0}<->{1}<->{2}", local.ToString(), remote.ToString(),ex.Message));
             }
         }
 
@@ -302,10 +264,10 @@ namespace LEDCommunication
         public override bool Listen(out bool isconnect)
         {
             // Listen is a toggle: when not listening it opens a fresh socket and starts accepting,
-            // otherwise it closes the listener and every client socket. flag reports whether the
+            // otherwise it closes the listener and every client socket. success reports whether the
             // toggle succeeded and isconnect the state afterwards; for example, a successful call
             // while listening returns true with isconnect false.
-            bool flag = false;
+            bool success = false;
             if (IsClientConnect == false)
             {
                 try
@@ -330,7 +292,7 @@ namespace LEDCommunication
                     IsClientConnect = true;
                     ShowMessage(string.Format("Start Listen:{0}", LocalEp), " ", " ");
                     Logger.Log(string.Format("Start Listen:{0}", LocalEp));
-                    flag = true;
+                    success = true;
                 }
                 catch (Exception ex)
                 {
@@ -369,9 +331,9 @@ namespace LEDCommunication
                         {
                             // Each client socket is shut down in both directions before it is
                             // closed, so the peer sees an orderly end of the connection.
-                            foreach (TcpServerState myserver in tcpServerList.Values)
+                            foreach (TcpServerState state in tcpServerList.Values)
                             {
-                                Socket tcpServer = myserver.TcpServer;
+                                Socket tcpServer = state.TcpServer;
                                 Logger.Log(string.Format("Server:{0} Close,Client:{1} Offline", tcpServer.LocalEndPoint, tcpServer.RemoteEndPoint));
                                 tcpServer.Shutdown(SocketShutdown.Both);
                                 tcpServer.Close();
@@ -381,20 +343,20 @@ namespace LEDCommunication
                         }
                     }
                     IsClientConnect = false;
-                    flag = true;
+                    success = true;
                 }
                 catch (Exception ex)
                 {
                     ShowMessage(string.Format("Close Error", LocalEp), " ", ex.Message);
                     Logger.Log(string.Format("Close Error->{0}", ex.Message));
                     // A failure while stopping also leaves the server marked as not listening, but
-                    // flag stays false.
+                    // success stays false.
                     IsClientConnect = false;
                 }
 
             }
             isconnect = IsClientConnect;
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -403,20 +365,20 @@ namespace LEDCommunication
         /// ordering is how stopping works: after Listen closes the listener, EndAccept throws and
         /// the catch ends without re-arming.
         /// </summary>
-        public void AcceptTcpClient(IAsyncResult obj)
+        public void AcceptTcpClient(IAsyncResult ar)
         {
             try
             {
-                Socket s = obj.AsyncState as Socket;
-                Socket SocketServer = s.EndAccept(obj);
-                TcpServerState acceptclient = new TcpServerState(SocketServer);
+                Socket listener = ar.AsyncState as Socket;
+                Socket clientSocket = listener.EndAccept(ar);
+                TcpServerState acceptclient = new TcpServerState(clientSocket);
                 // Each client has its own TcpServerState buffer, so clients never share a receive
                 // buffer.
-                SocketServer.BeginReceive(acceptclient.TcpBuffer, 0, TcpServerState.TcpBufferSize, SocketFlags.None, new AsyncCallback(EndReceive), acceptclient);//开始监听服务器端的数据
+                clientSocket.BeginReceive(acceptclient.TcpBuffer, 0, TcpServerState.TcpBufferSize, SocketFlags.None, new AsyncCallback(EndReceive), acceptclient);//开始监听服务器端的数据
                 IsClientConnect = true;
                 // RemoteEp now holds the same object that becomes the dictionary key, so the
                 // greeting sent below matches that key in Send and reaches only this client.
-                RemoteEp = SocketServer.RemoteEndPoint as IPEndPoint;
+                RemoteEp = clientSocket.RemoteEndPoint as IPEndPoint;
                 lock (tcpServerList)
                     tcpServerList.Add(RemoteEp, acceptclient);
                 string I_GET_YOU = "I GET YOU->" + RemoteEp.ToString();
@@ -438,8 +400,8 @@ namespace LEDCommunication
         /// <summary>
         /// 数据异步接收
         /// </summary>
-        /// <param name="obj"></param>
-        public void EndReceive(IAsyncResult obj)
+        /// <param name="ar"></param>
+        public void EndReceive(IAsyncResult ar)
         {
             // One step of a per-client receive loop: copy the bytes read, raise DataReceived, then
             // re-arm on the same buffer. A read of zero means the peer closed, and an error that
@@ -448,24 +410,24 @@ namespace LEDCommunication
             // returns without calling EndReceive.
             try
             {
-                TcpServerState tcpserver = obj.AsyncState as TcpServerState;
-                Socket tcpServer = tcpserver.TcpServer;
+                TcpServerState state = ar.AsyncState as TcpServerState;
+                Socket tcpServer = state.TcpServer;
                 if (tcpServer.Connected == true)
                 {
-                    int recv = tcpServer.EndReceive(obj);
+                    int recv = tcpServer.EndReceive(ar);
                     if (recv > 0)
                     {
                         // A new array is needed because TcpBuffer is reused by the next
                         // BeginReceive; for example, with 7 bytes read out of the 2048-byte
                         // buffer, handlers get a 7-byte array.
                         byte[] serverdata = new byte[recv];
-                        Buffer.BlockCopy(tcpserver.TcpBuffer, 0, serverdata, 0, recv);
+                        Buffer.BlockCopy(state.TcpBuffer, 0, serverdata, 0, recv);
                         ShowMessage(null, null, string.Format("{0} Received->{1}", recv, BITools.BytesToHex(serverdata)));
                         // Set before the handlers run, so a Send made from inside a handler
                         // replies to this client.
                         RemoteEp = tcpServer.RemoteEndPoint as IPEndPoint;
                         OnDataReceived(serverdata);
-                        tcpServer.BeginReceive(tcpserver.TcpBuffer, 0, TcpServerState.TcpBufferSize, SocketFlags.None, new AsyncCallback(EndReceive), tcpserver);
+                        tcpServer.BeginReceive(state.TcpBuffer, 0, TcpServerState.TcpBufferSize, SocketFlags.None, new AsyncCallback(EndReceive), state);
                     }
                     else
                     {
@@ -485,7 +447,7 @@ namespace LEDCommunication
                 Logger.Log(string.Format("Receive Error->{0},Client Disconnect", ex.Message));
                 // The entry is found by its state, as a failed socket may no longer report its
                 // remote endpoint.
-                TcpServerState failed = obj.AsyncState as TcpServerState;
+                TcpServerState failed = ar.AsyncState as TcpServerState;
                 lock (tcpServerList)
                 {
                     IPEndPoint ip = tcpServerList.Keys.FirstOrDefault(k => tcpServerList[k] == failed);
@@ -557,7 +519,7 @@ namespace LEDCommunication
                         return;
                     }
 
-                    bool Flag = false;
+                    bool sent = false;
 
                     // Equals compares address and port, so RemoteEp matches its client's key even
                     // when it holds another endpoint object, as it does after a receive.
@@ -569,13 +531,13 @@ namespace LEDCommunication
                             Socket tcpServerItem = serverstate.TcpServer;
                             ShowMessage(null, null, string.Format("Send To Client->{0}", RemoteEp));
                             tcpServerItem.BeginSend(data, 0, data.Length, SocketFlags.None, new AsyncCallback(EndSend), serverstate);
-                            Flag = true;
+                            sent = true;
                         }
                     }
 
                     // No key matched RemoteEp, so the data is sent to every client instead, just as
                     // when RemoteEp is null.
-                    if (Flag == false)
+                    if (sent == false)
                     {
                         ShowMessage(null, null, string.Format("Send To {0} Client", tcpServerList.Count));
                         foreach (TcpServerState serverstate in tcpServerList.Values)
@@ -597,13 +559,13 @@ namespace LEDCommunication
         /// Finishes one client's send, using the state carried by BeginSend to find the socket; the
         /// client's receives stay with the loop that AcceptTcpClient started.
         /// </summary>
-        public void EndSend(IAsyncResult obj)
+        public void EndSend(IAsyncResult ar)
         {
             try
             {
-                TcpServerState serverstate = obj.AsyncState as TcpServerState;
+                TcpServerState serverstate = ar.AsyncState as TcpServerState;
                 Socket tcpServerItem = serverstate.TcpServer;
-                int sendlen = tcpServerItem.EndSend(obj);
+                int sendlen = tcpServerItem.EndSend(ar);
                 ShowMessage(null, null, string.Format("{0}bytes Send", sendlen));
             }
             catch (Exception ex)
@@ -620,7 +582,7 @@ namespace LEDCommunication
         /// </summary>
         public override bool Close(out string error)
         {
-            bool flag = false;
+            bool success = false;
             error = null;
             try
             {
@@ -629,14 +591,14 @@ namespace LEDCommunication
                     ShowMessage(null, string.Format("{0} Client Online", tcpServerList.Count), null);
                     Logger.Log(string.Format("{0} Client Online", tcpServerList.Count));
                 }
-                flag = true;
+                success = true;
             }
             catch (Exception ex)
             {
                 ShowMessage(string.Format("Close Error->{0}", ex.Message), " ", " ");
                 Logger.Log(string.Format("Close Error->{0}", ex.Message));
             }
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -787,18 +749,18 @@ namespace LEDCommunication
         /// <summary>
         /// 初始化本地EndPoint和远程EndPoint
         /// </summary>
-        /// <param name="obj">本地EndPoint</param>
-        /// <param name="arg">远程EndPoint</param>
-        public void Init(object obj, object arg)
+        /// <param name="local">本地EndPoint</param>
+        /// <param name="remote">远程EndPoint</param>
+        public void Init(object local, object remote)
         {
             // As the server's Init: a null local argument keeps the current LocalEp, while the
             // remote argument is always applied; a null remote returns to the fixed address.
-            if (obj != null)
+            if (local != null)
             {
-                LocalEp = obj as IPEndPoint;
+                LocalEp = local as IPEndPoint;
             }
 
-            remoteEp = arg as IPEndPoint;
+            remoteEp = remote as IPEndPoint;
         }
 
         /// <summary>
@@ -825,7 +787,7 @@ namespace LEDCommunication
             // Each call starts from isTcpClientConnect false and builds a new socket, state and
             // wait handle. The result is whatever value the callback or the timer left in the flag
             // once connectDone is set.
-            bool flag = false;
+            bool success = false;
             error = null;
             try
             {
@@ -847,8 +809,8 @@ namespace LEDCommunication
                 // event.
                 connectDone.WaitOne();
 
-                flag = isTcpClientConnect;
-                if (flag == true)
+                success = isTcpClientConnect;
+                if (success == true)
                 {
                     // The greeting goes through Send, so it is also written to CommLog.
                     string I_Find_You = "I Find You" + RemoteEp;
@@ -870,7 +832,7 @@ namespace LEDCommunication
                 ShowMessage(null, null, string.Format("Connecting Exception->{0}", ex.Message));
                 Logger.Log(string.Format("LocalEp:{0} Start Connecting RemoteEp:{1} Exception->{2}", tcpClient.LocalEndPoint, tcpClient.RemoteEndPoint, ex.Message));
             }
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -878,12 +840,12 @@ namespace LEDCommunication
         /// is set only after EndConnect completes without an exception; a refused connection
         /// releases Connect with the flag still false.
         /// </summary>
-        private void ConnectCallback(IAsyncResult obj)
+        private void ConnectCallback(IAsyncResult ar)
         {
             try
             {
                 connectTimer.Change(Timeout.Infinite, connectTimeout);
-                tcpClient.EndConnect(obj);
+                tcpClient.EndConnect(ar);
                 isTcpClientConnect = true;
                 connectDone.Set();
             }
@@ -900,7 +862,7 @@ namespace LEDCommunication
         /// Connect. If the connection completes after this, ConnectCallback still sets the flag,
         /// but Connect has already read it.
         /// </summary>
-        private void connectTimerTick(object obj)
+        private void connectTimerTick(object state)
         {
             connectTimer.Change(Timeout.Infinite, connectTimeout);
             try
@@ -954,13 +916,13 @@ namespace LEDCommunication
         /// <summary>
         /// Finishes a send; the receives stay with the loop that Connect started.
         /// </summary>
-        private void SendCallback(IAsyncResult obj)
+        private void SendCallback(IAsyncResult ar)
         {
             try
             {
-                TcpClientState state = obj.AsyncState as TcpClientState;
+                TcpClientState state = ar.AsyncState as TcpClientState;
                 Socket client = state.TcpClient;
-                int sendlen = client.EndSend(obj);
+                int sendlen = client.EndSend(ar);
                 ShowMessage(null, null, sendlen.ToString() + "Bytes Send");
             }
             catch (Exception ex)
@@ -975,18 +937,18 @@ namespace LEDCommunication
         /// Copies the bytes read into an array of exactly that length, raises DataReceived and posts
         /// the next receive on the same buffer. Zero bytes means the device closed the connection.
         /// </summary>
-        private void ReceiveCallback(IAsyncResult obj)
+        private void ReceiveCallback(IAsyncResult ar)
         {
             try
             {
-                TcpClientState state = obj.AsyncState as TcpClientState;
+                TcpClientState state = ar.AsyncState as TcpClientState;
                 Socket client = state.TcpClient;
-                int Receivelen = client.EndReceive(obj);
-                ShowMessage(null, null, Receivelen.ToString() + "Bytes Received");
-                if (Receivelen > 0)
+                int received = client.EndReceive(ar);
+                ShowMessage(null, null, received.ToString() + "Bytes Received");
+                if (received > 0)
                 {
-                    byte[] clientdata = new byte[Receivelen];
-                    Buffer.BlockCopy(state.TcpReceiveBuf, 0, clientdata, 0, Receivelen);
+                    byte[] clientdata = new byte[received];
+                    Buffer.BlockCopy(state.TcpReceiveBuf, 0, clientdata, 0, received);
                     OnDataReceived(clientdata);
                     client.BeginReceive(state.TcpReceiveBuf, 0, state.tcpReceiveLength, SocketFlags.None, new AsyncCallback(ReceiveCallback), state);
                 }
@@ -1011,7 +973,7 @@ namespace LEDCommunication
         {
             // Only when connected does it shut the socket down in both directions, close it and
             // mark it disconnected, so the device sees an orderly end; otherwise nothing happens.
-            bool flag = false;
+            bool success = false;
             error = null;
             try
             {
@@ -1021,14 +983,14 @@ namespace LEDCommunication
                     tcpClient.Close();
                     isTcpClientConnect = false;
                 }
-                flag = true;
+                success = true;
             }
             catch (Exception ex)
             {
                 ShowMessage(null, null, string.Format("Close Exception->{0}", ex.Message));
                 Logger.Log(string.Format("Close Exception->{0}", ex.Message));
             }
-            return flag;
+            return success;
         }
 
         private void ShowMessage(object objMaster, object objSlave, object objStatus)
@@ -1098,7 +1060,7 @@ namespace LEDCommunication
         /// <summary>
         /// Ports created by the most recent Connect; Close and the next Connect empty it.
         /// </summary>
-        List<SerialPort> myserialport = new List<SerialPort>();
+        List<SerialPort> serialPorts = new List<SerialPort>();
         /// <summary>
         /// Names supplied by Init; when it is empty, Connect falls back to SerialPort.GetPortNames.
         /// </summary>
@@ -1139,9 +1101,9 @@ namespace LEDCommunication
         public override bool Connect(out string error)
         {
             // Returns true only if every port opens; each failure appends its message to error and
-            // sets flag false, while ports that did open stay open and in the list. An empty name
+            // sets success false, while ports that did open stay open and in the list. An empty name
             // list returns true with error set to "no com".
-            bool flag = true;
+            bool success = true;
             error = null;
 
             List<string> portNames = new List<string>();
@@ -1165,7 +1127,7 @@ namespace LEDCommunication
             // only reaches ports that are still in this list.
             string closeError;
             Close(out closeError);
-            myserialport.Clear();
+            serialPorts.Clear();
             if (portNames.Count == 0)
             {
                 error = "no com";
@@ -1180,30 +1142,30 @@ namespace LEDCommunication
                     {
                         //串口数据要与主机之间的要保持一致，波特率、校验位、停止位
                         //初始化SerialPort对象
-                        SerialPort mySerialPort = new SerialPort();
-                        mySerialPort.PortName = s;
+                        SerialPort port = new SerialPort();
+                        port.PortName = s;
                         // SerialPort raises DataReceived on a secondary thread, so subscribers to
                         // this class's DataReceived run there too.
-                        mySerialPort.DataReceived += new SerialDataReceivedEventHandler(serialPort_DataReceived);
-                        myserialport.Add(mySerialPort);
-                        if (!mySerialPort.IsOpen)
+                        port.DataReceived += new SerialDataReceivedEventHandler(serialPort_DataReceived);
+                        serialPorts.Add(port);
+                        if (!port.IsOpen)
                         {
                             try
                             {
-                                mySerialPort.Open();
+                                port.Open();
                                 Logger.Log(string.Format("{0} Open Success", s));
                             }
                             catch (Exception ex)
                             {
                                 error = error + ex.Message;
                                 Logger.Log(string.Format("{0} Open Fail:{1}", s, ex.Message));
-                                flag = false;
+                                success = false;
                             }
                         }
                     }
                 }
 
-            return flag;
+            return success;
         }
         /// <summary>
         /// 断开
@@ -1214,12 +1176,12 @@ namespace LEDCommunication
             // Detaches the handler and closes each open port; failures are collected into error
             // and make the result false. When there are no ports from an earlier Connect, it
             // returns true with error set to "no com".
-            bool flag = true;
+            bool success = true;
             error = null;
 
-            if (myserialport.Count > 0)
+            if (serialPorts.Count > 0)
             {
-                foreach (SerialPort sp in myserialport)
+                foreach (SerialPort sp in serialPorts)
                 {
                     if (sp.IsOpen)
                     {
@@ -1235,18 +1197,18 @@ namespace LEDCommunication
                         {
                             Logger.Log(string.Format("{0} Close Fail:{1}", sp.PortName, ex.Message));
                             error = error + ex.Message;
-                            flag = false;
+                            success = false;
                         }
                     }
                 }
-                myserialport.Clear();
+                serialPorts.Clear();
             }
             else
             {
                 error = "no com";
             }
 
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -1261,12 +1223,12 @@ namespace LEDCommunication
             SerialPort sp = (SerialPort)sender;
             try
             {
-                byte[] bt = new byte[sp.BytesToRead];
+                byte[] data = new byte[sp.BytesToRead];
                 //获取接收缓冲区中数据
-                sp.Read(bt, 0, bt.Length);
-                if (bt != null)
+                sp.Read(data, 0, data.Length);
+                if (data != null)
                 {
-                    OnDataReceived(bt);
+                    OnDataReceived(data);
                 }
                 else
                 {
@@ -1301,18 +1263,18 @@ namespace LEDCommunication
         /// Writes the same bytes to each open port in turn, synchronously on the caller's thread. A
         /// write failure on one port is logged, and the remaining ports still receive the data.
         /// </summary>
-        public void myserialport_send(byte[] bt)
+        public void myserialport_send(byte[] data)
         {
-            if (myserialport.Count > 0)
+            if (serialPorts.Count > 0)
             {
-                foreach (SerialPort sp in myserialport)
+                foreach (SerialPort sp in serialPorts)
                 {
                     if (sp.IsOpen)//判断是否打开串口
                     {
                         try
                         {
                             //将数据写入输出缓冲区
-                            sp.Write(bt, 0, bt.Length);
+                            sp.Write(data, 0, data.Length);
                         }
                         catch (Exception ex)
                         {
