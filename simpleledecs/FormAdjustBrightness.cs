@@ -18,7 +18,7 @@ using LEDTools;
 
 namespace simpleledecs
 {
-	public class FormAdjustBrightness : Form,LEDEntity.ILanguage
+	public class FormAdjustBrightness : Form,ILanguage
 	{
 		private TreeNodeCollection nodes;
 		private System.Windows.Forms.DataGridView dataGridView1;
@@ -95,8 +95,8 @@ namespace simpleledecs
 		{
 			if(this.dataGridView1.Rows.Count==0)
 			{
-				System.Windows.Forms.MessageBox.Show(Tools.GetMsgFunc("NoScreensToSend"));
-				base.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+				MessageBox.Show(Tools.GetMsgFunc("NoScreensToSend"));
+				base.DialogResult = DialogResult.Cancel;
 			}
 		}
 		
@@ -108,7 +108,7 @@ namespace simpleledecs
 		{
 			if(this.sending)
 			{
-				System.Windows.Forms.MessageBox.Show(Tools.GetMsgFunc("WaitForComm"));
+				MessageBox.Show(Tools.GetMsgFunc("WaitForComm"));
 				e.Cancel = true;
 			}
 		}
@@ -124,37 +124,36 @@ namespace simpleledecs
 		private void LoadScreensInfo()
 		{
 			this.dataGridView1.Rows.Clear();
-			TreeNodeCollection nodes = this.nodes;
-			foreach (TreeNode treeNode in nodes)
+			foreach (TreeNode treeNode in this.nodes)
 			{
-				LEDScreen lEDScreen = treeNode.Tag as LEDScreen;
-				if (lEDScreen == null)
+				LEDScreen screen = treeNode.Tag as LEDScreen;
+				if (screen == null)
 				{
 					continue;
 				}
-				DataGridViewRow dataGridViewRow = new DataGridViewRow();
-				dataGridViewRow.Cells.Add(new DataGridViewCheckBoxCell());
-				dataGridViewRow.Cells[0].Value = true;
-				DataGridViewTextBoxCell cell1=new DataGridViewTextBoxCell();
-				cell1.Value = lEDScreen.Name;
-				dataGridViewRow.Cells.Add(cell1);
-				DataGridViewTextBoxCell cell2 = new DataGridViewTextBoxCell();
+				DataGridViewRow row = new DataGridViewRow();
+				row.Cells.Add(new DataGridViewCheckBoxCell());
+				row.Cells[0].Value = true;
+				DataGridViewTextBoxCell nameCell=new DataGridViewTextBoxCell();
+				nameCell.Value = screen.Name;
+				row.Cells.Add(nameCell);
+				DataGridViewTextBoxCell sizeCell = new DataGridViewTextBoxCell();
 				// Produces text such as "128 * 32" from width and height.
-				cell2.Value = string.Concat(new object[]
+				sizeCell.Value = string.Concat(new object[]
 				{
-					lEDScreen.ScreenBasicConfig.ScreenWidth,
+					screen.ScreenBasicConfig.ScreenWidth,
 					" * ",
-					lEDScreen.ScreenBasicConfig.ScreenHeight
+					screen.ScreenBasicConfig.ScreenHeight
 				});
-				dataGridViewRow.Cells.Add(cell2);
-				DataGridViewTextBoxCell cell3 = new DataGridViewTextBoxCell();
-				cell3.Value = Tools.GetMsgFunc(lEDScreen.ScreenCommunicationMode.ToString());
-				dataGridViewRow.Cells.Add(cell3);
-				DataGridViewTextBoxCell cell4=new DataGridViewTextBoxCell();
-				cell4.Value = Tools.GetMsgFunc("Ready");
-				dataGridViewRow.Cells.Add(cell4);
-				dataGridViewRow.Tag = lEDScreen;
-				this.dataGridView1.Rows.Add(dataGridViewRow);
+				row.Cells.Add(sizeCell);
+				DataGridViewTextBoxCell modeCell = new DataGridViewTextBoxCell();
+				modeCell.Value = Tools.GetMsgFunc(screen.ScreenCommunicationMode.ToString());
+				row.Cells.Add(modeCell);
+				DataGridViewTextBoxCell resultCell=new DataGridViewTextBoxCell();
+				resultCell.Value = Tools.GetMsgFunc("Ready");
+				row.Cells.Add(resultCell);
+				row.Tag = screen;
+				this.dataGridView1.Rows.Add(row);
 			}
 		}
 		
@@ -183,7 +182,7 @@ namespace simpleledecs
 			}
 			if (!anySelected)
 			{
-				System.Windows.Forms.MessageBox.Show(Tools.GetMsgFunc("NoScreenSelected"), LEDTools.Tools.GetRemindString(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+				MessageBox.Show(Tools.GetMsgFunc("NoScreenSelected"), Tools.GetRemindString(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
 			}
 			
@@ -221,19 +220,19 @@ namespace simpleledecs
 					}));
 		}
 		
-		void GroupSendHelper_ItemSent(LEDScreen arg1, string arg2)
+		void GroupSendHelper_ItemSent(LEDScreen screen, string result)
 		{
 			if(this.Visible)
 				Invoke(new LEDCommon.Action(
-					delegate{ this.ShowCommResult(this.GetIndexByScreen(arg1), arg2);}
+					delegate{ this.ShowCommResult(this.GetIndexByScreen(screen), result);}
 				));
 		}
 		
-		void GroupSendHelper_ItemSending(LEDScreen obj)
+		void GroupSendHelper_ItemSending(LEDScreen screen)
 		{
 			if(this.Visible)
 			Invoke(new LEDCommon.Action(
-				delegate{this.ShowCommResult(this.GetIndexByScreen(obj), Tools.GetMsgFunc("Sending"));}));
+				delegate{this.ShowCommResult(this.GetIndexByScreen(screen), Tools.GetMsgFunc("Sending"));}));
 		}
 		/// <summary>
 		/// Matches by reference against the row Tags and returns -1 when no row holds the screen.
@@ -266,9 +265,9 @@ namespace simpleledecs
 			}
 			return list;
 		}
-		private void EnableBtn(bool flag)
+		private void EnableBtn(bool enable)
 		{
-			this.buttonXSend.Enabled = flag;
+			this.buttonXSend.Enabled = enable;
 		}
 		private int GetSendItemCount()
 		{
@@ -312,7 +311,7 @@ namespace simpleledecs
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(FormAdjustBrightness));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormAdjustBrightness));
 			this.dataGridView1 = new System.Windows.Forms.DataGridView();
 			this.Column1 = new System.Windows.Forms.DataGridViewCheckBoxColumn();
 			this.Column2 = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -338,36 +337,36 @@ namespace simpleledecs
 				this.Column4,
 				this.Column5
 			});
-			componentResourceManager.ApplyResources(this.dataGridView1, "dataGridView1");
+			resources.ApplyResources(this.dataGridView1, "dataGridView1");
 			this.dataGridView1.Name = "dataGridView1";
 			this.dataGridView1.RowHeadersVisible = false;
 			this.dataGridView1.RowTemplate.Height = 23;
-			componentResourceManager.ApplyResources(this.Column1, "Column1");
+			resources.ApplyResources(this.Column1, "Column1");
 			this.Column1.Name = "Column1";
 			this.Column1.Resizable = System.Windows.Forms.DataGridViewTriState.True;
 			this.Column1.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Automatic;
-			componentResourceManager.ApplyResources(this.Column2, "Column2");
+			resources.ApplyResources(this.Column2, "Column2");
 			this.Column2.Name = "Column2";
-			componentResourceManager.ApplyResources(this.Column3, "Column3");
+			resources.ApplyResources(this.Column3, "Column3");
 			this.Column3.Name = "Column3";
-			componentResourceManager.ApplyResources(this.Column4, "Column4");
+			resources.ApplyResources(this.Column4, "Column4");
 			this.Column4.Name = "Column4";
-			componentResourceManager.ApplyResources(this.Column5, "Column5");
+			resources.ApplyResources(this.Column5, "Column5");
 			this.Column5.Name = "Column5";
-			componentResourceManager.ApplyResources(this.checkBoxXSelectall, "checkBoxXSelectall");
+			resources.ApplyResources(this.checkBoxXSelectall, "checkBoxXSelectall");
 			this.checkBoxXSelectall.Name = "checkBoxXSelectall";
 			this.checkBoxXSelectall.UseVisualStyleBackColor = true;
-			componentResourceManager.ApplyResources(this.labelX1, "labelX1");
+			resources.ApplyResources(this.labelX1, "labelX1");
 			this.labelX1.Name = "labelX1";
 			this.buttonXSend.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-			componentResourceManager.ApplyResources(this.buttonXSend, "buttonXSend");
+			resources.ApplyResources(this.buttonXSend, "buttonXSend");
 			this.buttonXSend.Name = "buttonXSend";
 			this.buttonXSend.UseVisualStyleBackColor = true;
 			this.comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.comboBox1.FormattingEnabled = true;
-			componentResourceManager.ApplyResources(this.comboBox1, "comboBox1");
+			resources.ApplyResources(this.comboBox1, "comboBox1");
 			this.comboBox1.Name = "comboBox1";
-			componentResourceManager.ApplyResources(this, "$this");
+			resources.ApplyResources(this, "$this");
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			base.Controls.Add(this.comboBox1);
 			base.Controls.Add(this.buttonXSend);
