@@ -126,17 +126,17 @@ namespace simpleledecs
 		/// </summary>
 		private string GetDrivePath()
 		{
-			string str = null;
+			string path = null;
 			SelfDefineDriveInfo selectedItem = this.comboBoxDrive.SelectedItem as SelfDefineDriveInfo;
 			if (selectedItem != null)
 			{
-				str = selectedItem.d.Name;
-				if (!str.EndsWith(Path.DirectorySeparatorChar.ToString()))
+				path = selectedItem.d.Name;
+				if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
 				{
-					str += Path.DirectorySeparatorChar;
+					path += Path.DirectorySeparatorChar;
 				}
 			}
-			return str;
+			return path;
 		}
 
 		/// <summary>
@@ -392,23 +392,21 @@ namespace simpleledecs
 			this.comboBoxDrive.Text = null;
 			if (this.checkBoxHardDrive.Checked)
 			{
-				drives = LEDLib.HardDrive.EnumDrives(DriveType.Fixed);
-				foreach (DriveInfo y in drives)
+				drives = HardDrive.EnumDrives(DriveType.Fixed);
+				foreach (DriveInfo drive in drives)
 				{
-					if (y.IsReady)
+					if (drive.IsReady)
 					{
-						SelfDefineDriveInfo info2 = new SelfDefineDriveInfo(y);
-						this.comboBoxDrive.Items.Add(info2);
+						this.comboBoxDrive.Items.Add(new SelfDefineDriveInfo(drive));
 					}
 				}
 			}
-			drives = LEDLib.HardDrive.EnumDrives(DriveType.Removable);
-			foreach (DriveInfo y in drives)
+			drives = HardDrive.EnumDrives(DriveType.Removable);
+			foreach (DriveInfo drive in drives)
 			{
-				if (y.IsReady)
+				if (drive.IsReady)
 				{
-					SelfDefineDriveInfo info2 = new SelfDefineDriveInfo(y);
-					this.comboBoxDrive.Items.Add(info2);
+					this.comboBoxDrive.Items.Add(new SelfDefineDriveInfo(drive));
 				}
 			}
 			// Selecting index 0 also raises SelectedIndexChanged once handlers are attached, so
@@ -546,16 +544,16 @@ namespace simpleledecs
 						this.progressBar1.Value = 2;
 						if (string.IsNullOrEmpty(drivePath))
 						{
-							this.ShowMessage(null, string.Format(Tools.GetMsgFunc("ErrorDrive"), new object[0]));
+							this.ShowMessage(null, string.Format(Tools.GetMsgFunc("ErrorDrive")));
 							MessageBox.Show(string.Format(Tools.GetMsgFunc("ErrorDrive")));
 						}
 						else
 						{
 							this.progressBar1.Value = 3;
-							string wLPDir = this.GetWLPDir();
-							if (!Directory.Exists(wLPDir))
+							string wlpDir = this.GetWLPDir();
+							if (!Directory.Exists(wlpDir))
 							{
-								Directory.CreateDirectory(wLPDir);
+								Directory.CreateDirectory(wlpDir);
 							}
 							this.progressBar1.Value = 4;
 							// All sections are built from the current screen object: time,
@@ -566,10 +564,10 @@ namespace simpleledecs
 							// Writes the same bytes twice: into the WLP folder under
 							// UPlayFileName, then at the drive root under UPlayFileRoot. A failure
 							// on the second write still leaves the first file in place.
-							FileStreamHelper.WriteThrough(wLPDir + CommonCardFunctions.UPlayFileName, FileMode.Create, uPlayData, 0, uPlayData.Length);
+							FileStreamHelper.WriteThrough(wlpDir + CommonCardFunctions.UPlayFileName, FileMode.Create, uPlayData, 0, uPlayData.Length);
 							this.progressBar1.Value = 6;
 							FileStreamHelper.WriteThrough(drivePath + CommonCardFunctions.UPlayFileRoot, FileMode.Create, uPlayData, 0, uPlayData.Length);
-							this.ShowMessage(BITools.GetSpaceSize((long) uPlayData.Length), Tools.GetMsgFunc("Success"));
+							this.ShowMessage(BITools.GetSpaceSize(uPlayData.Length), Tools.GetMsgFunc("Success"));
 							MessageBox.Show(Tools.GetMsgFunc("UDiskSaveTip"));
 						}
 					}
@@ -599,8 +597,7 @@ namespace simpleledecs
 			else
 			{
 				SelfDefineDriveInfo selectedItem = this.comboBoxDrive.SelectedItem as SelfDefineDriveInfo;
-				int num = 0x100000;
-				this.labelUdisk.Text = string.Format("{0},{1}MB", selectedItem.d.DriveFormat, (long) (selectedItem.d.TotalSize / ((long) num)));
+				this.labelUdisk.Text = string.Format("{0},{1}MB", selectedItem.d.DriveFormat, selectedItem.d.TotalSize / 0x100000);
 			}
 		}
 
@@ -608,28 +605,28 @@ namespace simpleledecs
 		/// A null argument leaves that status label unchanged. When called off the UI thread, each
 		/// update goes through Invoke so it runs on the thread that owns the form.
 		/// </summary>
-		private void ShowMessage(object obj1, object obj2)
+		private void ShowMessage(object size, object status)
 		{
-			if (obj1 != null)
+			if (size != null)
 			{
 				if (this.InvokeRequired)
 				{
-					this.Invoke(new LEDCommon.Action(() => this.toolStripStatusLabelSize.Text = obj1.ToString()));
+					this.Invoke(new LEDCommon.Action(() => this.toolStripStatusLabelSize.Text = size.ToString()));
 				}
 				else
 				{
-					this.toolStripStatusLabelSize.Text = obj1.ToString();
+					this.toolStripStatusLabelSize.Text = size.ToString();
 				}
 			}
-			if (obj2 != null)
+			if (status != null)
 			{
 				if (this.InvokeRequired)
 				{
-					this.Invoke(new LEDCommon.Action(() => this.toolStripStatusLabelStatus.Text = obj2.ToString()));
+					this.Invoke(new LEDCommon.Action(() => this.toolStripStatusLabelStatus.Text = status.ToString()));
 				}
 				else
 				{
-					this.toolStripStatusLabelStatus.Text = obj2.ToString();
+					this.toolStripStatusLabelStatus.Text = status.ToString();
 				}
 			}
 		}
