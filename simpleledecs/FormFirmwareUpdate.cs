@@ -60,7 +60,7 @@ namespace simpleledecs
             this.textBoxType.ReadOnly = textBoxComm.ReadOnly = textBoxPath.ReadOnly = textBoxInfo.ReadOnly = true;
             this.buttonXOpen.Click += new EventHandler(buttonXOpen_Click);
             this.buttonXUpdate.Click += new EventHandler(buttonXUpdate_Click);
-            this.FormClosing += new FormClosingEventHandler(Frm_UpdataCard_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(FormFirmwareUpdate_FormClosing);
         }
         private void ApplyResource()
         {
@@ -134,7 +134,7 @@ namespace simpleledecs
                 MessageBox.Show(error);
             }
         }
-        void CommonCardFunctions_PerPackageSent(int obj)
+        void CommonCardFunctions_PerPackageSent(int sent)
         {
             // Controls are changed only through Invoke, so the event may be raised from another
             // thread; nothing is updated while the form is hidden.
@@ -142,23 +142,23 @@ namespace simpleledecs
             {
                 LEDCommon.Action a = delegate()
                 {
-                    // The modulo keeps Value within 0..Maximum: with Maximum 8, obj 8 gives 8 and
-                    // obj 9 would give 0.
-                    this.progressBarX1.Value = obj % (this.progressBarX1.Maximum + 1);
-                    var empasTime = DateTime.Now - this.startDT;
-                    this.toolStripStatusLabelBag.Text = string.Format("{0}/{1}", obj, this.progressBarX1.Maximum);
+                    // The modulo keeps Value within 0..Maximum: with Maximum 8, sent 8 gives 8 and
+                    // sent 9 would give 0.
+                    this.progressBarX1.Value = sent % (this.progressBarX1.Maximum + 1);
+                    var elapsedTime = DateTime.Now - this.startDT;
+                    this.toolStripStatusLabelBag.Text = string.Format("{0}/{1}", sent, this.progressBarX1.Maximum);
                     // Assumes 256 bytes per package: 4 packages after 2 seconds gives 4 * 256 /
                     // 1024 / 2 = 0.50 KB/S.
-                    this.toolStripStatusLabelSpeed.Text = string.Format("{0}KB/S", (obj * 256 / 1024f / empasTime.TotalSeconds).ToString("f2"));
-                    // The packages left at the time each sent one took: with Maximum 8, obj 2 and 0.5
+                    this.toolStripStatusLabelSpeed.Text = string.Format("{0}KB/S", (sent * 256 / 1024f / elapsedTime.TotalSeconds).ToString("f2"));
+                    // The packages left at the time each sent one took: with Maximum 8, sent 2 and 0.5
                     // minutes elapsed, 0.5 * 6 / 2 = 1.5 minutes, shown below as 90 seconds.
-                    var remainTime = empasTime.TotalMinutes * (this.progressBarX1.Maximum - obj) / obj;
-                    this.toolStripStatusLabelTime.Text = string.Format("{0}/{1}{2}", (int)(empasTime.TotalMinutes * 60), (int)(remainTime * 60), Tools.GetMsgFunc("Seconds"));
+                    var remainTime = elapsedTime.TotalMinutes * (this.progressBarX1.Maximum - sent) / sent;
+                    this.toolStripStatusLabelTime.Text = string.Format("{0}/{1}{2}", (int)(elapsedTime.TotalMinutes * 60), (int)(remainTime * 60), Tools.GetMsgFunc("Seconds"));
                 };
                 this.Invoke(a);
             }
         }
-        void CommonCardFunctions_TotalPackageCountChange(int obj)
+        void CommonCardFunctions_TotalPackageCountChange(int total)
         {
             if (this.Visible)
             {
@@ -167,13 +167,13 @@ namespace simpleledecs
                     // Restarts the clock and sets the range that the per-package handler uses for
                     // the bar and the estimate.
                     this.startDT = DateTime.Now;
-                    this.progressBarX1.Maximum = obj;
+                    this.progressBarX1.Maximum = total;
                 };
                 this.Invoke(a);
             }
         }
 
-        void CommonCardFunctions_CommonUpdateComplete(CommonGroupWriteDataCompleteArgs obj)
+        void CommonCardFunctions_CommonUpdateComplete(CommonGroupWriteDataCompleteArgs args)
         {
             string error;
             // Removing with a new delegate works because delegates with the same target and method
@@ -187,7 +187,7 @@ namespace simpleledecs
             StringBuilder stb = new StringBuilder();
             // result collects "Cmd:OK " or "Cmd:ER " per command for the log, and stb collects
             // each command's label, text and hex data for the message box.
-            foreach(CmdCommResult cmdComm in obj.WriteDataResultList){
+            foreach(CmdCommResult cmdComm in args.WriteDataResultList){
                 switch(cmdComm.Cmd){
                     case CommunicationOrderTypes.Hello:
                         stb.AppendFormat("{0}:{1}-->{2}", "CheckOnline", cmdComm.CommResult.ResultData.Text, BITools.BytesToHex(cmdComm.CommResult.ResultData.Data));
@@ -239,11 +239,11 @@ namespace simpleledecs
             this.progressBarX1.Maximum = max;
         }
         //使能按键
-        private void EnabledBtn(bool flag)
+        private void EnabledBtn(bool enable)
         {
             // Unlike EnableBtn, toggles both buttons.
-            buttonXUpdate.Enabled = flag;
-            buttonXOpen.Enabled = flag;
+            buttonXUpdate.Enabled = enable;
+            buttonXOpen.Enabled = enable;
         }
         /// <summary>
         /// 加载屏信息
@@ -255,7 +255,7 @@ namespace simpleledecs
             this.textBoxComm.Text = Tools.GetMsgFunc(screen.ScreenCommunicationMode.ToString());
             this.buttonXUpdate.Enabled = false;
         }
-        private void Frm_UpdataCard_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormFirmwareUpdate_FormClosing(object sender, FormClosingEventArgs e)
         {
             // While a transfer runs, a message is shown and closing is cancelled; only the
             // completion handler clears sending.
