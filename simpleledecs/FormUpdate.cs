@@ -67,7 +67,7 @@ namespace simpleledecs
             this.buttonUpdate.Click += UpdateClick;
             this.buttonOpen.Click += OpenClick;
 
-            this.FormClosing += FormDownload_FormClosing;
+            this.FormClosing += FormUpdate_FormClosing;
         }
         #endregion
 
@@ -123,10 +123,10 @@ namespace simpleledecs
                     DownloadFileHelper.DownloadFile(DownloadFileHelper.downloadLinkPath, DownloadFileHelper.downloadFilePath, 0, progressBarPercent, labelPercent);
                     MessageBox.Show(LEDTools.Tools.GetMsgFunc("DownloadUpdateFileComplete"));
                 }
-                catch (System.Exception ex)
+                catch (Exception ex)
                 {
                     // Exceptions are logged and shown, and the controls are still re-enabled below.
-                    LEDCommon.Logger.Log(String.Format("Update Exception:{0}", ex.Message));
+                    Logger.Log(String.Format("Update Exception:{0}", ex.Message));
                     MessageBox.Show(ex.Message);
                 }
             }
@@ -154,7 +154,7 @@ namespace simpleledecs
             downloading = !enable;
         }
 
-        private void FormDownload_FormClosing(Object sender, FormClosingEventArgs e)
+        private void FormUpdate_FormClosing(Object sender, FormClosingEventArgs e)
         {
             if(downloading)
             {
