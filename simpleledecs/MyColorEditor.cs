@@ -20,7 +20,7 @@ namespace simpleledecs
         /// Created on the first edit and reused for every later one; Start and End reset its
         /// per-edit state.
         /// </summary>
-        private MyColorUI colorUI2;
+        private MyColorUI colorUI;
 
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
@@ -29,22 +29,22 @@ namespace simpleledecs
                 IWindowsFormsEditorService edSvc = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
                 if (edSvc != null)
                 {
-                    if (colorUI2 == null)
+                    if (colorUI == null)
                     {
-                        colorUI2 = new MyColorUI(this);
+                        colorUI = new MyColorUI(this);
                     }
 
-                    colorUI2.Start(edSvc, value);
+                    colorUI.Start(edSvc, value);
                     // DropDownControl does not return until the drop-down closes, either through
                     // CloseDropDown in OnListClick or by the user dismissing it.
-                    edSvc.DropDownControl(colorUI2);
+                    edSvc.DropDownControl(colorUI);
                     // If nothing was clicked, Value still holds the value passed to Start, so the
                     // property keeps its old color.
-                    if ((colorUI2.Value != null) && ((Color)colorUI2.Value != Color.Empty))
+                    if ((colorUI.Value != null) && ((Color)colorUI.Value != Color.Empty))
                     {
-                        value = colorUI2.Value;
+                        value = colorUI.Value;
                     }
-                    colorUI2.End();
+                    colorUI.End();
                 }
             }
             return value;
@@ -52,7 +52,7 @@ namespace simpleledecs
 
         private class MyColorUI : Control
         {
-            private System.Drawing.Design.ColorEditor editor;
+            private ColorEditor editor;
             private ListBox lbSystem;
 
             private IWindowsFormsEditorService edSvc;
@@ -63,7 +63,7 @@ namespace simpleledecs
                 InitializeComponent();
             }
 
-            public MyColorUI(System.Drawing.Design.ColorEditor editor)
+            public MyColorUI(ColorEditor editor)
             {
                 this.editor = editor;
                 InitializeComponent();
@@ -196,10 +196,10 @@ namespace simpleledecs
         /// Built once from ColorHelper.ColorList and shared by every converter instance for the
         /// life of the process.
         /// </summary>
-        private static System.ComponentModel.TypeConverter.StandardValuesCollection colors = null;
+        private static TypeConverter.StandardValuesCollection colors = null;
 
         // @Override
-        public override System.ComponentModel.TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+        public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
             // Get a list of the colors.
             if (colors == null)
@@ -215,7 +215,7 @@ namespace simpleledecs
                     {
                         // Tested again inside the lock, so a thread that waited while another
                         // built the collection does not build a second one.
-                        colors = new System.ComponentModel.TypeConverter.StandardValuesCollection(ColorHelper.ColorList);
+                        colors = new TypeConverter.StandardValuesCollection(ColorHelper.ColorList);
                     }
                 }
                 finally
