@@ -35,26 +35,18 @@ namespace simpleledecs
             }
             else if (label == "BorderPlayType")
             {
-                var datasoure = typeof(BorderEffect);
-                var strnames = Enum.GetNames(datasoure);
-                string text;
                 // Enum.GetNames lists names ordered by their values, so item positions follow that
                 // order.
-                foreach (var strname in strnames)
+                foreach (var strname in Enum.GetNames(typeof(BorderEffect)))
                 {
-                    text = strname;
-                    box.Items.Add(Tools.GetMsgFunc(text));
+                    box.Items.Add(Tools.GetMsgFunc(strname));
                 }
             }
             else if (label == "ProgramBorderPlayType")
             {
-                var datasoure = typeof(ProgramBorderEffect);
-                var strnames = Enum.GetNames(datasoure);
-                string text;
-                foreach (var strname in strnames)
+                foreach (var strname in Enum.GetNames(typeof(ProgramBorderEffect)))
                 {
-                    text = strname;
-                    box.Items.Add(Tools.GetMsgFunc(text));
+                    box.Items.Add(Tools.GetMsgFunc(strname));
                 }
             }
             else if (label == "DialPointType")

@@ -29,7 +29,7 @@ namespace simpleledecs
                 // Each child node needs Value, Text and ClearTypeLabel elements; a missing element
                 // or a repeated code throws, is logged, and ends the XML pass with the entries
                 // read so far.
-                XmlNodeList list = LEDCommon.MultiLanguage.GetXmlNode("SubtitleEffect").ChildNodes;
+                XmlNodeList list = MultiLanguage.GetXmlNode("SubtitleEffect").ChildNodes;
                 foreach (XmlNode node in list)
                 {
                     code = int.Parse(node["Value"].InnerText ?? "0");
@@ -49,11 +49,10 @@ namespace simpleledecs
             // load is kept as it is.
             if (allEffects.Count == 0)
             {
-                var datasoure = typeof(Effect);
-                var strnames = Enum.GetNames(datasoure);
-                foreach (var strname in strnames)
+                var effectType = typeof(Effect);
+                foreach (var strname in Enum.GetNames(effectType))
                 {
-                    code = (int)Enum.Parse(datasoure, strname);
+                    code = (int)Enum.Parse(effectType, strname);
                     text = strname;
                     // Codes above 250 get the shift-out options: 251 maps to ShiftOut, 250 to
                     // ClearType.

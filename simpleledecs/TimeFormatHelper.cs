@@ -33,7 +33,7 @@ namespace simpleledecs
                 // Every child must contain FormatPos, Format and Text; if one is missing the
                 // access throws, the catch logs the message and the remaining nodes are skipped,
                 // while earlier entries stay.
-                foreach (XmlNode node in LEDCommon.MultiLanguage.GetXmlNode("TimeFormat").ChildNodes)
+                foreach (XmlNode node in MultiLanguage.GetXmlNode("TimeFormat").ChildNodes)
                 {
                     FormatStringPos hour = null, minute = null, second = null;
                     XmlElement elem;
