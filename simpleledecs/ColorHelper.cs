@@ -12,10 +12,9 @@ namespace simpleledecs
         {
             get 
             {
-                Color[] colorList = new Color[]{
+                return new Color[]{
                     Color.Red, Color.Lime, Color.Yellow, Color.Aqua, Color.Blue, Color.Fuchsia, Color.White
                 };
-                return colorList;
             }
         }
     }

@@ -158,7 +158,7 @@ namespace simpleledecs
             get { return program.BorderColor < ScreenColorType.R ? ScreenColorType.R : program.BorderColor; }
             set
             {
-                if ((int)value <= (int)program.CurrentColor)
+                if (value <= program.CurrentColor)
                     ChangeBorder(program.BorderEnableFlag, value, 0);
             }
         }

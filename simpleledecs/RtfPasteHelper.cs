@@ -21,10 +21,10 @@ namespace simpleledecs
             if (rtfFormat)
             {
                 format = DataFormats.Rtf;
-                using (RichTextBox box1 = new RichTextBox()) //借用了一个RTBox控件实例，依此来取得从Rtf格式转换过来的文本长度
+                using (RichTextBox rtfBox = new RichTextBox()) //借用了一个RTBox控件实例，依此来取得从Rtf格式转换过来的文本长度
                 {
-                    box1.Rtf = Clipboard.GetData(format) as string;
-                    pasteLength = box1.Text.Length;
+                    rtfBox.Rtf = Clipboard.GetData(format) as string;
+                    pasteLength = rtfBox.Text.Length;
                 }
             }
             // Plain text is measured only without RTF: it counts two characters for each "\r\n"
