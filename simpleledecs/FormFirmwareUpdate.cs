@@ -98,7 +98,7 @@ namespace simpleledecs
                     this.buttonXUpdate.Enabled = true;
                     // Counts 256-byte packages: 2048 bytes gives 8, and the info box shows
                     // FileSize:2KB,TotalBags:8.
-                    this.totalBags = fileLength / 256;
+                    this.totalBags = fileLength / CommonCardFunctions.PackageSize;
                     this.textBoxInfo.Text = string.Format("FileSize:{0}KB,TotalBags:{1}", fileLength / 1024, totalBags);
 	            }
             }
@@ -149,7 +149,7 @@ namespace simpleledecs
                     this.toolStripStatusLabelBag.Text = string.Format("{0}/{1}", sent, this.progressBarX1.Maximum);
                     // Assumes 256 bytes per package: 4 packages after 2 seconds gives 4 * 256 /
                     // 1024 / 2 = 0.50 KB/S.
-                    this.toolStripStatusLabelSpeed.Text = string.Format("{0}KB/S", (sent * 256 / 1024f / elapsedTime.TotalSeconds).ToString("f2"));
+                    this.toolStripStatusLabelSpeed.Text = string.Format("{0}KB/S", (sent * CommonCardFunctions.PackageSize / 1024f / elapsedTime.TotalSeconds).ToString("f2"));
                     // The packages left at the time each sent one took: with Maximum 8, sent 2 and 0.5
                     // minutes elapsed, 0.5 * 6 / 2 = 1.5 minutes, shown below as 90 seconds.
                     var remainTime = elapsedTime.TotalMinutes * (this.progressBarX1.Maximum - sent) / sent;
