@@ -139,12 +139,7 @@ namespace simpleledecs
 				row.Cells.Add(nameCell);
 				DataGridViewTextBoxCell sizeCell = new DataGridViewTextBoxCell();
 				// Produces text such as "128 * 32" from width and height.
-				sizeCell.Value = string.Concat(new object[]
-				{
-					screen.ScreenBasicConfig.ScreenWidth,
-					" * ",
-					screen.ScreenBasicConfig.ScreenHeight
-				});
+				sizeCell.Value = screen.ScreenBasicConfig.ScreenWidth + " * " + screen.ScreenBasicConfig.ScreenHeight;
 				row.Cells.Add(sizeCell);
 				DataGridViewTextBoxCell modeCell = new DataGridViewTextBoxCell();
 				modeCell.Value = Tools.GetMsgFunc(screen.ScreenCommunicationMode.ToString());
