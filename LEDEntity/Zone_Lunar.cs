@@ -109,16 +109,16 @@ namespace LEDEntity
             using (var bmp = LunarPlayDataHelper.GetLunarBmp(this.RectWithoutBorder, this.LineMode, this.Align, year, monthDay, solarTerm,
                 this.Ft, this.ShowTg, this.ShowNl, this.ShowJq, this.TgColor, this.NlColor, this.JqColor))
             {
-                var flag = true;
+                var valid = true;
 
                 if (this.ShowTg)
-                    flag = this.RectWithoutBorder.Contains(LunarPlayDataHelper.TgPoint);
-                if (this.ShowNl && flag)
-                    flag = flag && this.RectWithoutBorder.Contains(LunarPlayDataHelper.NlPoint);
-                if (this.ShowJq && flag)
-                    flag = flag && this.RectWithoutBorder.Contains(LunarPlayDataHelper.JqPoint);
+                    valid = this.RectWithoutBorder.Contains(LunarPlayDataHelper.TgPoint);
+                if (this.ShowNl && valid)
+                    valid = valid && this.RectWithoutBorder.Contains(LunarPlayDataHelper.NlPoint);
+                if (this.ShowJq && valid)
+                    valid = valid && this.RectWithoutBorder.Contains(LunarPlayDataHelper.JqPoint);
 
-                return flag;
+                return valid;
             }
         }
 
@@ -347,37 +347,37 @@ namespace LEDEntity
         private void SingleLinePaint(Graphics g)
         {
             // The line height is measured on the year string and applied to all three items.
-            int num = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Height;
-            int num2 = 0;
-            int num3 = 0;
+            int lineHeight = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Height;
+            int totalWidth = 0;
+            int shownCount = 0;
             if (this.uiParam.showYear)
             {
-                num2 += TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
-                num3++;
+                totalWidth += TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                shownCount++;
             }
             if (this.uiParam.showMonthDay)
             {
-                num2 += TextRenderer.MeasureText(g, this.monthDay, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
-                num3++;
+                totalWidth += TextRenderer.MeasureText(g, this.monthDay, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                shownCount++;
             }
             if (this.uiParam.showSolarTerms)
             {
-                num2 += TextRenderer.MeasureText(g, this.solarTerm, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
-                num3++;
+                totalWidth += TextRenderer.MeasureText(g, this.solarTerm, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                shownCount++;
             }
             // With nothing shown the divisor is 1. If the text is wider than the zone, the gap
             // goes negative and the first item starts left of the area.
-            int num4 = (this.DisplaySize.Width - num2) / (num3 + 1);
-            int num5 = num4;
-            int num6 = (this.DisplaySize.Height - num) / 2;
+            int gap = (this.DisplaySize.Width - totalWidth) / (shownCount + 1);
+            int x = gap;
+            int y = (this.DisplaySize.Height - lineHeight) / 2;
             if (this.uiParam.showYear)
             {
-                this.param.heavenlyStemsX = num5 + this.X + this.borderObj.BorderHeight;
-                this.param.heavenlyStemsY = num6 + this.Y + this.borderObj.BorderHeight;
-                // ShowItem already advances num5 past the drawn text, so only the gap is added
+                this.param.heavenlyStemsX = x + this.X + this.borderObj.BorderHeight;
+                this.param.heavenlyStemsY = y + this.Y + this.borderObj.BorderHeight;
+                // ShowItem already advances x past the drawn text, so only the gap is added
                 // here.
-                this.ShowItem(this.year, ref num5, num6, g, this.uiParam.yearColor);
-                num5 += num4;
+                this.ShowItem(this.year, ref x, y, g, this.uiParam.yearColor);
+                x += gap;
             }
             else
             {
@@ -386,10 +386,10 @@ namespace LEDEntity
             }
             if (this.uiParam.showMonthDay)
             {
-                this.param.lunarX = num5 + this.X + this.borderObj.BorderHeight;
-                this.param.lunarY = num6 + this.Y + this.borderObj.BorderHeight;
-                this.ShowItem(this.monthDay, ref num5, num6, g, this.uiParam.monthDayColor);
-                num5 += num4;
+                this.param.lunarX = x + this.X + this.borderObj.BorderHeight;
+                this.param.lunarY = y + this.Y + this.borderObj.BorderHeight;
+                this.ShowItem(this.monthDay, ref x, y, g, this.uiParam.monthDayColor);
+                x += gap;
             }
             else
             {
@@ -398,9 +398,9 @@ namespace LEDEntity
             }
             if (this.uiParam.showSolarTerms)
             {
-                this.param.solarTermsX = num5 + this.X + this.borderObj.BorderHeight;
-                this.param.solarTermsY = num6 + this.Y + this.borderObj.BorderHeight;
-                this.ShowItem(this.solarTerm, ref num5, num6, g, this.uiParam.solarTermsColor);
+                this.param.solarTermsX = x + this.X + this.borderObj.BorderHeight;
+                this.param.solarTermsY = y + this.Y + this.borderObj.BorderHeight;
+                this.ShowItem(this.solarTerm, ref x, y, g, this.uiParam.solarTermsColor);
             }
             else
             {
@@ -416,62 +416,62 @@ namespace LEDEntity
         /// </summary>
         private void DoubleLinePaint(Graphics g)
         {
-            int num = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Height;
-            int num2 = 0;
+            int lineHeight = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Height;
+            int shownCount = 0;
             if (this.uiParam.showYear)
             {
-                num2++;
+                shownCount++;
             }
             if (this.uiParam.showMonthDay)
             {
-                num2++;
+                shownCount++;
             }
             if (this.uiParam.showSolarTerms)
             {
-                num2++;
+                shownCount++;
             }
             // With all three shown, year and month-day share the top row, with the free width
             // split into three gaps, and the solar term is centred alone on the bottom row.
-            if (num2 == 3)
+            if (shownCount == 3)
             {
-                int num3 = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width + TextRenderer.MeasureText(g, this.monthDay, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
-                int num4 = TextRenderer.MeasureText(g, this.solarTerm, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
-                int num5 = (this.DisplaySize.Width - num3) / 3;
-                int num6 = (this.DisplaySize.Width - num4) / 2;
-                int num7 = (this.DisplaySize.Height - num * 2) / 3;
-                int num5B = num5;
-                int num7B = num7;
-                this.param.heavenlyStemsX = num5B + this.X + this.borderObj.BorderHeight;
-                this.param.heavenlyStemsY = num7B + this.Y + this.borderObj.BorderHeight;
-                this.ShowItem(this.year, ref num5B, num7B, g, this.uiParam.yearColor);
-                num5B += num5;
-                this.param.lunarX = num5B + this.X + this.borderObj.BorderHeight;
-                this.param.lunarY = num7B + this.Y + this.borderObj.BorderHeight;
-                this.ShowItem(this.monthDay, ref num5B, num7B, g, this.uiParam.monthDayColor);
-                num5B = num6;
-                num7B += num + num7;
-                this.param.solarTermsX = num5B + this.X + this.borderObj.BorderHeight;
-                this.param.solarTermsY = num7B + this.Y + this.borderObj.BorderHeight;
-                this.ShowItem(this.solarTerm, ref num5B, num7B, g, this.uiParam.solarTermsColor);
+                int topRowWidth = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width + TextRenderer.MeasureText(g, this.monthDay, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                int solarTermWidth = TextRenderer.MeasureText(g, this.solarTerm, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                int topGap = (this.DisplaySize.Width - topRowWidth) / 3;
+                int solarTermX = (this.DisplaySize.Width - solarTermWidth) / 2;
+                int rowGap = (this.DisplaySize.Height - lineHeight * 2) / 3;
+                int x = topGap;
+                int y = rowGap;
+                this.param.heavenlyStemsX = x + this.X + this.borderObj.BorderHeight;
+                this.param.heavenlyStemsY = y + this.Y + this.borderObj.BorderHeight;
+                this.ShowItem(this.year, ref x, y, g, this.uiParam.yearColor);
+                x += topGap;
+                this.param.lunarX = x + this.X + this.borderObj.BorderHeight;
+                this.param.lunarY = y + this.Y + this.borderObj.BorderHeight;
+                this.ShowItem(this.monthDay, ref x, y, g, this.uiParam.monthDayColor);
+                x = solarTermX;
+                y += lineHeight + rowGap;
+                this.param.solarTermsX = x + this.X + this.borderObj.BorderHeight;
+                this.param.solarTermsY = y + this.Y + this.borderObj.BorderHeight;
+                this.ShowItem(this.solarTerm, ref x, y, g, this.uiParam.solarTermsColor);
             }
             else
             {
                 // With fewer than three shown, each shown item is centred on its own row. The year
                 // always goes on top, the month-day goes on top only when the year is hidden, and
-                // the solar term always goes on the bottom row; flag records that the top row is
-                // taken.
-                bool flag = false;
-                int x = 0;
-                int y = (this.DisplaySize.Height - num * 2) / 3;
+                // the solar term always goes on the bottom row; topRowTaken records that the top row
+                // is taken.
+                bool topRowTaken = false;
+                int textWidth = 0;
+                int y = (this.DisplaySize.Height - lineHeight * 2) / 3;
                 if (this.uiParam.showYear)
                 {
-                    x = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
-                    int num8 = (this.DisplaySize.Width - x) / 2;
-                    y = (this.DisplaySize.Height - num * 2) / 3;
-                    this.param.heavenlyStemsX = num8 + this.X + this.borderObj.BorderHeight;
+                    textWidth = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                    int x = (this.DisplaySize.Width - textWidth) / 2;
+                    y = (this.DisplaySize.Height - lineHeight * 2) / 3;
+                    this.param.heavenlyStemsX = x + this.X + this.borderObj.BorderHeight;
                     this.param.heavenlyStemsY = y + this.Y + this.borderObj.BorderHeight;
-                    this.ShowItem(this.year, ref num8, y, g, this.uiParam.yearColor);
-                    flag = true;
+                    this.ShowItem(this.year, ref x, y, g, this.uiParam.yearColor);
+                    topRowTaken = true;
                 }
                 else
                 {
@@ -480,22 +480,22 @@ namespace LEDEntity
                 }
                 if (this.uiParam.showMonthDay)
                 {
-                    x = TextRenderer.MeasureText(g, this.monthDay, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
-                    int num8 = (this.DisplaySize.Width - x) / 2;
-                    if (flag)
+                    textWidth = TextRenderer.MeasureText(g, this.monthDay, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                    int x = (this.DisplaySize.Width - textWidth) / 2;
+                    if (topRowTaken)
                     {
                         // The bottom row's y is two gaps plus one line height. The division
                         // happens before the doubling, so height 33 and line height 12 give a gap
                         // of 3 and y = 18.
-                        y = (this.DisplaySize.Height - num * 2) / 3 * 2 + num;
+                        y = (this.DisplaySize.Height - lineHeight * 2) / 3 * 2 + lineHeight;
                     }
                     else
                     {
-                        y = (this.DisplaySize.Height - num * 2) / 3;
+                        y = (this.DisplaySize.Height - lineHeight * 2) / 3;
                     }
-                    this.param.lunarX = num8 + this.X + this.borderObj.BorderHeight;
+                    this.param.lunarX = x + this.X + this.borderObj.BorderHeight;
                     this.param.lunarY = y + this.Y + this.borderObj.BorderHeight;
-                    this.ShowItem(this.monthDay, ref num8, y, g, this.uiParam.monthDayColor);
+                    this.ShowItem(this.monthDay, ref x, y, g, this.uiParam.monthDayColor);
                 }
                 else
                 {
@@ -504,12 +504,12 @@ namespace LEDEntity
                 }
                 if (this.uiParam.showSolarTerms)
                 {
-                    x = TextRenderer.MeasureText(g, this.solarTerm, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
-                    int num8 = (this.DisplaySize.Width - x) / 2;
-                    y = (this.DisplaySize.Height - num * 2) / 3 * 2 + num;
-                    this.param.solarTermsX = num8 + this.X + this.borderObj.BorderHeight;
+                    textWidth = TextRenderer.MeasureText(g, this.solarTerm, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                    int x = (this.DisplaySize.Width - textWidth) / 2;
+                    y = (this.DisplaySize.Height - lineHeight * 2) / 3 * 2 + lineHeight;
+                    this.param.solarTermsX = x + this.X + this.borderObj.BorderHeight;
                     this.param.solarTermsY = y + this.Y + this.borderObj.BorderHeight;
-                    this.ShowItem(this.solarTerm, ref num8, y, g, this.uiParam.solarTermsColor);
+                    this.ShowItem(this.solarTerm, ref x, y, g, this.uiParam.solarTermsColor);
                 }
                 else
                 {
@@ -528,73 +528,73 @@ namespace LEDEntity
         /// </summary>
         private void TrebleLinePaint(Graphics g)
         {
-            int num = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Height;
-            int num2 = (this.DisplaySize.Height - num * 3) / 4;
+            int lineHeight = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Height;
+            int gap = (this.DisplaySize.Height - lineHeight * 3) / 4;
             int x = 0;
-            int num3 = num2;
+            int y = gap;
             switch (this.uiParam.alignMode)
             {
                 case AlignMode.Left:
                     x = 0;
                     this.param.heavenlyStemsX = x + this.X + this.borderObj.BorderHeight;
-                    this.param.heavenlyStemsY = num3 + this.Y + this.borderObj.BorderHeight;
-                    this.ShowItem(this.year, ref x, num3, g, this.uiParam.yearColor);
+                    this.param.heavenlyStemsY = y + this.Y + this.borderObj.BorderHeight;
+                    this.ShowItem(this.year, ref x, y, g, this.uiParam.yearColor);
                     // Each row step adds one gap plus one line height; x is reset to 0 because
                     // ShowItem moved it.
-                    num3 += num2 + num;
+                    y += gap + lineHeight;
                     x = 0;
                     this.param.lunarX = x + this.X + this.borderObj.BorderHeight;
-                    this.param.lunarY = num3 + this.Y + this.borderObj.BorderHeight;
-                    this.ShowItem(this.monthDay, ref x, num3, g, this.uiParam.monthDayColor);
-                    num3 += num2 + num;
+                    this.param.lunarY = y + this.Y + this.borderObj.BorderHeight;
+                    this.ShowItem(this.monthDay, ref x, y, g, this.uiParam.monthDayColor);
+                    y += gap + lineHeight;
                     x = 0;
                     this.param.solarTermsX = x + this.X + this.borderObj.BorderHeight;
-                    this.param.solarTermsY = num3 + this.Y + this.borderObj.BorderHeight;
-                    this.ShowItem(this.solarTerm, ref x, num3, g, this.uiParam.solarTermsColor);
+                    this.param.solarTermsY = y + this.Y + this.borderObj.BorderHeight;
+                    this.ShowItem(this.solarTerm, ref x, y, g, this.uiParam.solarTermsColor);
                     break;
                 case AlignMode.HCenter:
                     {
                         // Each item's width is measured separately, so every line is centred on
                         // its own.
-                        int num4 = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
-                        x = (this.DisplaySize.Width - num4) / 2;
+                        int textWidth = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                        x = (this.DisplaySize.Width - textWidth) / 2;
                         this.param.heavenlyStemsX = x + this.X + this.borderObj.BorderHeight;
-                        this.param.heavenlyStemsY = num3 + this.Y + this.borderObj.BorderHeight;
-                        this.ShowItem(this.year, ref x, num3, g, this.uiParam.yearColor);
-                        num3 += num2 + num;
-                        num4 = TextRenderer.MeasureText(g, this.monthDay, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
-                        x = (this.DisplaySize.Width - num4) / 2;
+                        this.param.heavenlyStemsY = y + this.Y + this.borderObj.BorderHeight;
+                        this.ShowItem(this.year, ref x, y, g, this.uiParam.yearColor);
+                        y += gap + lineHeight;
+                        textWidth = TextRenderer.MeasureText(g, this.monthDay, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                        x = (this.DisplaySize.Width - textWidth) / 2;
                         this.param.lunarX = x + this.X + this.borderObj.BorderHeight;
-                        this.param.lunarY = num3 + this.Y + this.borderObj.BorderHeight;
-                        this.ShowItem(this.monthDay, ref x, num3, g, this.uiParam.monthDayColor);
-                        num3 += num2 + num;
-                        num4 = TextRenderer.MeasureText(g, this.solarTerm, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
-                        x = (this.DisplaySize.Width - num4) / 2;
+                        this.param.lunarY = y + this.Y + this.borderObj.BorderHeight;
+                        this.ShowItem(this.monthDay, ref x, y, g, this.uiParam.monthDayColor);
+                        y += gap + lineHeight;
+                        textWidth = TextRenderer.MeasureText(g, this.solarTerm, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                        x = (this.DisplaySize.Width - textWidth) / 2;
                         this.param.solarTermsX = x + this.X + this.borderObj.BorderHeight;
-                        this.param.solarTermsY = num3 + this.Y + this.borderObj.BorderHeight;
-                        this.ShowItem(this.solarTerm, ref x, num3, g, this.uiParam.solarTermsColor);
+                        this.param.solarTermsY = y + this.Y + this.borderObj.BorderHeight;
+                        this.ShowItem(this.solarTerm, ref x, y, g, this.uiParam.solarTermsColor);
                         break;
                     }
                 case AlignMode.Right:
                     {
-                        int num4 = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                        int textWidth = TextRenderer.MeasureText(g, this.year, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
                         // Right alignment puts each text's right edge at the display width.
-                        x = this.DisplaySize.Width - num4;
+                        x = this.DisplaySize.Width - textWidth;
                         this.param.heavenlyStemsX = x + this.X + this.borderObj.BorderHeight;
-                        this.param.heavenlyStemsY = num3 + this.Y + this.borderObj.BorderHeight;
-                        this.ShowItem(this.year, ref x, num3, g, this.uiParam.yearColor);
-                        num3 += num2 + num;
-                        num4 = TextRenderer.MeasureText(g, this.monthDay, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
-                        x = this.DisplaySize.Width - num4;
+                        this.param.heavenlyStemsY = y + this.Y + this.borderObj.BorderHeight;
+                        this.ShowItem(this.year, ref x, y, g, this.uiParam.yearColor);
+                        y += gap + lineHeight;
+                        textWidth = TextRenderer.MeasureText(g, this.monthDay, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                        x = this.DisplaySize.Width - textWidth;
                         this.param.lunarX = x + this.X + this.borderObj.BorderHeight;
-                        this.param.lunarY = num3 + this.Y + this.borderObj.BorderHeight;
-                        this.ShowItem(this.monthDay, ref x, num3, g, this.uiParam.monthDayColor);
-                        num3 += num2 + num;
-                        num4 = TextRenderer.MeasureText(g, this.solarTerm, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
-                        x = this.DisplaySize.Width - num4;
+                        this.param.lunarY = y + this.Y + this.borderObj.BorderHeight;
+                        this.ShowItem(this.monthDay, ref x, y, g, this.uiParam.monthDayColor);
+                        y += gap + lineHeight;
+                        textWidth = TextRenderer.MeasureText(g, this.solarTerm, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
+                        x = this.DisplaySize.Width - textWidth;
                         this.param.solarTermsX = x + this.X + this.borderObj.BorderHeight;
-                        this.param.solarTermsY = num3 + this.Y + this.borderObj.BorderHeight;
-                        this.ShowItem(this.solarTerm, ref x, num3, g, this.uiParam.solarTermsColor);
+                        this.param.solarTermsY = y + this.Y + this.borderObj.BorderHeight;
+                        this.ShowItem(this.solarTerm, ref x, y, g, this.uiParam.solarTermsColor);
                         break;
                     }
             }
@@ -623,36 +623,36 @@ namespace LEDEntity
             ChinaCalendar chinaCalendar = new ChinaCalendar();
             this.year = chinaCalendar.GetChinaYear;
             this.monthDay = chinaCalendar.GetChinaMonth + " " + chinaCalendar.GetChinaDay;
-            ChinaCalendar.SolarTerm[] array = chinaCalendar.GetSolarTerm;
-            if (array != null)
+            ChinaCalendar.SolarTerm[] solarTerms = chinaCalendar.GetSolarTerm;
+            if (solarTerms != null)
             {
                 // The date-only checks come first, so a term falling later today gets the Today
                 // prefix rather than the upcoming-term form that the time comparisons below would
                 // produce.
-                if (array[0].DateTime.Date == DateTime.Now.Date)
+                if (solarTerms[0].DateTime.Date == DateTime.Now.Date)
                 {
-                    this.solarTerm = ChineseWordHelper.Today + array[0].Name;
+                    this.solarTerm = ChineseWordHelper.Today + solarTerms[0].Name;
                 }
-                else if (array[1].DateTime.Date == DateTime.Now.Date)
+                else if (solarTerms[1].DateTime.Date == DateTime.Now.Date)
                 {
-                    this.solarTerm = ChineseWordHelper.Today + array[1].Name;
+                    this.solarTerm = ChineseWordHelper.Today + solarTerms[1].Name;
                 }
-                else if (DateTime.Now < array[0].DateTime)
+                else if (DateTime.Now < solarTerms[0].DateTime)
                 {
-                    chinaCalendar.GetDatetime = array[0].DateTime;
-                    this.solarTerm = chinaCalendar.GetChinaDay + array[0].Name;
+                    chinaCalendar.GetDatetime = solarTerms[0].DateTime;
+                    this.solarTerm = chinaCalendar.GetChinaDay + solarTerms[0].Name;
                 }
-                else if (DateTime.Now < array[1].DateTime)
+                else if (DateTime.Now < solarTerms[1].DateTime)
                 {
-                    chinaCalendar.GetDatetime = array[1].DateTime;
-                    this.solarTerm = chinaCalendar.GetChinaDay + array[1].Name;
+                    chinaCalendar.GetDatetime = solarTerms[1].DateTime;
+                    this.solarTerm = chinaCalendar.GetChinaDay + solarTerms[1].Name;
                 }
                 else
                 {
                     chinaCalendar.GetDatetime = DateTime.Now.AddMonths(1);
-                    array = chinaCalendar.GetSolarTerm;
-                    chinaCalendar.GetDatetime = array[0].DateTime;
-                    this.solarTerm = chinaCalendar.GetChinaDay + array[0].Name;
+                    solarTerms = chinaCalendar.GetSolarTerm;
+                    chinaCalendar.GetDatetime = solarTerms[0].DateTime;
+                    this.solarTerm = chinaCalendar.GetChinaDay + solarTerms[0].Name;
                 }
             }
         }
