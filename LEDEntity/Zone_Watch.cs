@@ -38,7 +38,7 @@ namespace LEDEntity
 		private const int WeekFlag = 5;
 		private const int SizeNotShow = 0;
 		/// <summary>
-		/// ShowDial compares point types with the same literal values: 0 draws a circle bitmap, 1 a
+		/// ShowDial compares point types with these values: 0 draws a circle bitmap, 1 a
 		/// square, 2 an Arabic numeral and 3 a Roman numeral.
 		/// </summary>
 		private const int TypeIsCircle = 0;
@@ -427,7 +427,7 @@ namespace LEDEntity
 		/// </summary>
 		private void UIParamToParam()
 		{
-			param.flag = 6;
+			param.flag = LedPlayDataContants.WatchFlag;
 			param.x = X + borderObj.BorderHeight;
 			param.y = Y + borderObj.BorderHeight;
 			param.width = Width - borderObj.BorderHeight * 2;
@@ -439,23 +439,23 @@ namespace LEDEntity
 			// (NotShowFlag).
 			if (uiParam.showDate)
 			{
-				param.yearEnable = 0;
-				param.monthEnable = 0;
-				param.dayEnable = 0;
+				param.yearEnable = ShowFlag;
+				param.monthEnable = ShowFlag;
+				param.dayEnable = ShowFlag;
 			}
 			else
 			{
-				param.yearEnable = 1;
-				param.monthEnable = 1;
-				param.dayEnable = 1;
+				param.yearEnable = NotShowFlag;
+				param.monthEnable = NotShowFlag;
+				param.dayEnable = NotShowFlag;
 			}
 			if (uiParam.showWeek)
 			{
-				param.weekEnable = 0;
+				param.weekEnable = ShowFlag;
 			}
 			else
 			{
-				param.weekEnable = 1;
+				param.weekEnable = NotShowFlag;
 			}
 			// Date and week colours are always red here, matching the fixed red the Show* helpers
 			// draw with.
@@ -739,7 +739,7 @@ namespace LEDEntity
 		private void ShowDial(int centerX, int centerY, int radius, Graphics g, bool paintNumbers, ref bool offsetAdded)
 		{
 			float f;
-			if (0 != uiParam.minutePointSize)
+			if (SizeNotShow != uiParam.minutePointSize)
 			{
 				f = uiParam.minutePointSize;
 				int x = 0;
@@ -757,11 +757,11 @@ namespace LEDEntity
 					// centred, e.g. size 3 moves it back 1 pixel.
 					x = (int)(centerX + Math.Sin(i * Math.PI / 180) * radius - uiParam.minutePointSize / 2);
 					y = (int)(centerY + -Math.Cos(i * Math.PI / 180) * radius - uiParam.minutePointSize / 2);
-					if (0 == uiParam.minutePointType)
+					if (TypeIsCircle == uiParam.minutePointType)
 					{
 						using (Bitmap mark = GetCircleBmp(uiParam.minutePointColor, uiParam.minutePointSize)) g.DrawImage(mark, x, y);
 					}
-					else if (1 == uiParam.minutePointType)
+					else if (TypeIsRectangle == uiParam.minutePointType)
 						using (Bitmap mark = GetRectBmp(uiParam.minutePointColor, uiParam.minutePointSize)) g.DrawImage(mark, x, y);
 				}
 			}
@@ -771,7 +771,7 @@ namespace LEDEntity
 				&& (uiParam.hourPointSize == uiParam.point369Size));
 			string[] Roman = { "I", "II", "III", "IV", "V", "VI", "VII", "VIII", "IX", "X", "XI", "XII" };
 			Color clr;
-			if (0 != uiParam.hourPointSize)
+			if (SizeNotShow != uiParam.hourPointSize)
 			{
 				f = uiParam.hourPointSize;
 				int x = 0;
@@ -791,13 +791,13 @@ namespace LEDEntity
 					}
 					x = (int)(centerX + (float)(Math.Sin(i * Math.PI / 180) * radius) - uiParam.hourPointSize / 2);
 					y = (int)(centerY - (float)(Math.Cos(i * Math.PI / 180) * radius) - uiParam.hourPointSize / 2);
-					if (0 == uiParam.hourPointType)
+					if (TypeIsCircle == uiParam.hourPointType)
 					{
 						using (Bitmap mark = GetCircleBmp(uiParam.hourPointColor, uiParam.hourPointSize)) g.DrawImage(mark, x, y);
 					}
-					else if (1 == uiParam.hourPointType)
+					else if (TypeIsRectangle == uiParam.hourPointType)
 						using (Bitmap mark = GetRectBmp(uiParam.hourPointColor, uiParam.hourPointSize)) g.DrawImage(mark, x, y);
-					else if (2 == uiParam.hourPointType)
+					else if (TypeIsDigital == uiParam.hourPointType)
 					{
 						// Numerals are moved back by half their measured size so the text is
 						// centred on the marker point.
@@ -805,7 +805,7 @@ namespace LEDEntity
 						y -= TextRenderer.MeasureText(g, j.ToString(), null, new Size(0, 0), TextFormatFlags.NoPadding).Height / 2;
 						TextRenderer.DrawText(g, j.ToString(), null, new Point(x, y), uiParam.hourPointColor, TextFormatFlags.NoPadding);
 					}
-					else if (3 == uiParam.hourPointType)
+					else if (TypeIsRoman == uiParam.hourPointType)
 					{
 						// j runs from 1 to 12, so Roman[j - 1] is the numeral for hour j.
 						x -= TextRenderer.MeasureText(g, Roman[j - 1], null, new Size(0, 0), TextFormatFlags.NoPadding).Width / 2;
@@ -816,7 +816,7 @@ namespace LEDEntity
 			}
 			if (!same369)
 			{
-				if (0 != uiParam.point369Size)
+				if (SizeNotShow != uiParam.point369Size)
 				{
 					f = uiParam.point369Size;
 					int x = 0;
@@ -827,19 +827,19 @@ namespace LEDEntity
 					{
 						x = (int)(centerX + Math.Sin(i * Math.PI / 180) * radius - uiParam.point369Size / 2);
 						y = (int)(centerY + -Math.Cos(i * Math.PI / 180) * radius - uiParam.point369Size / 2);
-						if (0 == uiParam.point369Type)
+						if (TypeIsCircle == uiParam.point369Type)
 						{
 							using (Bitmap mark = GetCircleBmp(uiParam.point369Color, uiParam.point369Size)) g.DrawImage(mark, x, y);
 						}
-						else if (1 == uiParam.point369Type)
+						else if (TypeIsRectangle == uiParam.point369Type)
 							using (Bitmap mark = GetRectBmp(uiParam.point369Color, uiParam.point369Size)) g.DrawImage(mark, x, y);
-						else if (2 == uiParam.point369Type)
+						else if (TypeIsDigital == uiParam.point369Type)
 						{
 							x -= TextRenderer.MeasureText(g, j.ToString(), null, new Size(0, 0), TextFormatFlags.NoPadding).Width / 2;
 							y -= TextRenderer.MeasureText(g, j.ToString(), null, new Size(0, 0), TextFormatFlags.NoPadding).Height / 2;
 							TextRenderer.DrawText(g, (j + 1).ToString(), null, new Point(x, y), uiParam.point369Color, TextFormatFlags.NoPadding);
 						}
-						else if (3 == uiParam.point369Type)
+						else if (TypeIsRoman == uiParam.point369Type)
 						{
 							// With j at 2, 5, 8 and 11, Roman[j] is III, VI, IX and XII, the
 							// numerals for those angles.
