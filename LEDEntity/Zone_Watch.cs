@@ -576,36 +576,36 @@ namespace LEDEntity
 			int centerX = DisplaySize.Width / 2;
 			int centerY = DisplaySize.Height / 2;
 			int radius;
-			int sxInterval = 5;
+			int margin = 5;
 			if (DisplaySize.Width > DisplaySize.Height)
 			{
-				radius = DisplaySize.Height / 2 - sxInterval;
+				radius = DisplaySize.Height / 2 - margin;
 			}
 			else
 			{
-				radius = DisplaySize.Width / 2 - sxInterval;
+				radius = DisplaySize.Width / 2 - margin;
 			}
-			int xi = 0;
-			int yi = 0;
-			ShowItem(DialFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
+			int itemX = 0;
+			int itemY = 0;
+			ShowItem(DialFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
 			if (paintNumbers)
-				ShowItem(ClockWheelFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
+				ShowItem(ClockWheelFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
 			// The caption is centred horizontally and its middle sits half a radius above the
 			// centre.
 			Size size = TextRenderer.MeasureText(uiParam.displayTxt, uiParam.txtFont, new Size(0, 0), TextFormatFlags.NoPadding);
-			xi = centerX - size.Width / 2;
-			yi = centerY - radius / 2 - size.Height / 2;
-			ShowItem(DisplayTxtFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
-			// ii counts the shown items among date and week; with none shown, neither case runs
+			itemX = centerX - size.Width / 2;
+			itemY = centerY - radius / 2 - size.Height / 2;
+			ShowItem(DisplayTxtFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
+			// shownCount counts the shown items of date and week; with none shown, neither case runs
 			// and nothing is drawn below the centre.
-			int ii = 0;
+			int shownCount = 0;
 			if (uiParam.showDate)
-				ii++;
+				shownCount++;
 			if (uiParam.showWeek)
-				ii++;
+				shownCount++;
 			Size weekSize;
-			int d = 0;
-			switch (ii)
+			int gap = 0;
+			switch (shownCount)
 			{
 				// With one item, the date or the week is centred horizontally with its middle half
 				// a radius below the centre.
@@ -613,33 +613,33 @@ namespace LEDEntity
 					if (uiParam.showDate)
 					{
 						size = TextRenderer.MeasureText(DateTime.Now.ToString("yyyy/MM/dd"), uiParam.txtFont, new Size(0, 0), TextFormatFlags.NoPadding);
-						xi = centerX - size.Width / 2;
-						yi = centerY + radius / 2 - size.Height / 2;
-						ShowItem(DateFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
+						itemX = centerX - size.Width / 2;
+						itemY = centerY + radius / 2 - size.Height / 2;
+						ShowItem(DateFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
 					}
 					else
 					{
 						size = TextRenderer.MeasureText(uiParam.week, uiParam.txtFont, new Size(0, 0), TextFormatFlags.NoPadding);
-						xi = centerX - size.Width / 2;
-						yi = centerY + radius / 2 - size.Height / 2;
-						ShowItem(WeekFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
+						itemX = centerX - size.Width / 2;
+						itemY = centerY + radius / 2 - size.Height / 2;
+						ShowItem(WeekFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
 					}
 					break;
 				// With both shown, the space from the centre to the rim minus both text heights is
-				// split into three gaps d; with radius 27 and heights 8 and 8, d is 3, the date
+				// split into three equal gaps; with radius 27 and heights 8 and 8, gap is 3, the date
 				// starts at centerY + 3 and the week at centerY + 14.
 				case 2:
-					d = 0;
+					gap = 0;
 					size = TextRenderer.MeasureText(DateTime.Now.ToString("yyyy/MM/dd"), uiParam.txtFont, new Size(0, 0), TextFormatFlags.NoPadding);
 					weekSize = TextRenderer.MeasureText(uiParam.week, uiParam.txtFont, new Size(0, 0), TextFormatFlags.NoPadding);
-					d = (radius - size.Height - weekSize.Height) / 3;
-					xi = centerX - size.Width / 2;
-					yi = centerY + d;
-					ShowItem(DateFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
-					xi = centerX - weekSize.Width / 2;
+					gap = (radius - size.Height - weekSize.Height) / 3;
+					itemX = centerX - size.Width / 2;
+					itemY = centerY + gap;
+					ShowItem(DateFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
+					itemX = centerX - weekSize.Width / 2;
 					// The week starts one gap below the bottom of the date line.
-					yi += d + size.Height;
-					ShowItem(WeekFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
+					itemY += gap + size.Height;
+					ShowItem(WeekFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
 					break;
 			}
 		}
@@ -862,7 +862,7 @@ namespace LEDEntity
             int hourLength = (int)(radius * 0.5);
             int minuteLength = (int)(radius * 0.6);
             int secondLength = (int)(radius * 0.8);
-			int radius1 = hourLength / 10 + 1;
+			int tailLength = hourLength / 10 + 1;
 			// The lengths are stored in param as well as used to draw.
 			param.hourLength = hourLength;
 			param.minuteLength = minuteLength;
@@ -873,24 +873,24 @@ namespace LEDEntity
 			float angle = (dt.Hour % 12 + dt.Minute / 60.0f + dt.Second / (60 * 60.0f)) / 12 * 360;
 			angle = (float)(angle * Math.PI / 180);
 			// pt1 is the tail end, on the opposite side of the centre from the tip in pt2.
-			pt1.X = (float)(centerX - radius1 * Math.Sin(angle));
-			pt1.Y = (float)(centerY + radius1 * Math.Cos(angle));
+			pt1.X = (float)(centerX - tailLength * Math.Sin(angle));
+			pt1.Y = (float)(centerY + tailLength * Math.Cos(angle));
 			pt2.X = (float)(centerX + hourLength * Math.Sin(angle));
 			pt2.Y = (float)(centerY + -hourLength * Math.Cos(angle));
 			using (Pen pen = new Pen(uiParam.hourColor, uiParam.hourWidth)) g.DrawLine(pen, pt1, pt2);
 			//minute
 			angle = (dt.Minute + dt.Second / 60.0f) / 60 * 360;
 			angle = (float)(angle * Math.PI / 180);
-			pt1.X = (float)(centerX - radius1 * Math.Sin(angle));
-			pt1.Y = (float)(centerY + radius1 * Math.Cos(angle));
+			pt1.X = (float)(centerX - tailLength * Math.Sin(angle));
+			pt1.Y = (float)(centerY + tailLength * Math.Cos(angle));
 			pt2.X = (float)(centerX + minuteLength * Math.Sin(angle));
 			pt2.Y = (float)(centerY + -minuteLength * Math.Cos(angle));
 			using (Pen pen = new Pen(uiParam.minuteColor, uiParam.minuteWidth)) g.DrawLine(pen, pt1, pt2);
 			//second
 			angle = dt.Second / 60.0f * 360;
 			angle = (float)(angle * Math.PI / 180);
-			pt1.X = (float)(centerX - radius1 * Math.Sin(angle));
-			pt1.Y = (float)(centerY + radius1 * Math.Cos(angle));
+			pt1.X = (float)(centerX - tailLength * Math.Sin(angle));
+			pt1.Y = (float)(centerY + tailLength * Math.Cos(angle));
 			pt2.X = (float)(centerX + secondLength * Math.Sin(angle));
 			pt2.Y = (float)(centerY + -secondLength * Math.Cos(angle));
 			using (Pen pen = new Pen(uiParam.secondColor, uiParam.secondWidth)) g.DrawLine(pen, pt1, pt2);
