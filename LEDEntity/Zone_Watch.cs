@@ -57,7 +57,7 @@ namespace LEDEntity
 		/// rectangle, colours, hand lengths, date and week positions and the background bitmap.
 		/// </summary>
 		private S_Watch param;
-		[System.NonSerialized]
+		[NonSerialized]
 		private DraggablePictureBox displayCtrl;
 
 		/// <summary>
@@ -137,7 +137,7 @@ namespace LEDEntity
 		/// below do nothing.
 		/// </summary>
 		[System.ComponentModel.Browsable(false)]
-		public System.Collections.Generic.List<Bitmap> BmpList { get { return null; } }
+		public List<Bitmap> BmpList { get { return null; } }
 		[System.ComponentModel.Browsable(false)]
 		public int BmpFrameIndex { get { return -1; } set { } }
 		public override bool CanAddToProgram(LEDProgram program)
@@ -259,8 +259,8 @@ namespace LEDEntity
 			}
 		}
 
-		[System.NonSerialized]
-		private LEDPreview.TimingFreshPreviewer activeActParticipant = new LEDPreview.TimingFreshPreviewer();
+		[NonSerialized]
+		private TimingFreshPreviewer activeActParticipant = new TimingFreshPreviewer();
 		/// <summary>
 		/// The field initializer runs before the constructor body, so the property setters there
 		/// already have an object to write to.
@@ -293,7 +293,7 @@ namespace LEDEntity
 			JetLag = (byte)Tools.GetJetLag(0, 0);
 			WeekHead = null;
 			// The week text starts as today's name, so a new zone shows the current weekday.
-			Week = Tools.GetWeekStr(System.DateTime.Now.DayOfWeek);
+			Week = Tools.GetWeekStr(DateTime.Now.DayOfWeek);
 			HourPointSize = 3;
 			Hour369PointSize = 3;
 			MinutePointSize = 1;
@@ -311,7 +311,7 @@ namespace LEDEntity
 		{
 
 		}
-		[System.Serializable]
+		[Serializable]
 		public struct UIParam
 		{
 			public Color hourColor;
@@ -378,11 +378,11 @@ namespace LEDEntity
 		/// Rebuilds everything serialization skipped: the tree node link, the previewer, the
 		/// picture box with its callbacks, and the border's link to that control.
 		/// </summary>
-		public void AfterDeserialize(System.Windows.Forms.TreeNode treeNode, DragInfo dragLimitInfo, UpdatePartitionPosAndSizeToTextBoxDelegate[] posAndSizeProcs, UpdateNavigationCtrlDelegate updateNavigation, KeyEventHandler deleteKeyProc)
+		public void AfterDeserialize(TreeNode treeNode, DragInfo dragLimitInfo, UpdatePartitionPosAndSizeToTextBoxDelegate[] posAndSizeProcs, UpdateNavigationCtrlDelegate updateNavigation, KeyEventHandler deleteKeyProc)
 		{
 			node = treeNode;
 			Selected = false;
-			activeActParticipant = new LEDPreview.TimingFreshPreviewer();
+			activeActParticipant = new TimingFreshPreviewer();
 			activeActParticipant.PaintProc = PreviewPaint;
 			displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked);
 			displayCtrl.SizeChangeByDrag += DisplayCtrlDragSizeChange;
@@ -407,11 +407,11 @@ namespace LEDEntity
 			OnDelKey = deleteKeyProc;
 		}
 
-		public void PackFile(System.IO.Stream destStream)
+		public void PackFile(Stream destStream)
 		{
 		}
 
-		public void UnPackFile(System.IO.Stream sourceStream)
+		public void UnPackFile(Stream sourceStream)
 		{
 		}
 
@@ -961,7 +961,7 @@ namespace LEDEntity
 			TextRenderer.DrawText(g, uiParam.displayTxt, uiParam.txtFont, new Point(x, y), Color.Red);
 		}
 
-		protected override LEDPreview.IPreview GetPreviewInterface()
+		protected override IPreview GetPreviewInterface()
 		{
 			// The previewer built in the constructor or in AfterDeserialize serves as this zone's
 			// preview.
@@ -994,7 +994,7 @@ namespace LEDEntity
 			base.HeightChanged();
 		}
 
-		protected override LEDPlayData.ILedPartitionPlayData GetPlayData()
+		protected override ILedPartitionPlayData GetPlayData()
 		{
 			return playData;
 		}
