@@ -260,7 +260,7 @@ namespace LEDEntity
 		}
 
 		[NonSerialized]
-		private TimingFreshPreviewer activeActParticipant = new TimingFreshPreviewer();
+		private TimingFreshPreviewer previewer = new TimingFreshPreviewer();
 		/// <summary>
 		/// The field initializer runs before the constructor body, so the property setters there
 		/// already have an object to write to.
@@ -302,7 +302,7 @@ namespace LEDEntity
 			SecondWheelWidth = 1;
 			// The previewer paints through PreviewPaint, which reads the same playData settings as
 			// GenerateShowBmp.
-			activeActParticipant.PaintProc = PreviewPaint;
+			previewer.PaintProc = PreviewPaint;
 			// Both formats are built last, after the localized texts they use can be loaded.
 			InitDateFormat();
 			InitWeekFormat();
@@ -382,8 +382,8 @@ namespace LEDEntity
 		{
 			node = treeNode;
 			Selected = false;
-			activeActParticipant = new TimingFreshPreviewer();
-			activeActParticipant.PaintProc = PreviewPaint;
+			previewer = new TimingFreshPreviewer();
+			previewer.PaintProc = PreviewPaint;
 			displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked);
 			displayCtrl.SizeChangeByDrag += DisplayCtrlDragSizeChange;
 			// The array holds one position callback per zone type, and this zone uses index 5.
@@ -965,32 +965,32 @@ namespace LEDEntity
 		{
 			// The previewer built in the constructor or in AfterDeserialize serves as this zone's
 			// preview.
-			return activeActParticipant;
+			return previewer;
 		}
 		protected override void XChanged()
 		{
 			// Each position or size change copies the inner rectangle into playData and the
 			// previewer before the base handler runs, so both match the border-inset area.
 			playData.X = RectWithoutBorder.X;
-			activeActParticipant.Rect = RectWithoutBorder;
+			previewer.Rect = RectWithoutBorder;
 			base.XChanged();
 		}
 		protected override void YChanged()
 		{
 			playData.Y = RectWithoutBorder.Y;
-			activeActParticipant.Rect = RectWithoutBorder;
+			previewer.Rect = RectWithoutBorder;
 			base.YChanged();
 		}
 		protected override void WidthChanged()
 		{
 			playData.Width = RectWithoutBorder.Width;
-			activeActParticipant.Rect = RectWithoutBorder;
+			previewer.Rect = RectWithoutBorder;
 			base.WidthChanged();
 		}
 		protected override void HeightChanged()
 		{
 			playData.Height = RectWithoutBorder.Height;
-			activeActParticipant.Rect = RectWithoutBorder;
+			previewer.Rect = RectWithoutBorder;
 			base.HeightChanged();
 		}
 
