@@ -567,29 +567,29 @@ namespace LEDEntity
         public object Clone()
         {
             // A null DragInfo is passed, so the clone's picture box has no drag limits.
-            Zone_Weather rtf = new Zone_Weather(null, posAndSizeToTextBox, updateNavigationCtrl);
-            rtf.RtfObj.WordSpace = RtfObj.WordSpace;
-            rtf.RtfObj.Path = Tools.CopyToTempDir(RtfObj.Path);
-            rtf.effect = effect;
-            rtf.BorderObj.UIPm = borderObj.UIPm;
-            rtf.rtfObj.BmpSize = rtfObj.BmpSize;
-            rtf.RtfObj.DisplaySize = rtfObj.DisplaySize;
-            rtf.node = new TreeNode();
-            rtf.node.ImageIndex = TreeImgIndex;
-            rtf.node.SelectedImageIndex = TreeImgIndex;
-            rtf.node.Tag = rtf;
-            rtf.displayCtrl.Width = displayCtrl.Width;
-            rtf.displayCtrl.Height = displayCtrl.Height;
+            Zone_Weather zone = new Zone_Weather(null, posAndSizeToTextBox, updateNavigationCtrl);
+            zone.RtfObj.WordSpace = RtfObj.WordSpace;
+            zone.RtfObj.Path = Tools.CopyToTempDir(RtfObj.Path);
+            zone.effect = effect;
+            zone.BorderObj.UIPm = borderObj.UIPm;
+            zone.rtfObj.BmpSize = rtfObj.BmpSize;
+            zone.RtfObj.DisplaySize = rtfObj.DisplaySize;
+            zone.node = new TreeNode();
+            zone.node.ImageIndex = TreeImgIndex;
+            zone.node.SelectedImageIndex = TreeImgIndex;
+            zone.node.Tag = zone;
+            zone.displayCtrl.Width = displayCtrl.Width;
+            zone.displayCtrl.Height = displayCtrl.Height;
             
-            rtf.X = X;
-            rtf.Y = Y;
-            rtf.Width = Width;
-            rtf.Height = Height;
-            rtf.BorderEnableFlag = BorderEnableFlag;
-            rtf.BorderEffect = BorderEffect;
-            rtf.BorderSpeed = BorderSpeed;
-            rtf.BorderIndex = BorderIndex;
-            rtf.BorderColor = BorderColor;
+            zone.X = X;
+            zone.Y = Y;
+            zone.Width = Width;
+            zone.Height = Height;
+            zone.BorderEnableFlag = BorderEnableFlag;
+            zone.BorderEffect = BorderEffect;
+            zone.BorderSpeed = BorderSpeed;
+            zone.BorderIndex = BorderIndex;
+            zone.BorderColor = BorderColor;
 
             // The border bitmap is cloned so that the two zones do not share one Bitmap object.
             Bitmap bmp = BorderBmp;
@@ -597,12 +597,12 @@ namespace LEDEntity
             {
                 bmp = bmp.Clone() as Bitmap;
             }
-            rtf.BorderBmp = bmp;
-            rtf.posAndSize = posAndSize;
+            zone.BorderBmp = bmp;
+            zone.posAndSize = posAndSize;
             // Done last, after size and text are set, so the clone's frames, play data and preview
             // list are built for its final size.
-            rtf.Parse(true);
-            return rtf;
+            zone.Parse(true);
+            return zone;
         }
 
         public override bool SizeValid()
