@@ -114,7 +114,7 @@ namespace LEDEntity
         /// Optional callback that GetWeatherFromInternet calls with each new result; it is not
         /// serialized.
         /// </summary>
-        [NonSerialized] private System.Action<string[]> refreshWeatherInfo;
+        [NonSerialized] private Action<string[]> refreshWeatherInfo;
         #endregion
 
         public Zone_Weather(DragInfo dragLimitInfo, UpdatePartitionPosAndSizeToTextBoxDelegate posAndSizeProc,
@@ -191,7 +191,7 @@ namespace LEDEntity
             }
         }
 
-        public System.Action<string[]> RefreshWeatherInfo
+        public Action<string[]> RefreshWeatherInfo
         { 
             get
             {
@@ -819,10 +819,10 @@ namespace LEDEntity
         /// the effect attributes. Play times and exit speed are fixed at 1, and two reserved bytes
         /// are zeroed.
         /// </summary>
-        private List<LEDPlayData.Frame> GetFrameList()
+        private List<Frame> GetFrameList()
         {
-            List<LEDPlayData.Frame> frameList = new List<LEDPlayData.Frame>();
-            LEDPlayData.Frame frame;
+            List<Frame> frameList = new List<Frame>();
+            Frame frame;
             frame.effect = (byte)Effect2;
             frame.speed = effect.speed;
             frame.stayTime = effect.stayTime;
@@ -866,8 +866,7 @@ namespace LEDEntity
                     // 100; int.Parse throws if it is present but not an integer.
                     ImageHelper.ColorFilter(newBmp, GrayLevel, int.Parse(ConfigurationManager.AppSettings["FilterLevel"] ?? "100"));
                     Bitmap bmpBg = ImageHelper.AppendBackground(newBmp, BgColor, true);
-                    Bitmap bmp = bmpBg;
-                    MergeBmp merger = new MergeBmp(Width, Height, borderObj.Bmp, bmp);
+                    MergeBmp merger = new MergeBmp(Width, Height, borderObj.Bmp, bmpBg);
                     bmpShow = merger.Merge();
                 }
             }
