@@ -216,7 +216,7 @@ namespace LEDEntity
         /// </summary>
         public override bool SizeValid()
         {
-            using (Bitmap industryBmps = IndustryPlayDataHelper.GetIndustryBmp(
+            using (Bitmap industryBmp = IndustryPlayDataHelper.GetIndustryBmp(
             RectWithoutBorder, true, Text, Ft, IntBit, FloatBit, LineMode, AlignMode, Unit, NormalColor))
             {
                 bool valid = RectWithoutBorder.Contains(IndustryPlayDataHelper.Pt);
@@ -232,7 +232,7 @@ namespace LEDEntity
         /// creates this again and reattaches PreviewPaint.
         /// </summary>
         [NonSerialized]
-        LEDPreview.TimingFreshPreviewer previewer = new LEDPreview.TimingFreshPreviewer();
+        TimingFreshPreviewer previewer = new TimingFreshPreviewer();
 
         IndustryPlayData playData = new IndustryPlayData();
 
@@ -348,7 +348,7 @@ namespace LEDEntity
             // by the border on every side: with X=10 and a border of 1, x becomes 11 and width
             // becomes Width-2. The flag, the temperature switch, an alarm value of 50 and red for
             // both colours are written as constants rather than taken from the zone.
-            param.flag = 0x0a;
+            param.flag = LedPlayDataContants.HumitureFlag;
 
             param.sensorNum = uiParam.sensorNum;
             param.x = X + borderObj.BorderHeight;
@@ -375,10 +375,10 @@ namespace LEDEntity
             // Places the reading bitmap, which is the size of the rectangle inside the border,
             // together with the border bitmap on a Width by Height canvas, giving the layer-1
             // image in bmpShow.
-            using (Bitmap IndustryBmp = IndustryPlayDataHelper.GetIndustryBmp(RectWithoutBorder,
+            using (Bitmap industryBmp = IndustryPlayDataHelper.GetIndustryBmp(RectWithoutBorder,
             true, Text, Ft, IntBit, FloatBit, LineMode, AlignMode, Unit, NormalColor))
             {
-                MergeBmp merge = new MergeBmp(Width, Height, borderObj.Bmp, IndustryBmp);
+                MergeBmp merge = new MergeBmp(Width, Height, borderObj.Bmp, industryBmp);
                 this.bmpShow = merge.Merge();
             }
         }
@@ -395,7 +395,7 @@ namespace LEDEntity
             // floatBit 2 and the sign included, the result is "34", then "-34", then "-34.56".
             // With floatBit 0 no point is added.
             string s = "-1234";
-            string DecimalDigits = "56";
+            string decimalDigits = "56";
             string value = "";
 
             value += s.Substring(s.Length - uiParam.intBit, uiParam.intBit);
@@ -404,7 +404,7 @@ namespace LEDEntity
 
             if (0 != uiParam.floatBit)
             {
-                value += ("." + DecimalDigits.Substring(0, uiParam.floatBit));
+                value += ("." + decimalDigits.Substring(0, uiParam.floatBit));
             }
 
             return value;
@@ -416,10 +416,10 @@ namespace LEDEntity
         /// </summary>
         private void PreviewPaint(Graphics g)
         {
-            using (Bitmap IndustryBmp = IndustryPlayDataHelper.GetIndustryBmp(RectWithoutBorder,
+            using (Bitmap industryBmp = IndustryPlayDataHelper.GetIndustryBmp(RectWithoutBorder,
                 true, Text, Ft, IntBit, FloatBit, LineMode, AlignMode, Unit, NormalColor))
             {
-                g.DrawImage(IndustryBmp, 0, 0);
+                g.DrawImage(industryBmp, 0, 0);
             }
         }
 
@@ -431,12 +431,12 @@ namespace LEDEntity
         {
             // Both items are measured with the same font and no padding, so the gaps computed
             // below match what ShowItem draws.
-            Size lableSize = System.Windows.Forms.TextRenderer.MeasureText(g, uiParam.displayTxt,
+            Size labelSize = TextRenderer.MeasureText(g, uiParam.displayTxt,
                 uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding);
 
             // The reading is measured with its unit appended and after GetHumitureText, so the
             // minus sign and the point count as digit-width characters.
-            Size humitureSize = System.Windows.Forms.TextRenderer.MeasureText(g, GetHumitureText(
+            Size humitureSize = TextRenderer.MeasureText(g, GetHumitureText(
                  FormatHumiture(true) + uiParam.unit), uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding);
 
             // One row splits the free width into three equal gaps: before the label, between the
@@ -447,18 +447,18 @@ namespace LEDEntity
             {
                 int x;
 
-                if (0 == lableSize.Width)
+                if (0 == labelSize.Width)
                 {
                     x = (DisplaySize.Width - humitureSize.Width) / 2;
                 }
                 else
                 {
-                    x = (DisplaySize.Width - lableSize.Width - humitureSize.Width) / 3;
+                    x = (DisplaySize.Width - labelSize.Width - humitureSize.Width) / 3;
                 }
 
                 int startX = x;
-                int startY = DisplaySize.Height / 2 - lableSize.Height / 2;
-                if (0 != lableSize.Width)
+                int startY = DisplaySize.Height / 2 - labelSize.Height / 2;
+                if (0 != labelSize.Width)
                 {
                     ShowItem(ItemFlag.Text, ref startX, startY, g, paintNumbers);
                     startX = startX + x;
@@ -469,12 +469,12 @@ namespace LEDEntity
             }
             else
             {
-                int y = (DisplaySize.Height - lableSize.Height - humitureSize.Height) / 3;
-                int startX = DisplaySize.Width / 2 - lableSize.Width / 2;
+                int y = (DisplaySize.Height - labelSize.Height - humitureSize.Height) / 3;
+                int startX = DisplaySize.Width / 2 - labelSize.Width / 2;
                 int startY = y;
                 ShowItem(ItemFlag.Text, ref startX, startY, g, paintNumbers);
 
-                startY = startY + y + lableSize.Height;
+                startY = startY + y + labelSize.Height;
                 startX = DisplaySize.Width / 2 - humitureSize.Width / 2;
                 ShowItem(ItemFlag.Industry, ref startX, startY, g, paintNumbers);
             }
@@ -514,10 +514,10 @@ namespace LEDEntity
             // the next item right after this one.
             if (ItemFlag.Text == itemFlag)
             {
-                System.Windows.Forms.TextRenderer.DrawText(g, uiParam.displayTxt, uiParam.font,
+                TextRenderer.DrawText(g, uiParam.displayTxt, uiParam.font,
                     new Point(x, y), uiParam.txtColor, TextFormatFlags.NoPadding);
 
-                x = x + System.Windows.Forms.TextRenderer.MeasureText(g, uiParam.displayTxt,
+                x = x + TextRenderer.MeasureText(g, uiParam.displayTxt,
                     uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
             }
             else if (ItemFlag.Industry == itemFlag)
@@ -530,16 +530,16 @@ namespace LEDEntity
                 // skipped, so the unit lands where it would be with the digits present.
                 if (paintNumbers)
                 {
-                    System.Windows.Forms.TextRenderer.DrawText(g, FormatHumiture(true), uiParam.font,
+                    TextRenderer.DrawText(g, FormatHumiture(true), uiParam.font,
                         new Point(x, y), uiParam.color, TextFormatFlags.NoPadding);
                 }
 
-                x = x + System.Windows.Forms.TextRenderer.MeasureText(g, GetHumitureText(FormatHumiture(true)),
+                x = x + TextRenderer.MeasureText(g, GetHumitureText(FormatHumiture(true)),
                     uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
 
                 if ("" != uiParam.unit)
                 {
-                    System.Windows.Forms.TextRenderer.DrawText(g, uiParam.unit,
+                    TextRenderer.DrawText(g, uiParam.unit,
                     uiParam.font, new Point(x, y), uiParam.color, TextFormatFlags.NoPadding);
                 }
             }
