@@ -160,7 +160,7 @@ namespace LEDEntity
 
         public override Layer ShowLayer
         {
-            get { return LEDTypes.Layer.PictureAndText; }
+            get { return Layer.PictureAndText; }
         }
 
         public override bool HaveBackground
@@ -446,8 +446,8 @@ namespace LEDEntity
                 BmpTools.ColorFilter(col, pic, this.RThreshold, this.GThreshold, this.BThreshold);
                 fep.bmp = pic;
                 fep.attr.effect = 9;
-                fep.attr.exitType = (byte)1;
-                fep.attr.reserved = (byte)1;
+                fep.attr.exitType = 1;
+                fep.attr.reserved = 1;
                 fep.attr.speed = (byte)this.Speed;
                 // The preview stay time comes from AnimationPlayerConfiuration, while GetFrameList
                 // reads the Stay2 app setting, so preview and play data can differ.
@@ -507,7 +507,7 @@ namespace LEDEntity
             // Reads the Stay2 app setting, or "10" when it is absent; a value that isn't a number
             // from 0 to 255 makes byte.Parse throw.
             frame.stayTime = byte.Parse(ConfigurationManager.AppSettings["Stay2"] ?? "10");
-            frame.exitType = (byte)1;
+            frame.exitType = 1;
             frame.playTimes = 1;
             frame.exitSpeed = 1;
             frame.reserved = new byte[2];
@@ -650,7 +650,7 @@ namespace LEDEntity
             base.HeightChanged();
         }
 
-        protected override LEDPlayData.ILedPartitionPlayData GetPlayData()
+        protected override ILedPartitionPlayData GetPlayData()
         {
             return this.playData;
         }

@@ -216,7 +216,7 @@ namespace LEDEntity
 
         public override Layer ShowLayer
         {
-            get { return LEDTypes.Layer.Background; }
+            get { return Layer.Background; }
         }
 
         public override int TreeImgIndex => 5;
@@ -463,7 +463,7 @@ namespace LEDEntity
             base.HeightChanged();
         }
 
-        protected override LEDPlayData.ILedPartitionPlayData GetPlayData()
+        protected override ILedPartitionPlayData GetPlayData()
         {
             return this.playData;
         }

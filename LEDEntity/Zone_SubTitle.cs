@@ -51,7 +51,7 @@ namespace LEDEntity
         /// Serialized play data; DataParse replaces its frame list and the X/Y/Width/Height
         /// overrides keep its rectangle in step.
         /// </summary>
-        LEDPlayData.ImageTextPlayData playData = new LEDPlayData.ImageTextPlayData();
+        ImageTextPlayData playData = new ImageTextPlayData();
 
         [NonSerialized]
         MultiActPreviewer multiActParticipant = new MultiActPreviewer(false);
@@ -468,7 +468,7 @@ namespace LEDEntity
         /// The subtitle's own play data comes first, followed by the background's only while it is
         /// enabled.
         /// </summary>
-        public override LEDPlayData.ILedPartitionPlayData[] GetPlayDatas()
+        public override ILedPartitionPlayData[] GetPlayDatas()
         {
             List<ILedPartitionPlayData> result = new List<ILedPartitionPlayData>();
             result.AddRange(base.GetPlayDatas());
