@@ -124,7 +124,7 @@ namespace LEDEntity
         }
 
         [NonSerialized]
-        private System.Windows.Forms.AxHost.State st;
+        private AxHost.State st;
 
         [OnDeserialized()]
         void OnDeserialized(StreamingContext context)

@@ -608,7 +608,7 @@ namespace LEDEntity
         /// </summary>
         private void ShowItem(string text, ref int x, int y, Graphics g, Color clr)
         {
-            TextRenderer.DrawText(g, text, this.uiParam.font, new System.Drawing.Point(x, y), clr, TextFormatFlags.Default);
+            TextRenderer.DrawText(g, text, this.uiParam.font, new Point(x, y), clr, TextFormatFlags.Default);
             x += TextRenderer.MeasureText(g, text, this.uiParam.font, new Size(0, 0), TextFormatFlags.NoPadding).Width;
         }
 
