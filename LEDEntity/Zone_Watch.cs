@@ -38,7 +38,7 @@ namespace LEDEntity
 		private const int WeekFlag = 5;
 		private const int SizeNotShow = 0;
 		/// <summary>
-		/// ShowDial compares point types with the same literal values: 0 draws a circle bitmap, 1 a
+		/// ShowDial compares point types with these values: 0 draws a circle bitmap, 1 a
 		/// square, 2 an Arabic numeral and 3 a Roman numeral.
 		/// </summary>
 		private const int TypeIsCircle = 0;
@@ -57,7 +57,7 @@ namespace LEDEntity
 		/// rectangle, colours, hand lengths, date and week positions and the background bitmap.
 		/// </summary>
 		private S_Watch param;
-		[System.NonSerialized]
+		[NonSerialized]
 		private DraggablePictureBox displayCtrl;
 
 		/// <summary>
@@ -137,7 +137,7 @@ namespace LEDEntity
 		/// below do nothing.
 		/// </summary>
 		[System.ComponentModel.Browsable(false)]
-		public System.Collections.Generic.List<Bitmap> BmpList { get { return null; } }
+		public List<Bitmap> BmpList { get { return null; } }
 		[System.ComponentModel.Browsable(false)]
 		public int BmpFrameIndex { get { return -1; } set { } }
 		public override bool CanAddToProgram(LEDProgram program)
@@ -259,8 +259,8 @@ namespace LEDEntity
 			}
 		}
 
-		[System.NonSerialized]
-		private LEDPreview.TimingFreshPreviewer activeActParticipant = new LEDPreview.TimingFreshPreviewer();
+		[NonSerialized]
+		private TimingFreshPreviewer previewer = new TimingFreshPreviewer();
 		/// <summary>
 		/// The field initializer runs before the constructor body, so the property setters there
 		/// already have an object to write to.
@@ -293,7 +293,7 @@ namespace LEDEntity
 			JetLag = (byte)Tools.GetJetLag(0, 0);
 			WeekHead = null;
 			// The week text starts as today's name, so a new zone shows the current weekday.
-			Week = Tools.GetWeekStr(System.DateTime.Now.DayOfWeek);
+			Week = Tools.GetWeekStr(DateTime.Now.DayOfWeek);
 			HourPointSize = 3;
 			Hour369PointSize = 3;
 			MinutePointSize = 1;
@@ -302,7 +302,7 @@ namespace LEDEntity
 			SecondWheelWidth = 1;
 			// The previewer paints through PreviewPaint, which reads the same playData settings as
 			// GenerateShowBmp.
-			activeActParticipant.PaintProc = PreviewPaint;
+			previewer.PaintProc = PreviewPaint;
 			// Both formats are built last, after the localized texts they use can be loaded.
 			InitDateFormat();
 			InitWeekFormat();
@@ -311,7 +311,7 @@ namespace LEDEntity
 		{
 
 		}
-		[System.Serializable]
+		[Serializable]
 		public struct UIParam
 		{
 			public Color hourColor;
@@ -378,12 +378,12 @@ namespace LEDEntity
 		/// Rebuilds everything serialization skipped: the tree node link, the previewer, the
 		/// picture box with its callbacks, and the border's link to that control.
 		/// </summary>
-		public void AfterDeserialize(System.Windows.Forms.TreeNode treeNode, DragInfo dragLimitInfo, UpdatePartitionPosAndSizeToTextBoxDelegate[] posAndSizeProcs, UpdateNavigationCtrlDelegate updateNavigation, KeyEventHandler deleteKeyProc)
+		public void AfterDeserialize(TreeNode treeNode, DragInfo dragLimitInfo, UpdatePartitionPosAndSizeToTextBoxDelegate[] posAndSizeProcs, UpdateNavigationCtrlDelegate updateNavigation, KeyEventHandler deleteKeyProc)
 		{
 			node = treeNode;
 			Selected = false;
-			activeActParticipant = new LEDPreview.TimingFreshPreviewer();
-			activeActParticipant.PaintProc = PreviewPaint;
+			previewer = new TimingFreshPreviewer();
+			previewer.PaintProc = PreviewPaint;
 			displayCtrl = new DraggablePictureBox(dragLimitInfo, IsSelected, PicturePaint, DisplayCtrlClicked);
 			displayCtrl.SizeChangeByDrag += DisplayCtrlDragSizeChange;
 			// The array holds one position callback per zone type, and this zone uses index 5.
@@ -407,11 +407,11 @@ namespace LEDEntity
 			OnDelKey = deleteKeyProc;
 		}
 
-		public void PackFile(System.IO.Stream destStream)
+		public void PackFile(Stream destStream)
 		{
 		}
 
-		public void UnPackFile(System.IO.Stream sourceStream)
+		public void UnPackFile(Stream sourceStream)
 		{
 		}
 
@@ -427,7 +427,7 @@ namespace LEDEntity
 		/// </summary>
 		private void UIParamToParam()
 		{
-			param.flag = 6;
+			param.flag = LedPlayDataContants.WatchFlag;
 			param.x = X + borderObj.BorderHeight;
 			param.y = Y + borderObj.BorderHeight;
 			param.width = Width - borderObj.BorderHeight * 2;
@@ -439,23 +439,23 @@ namespace LEDEntity
 			// (NotShowFlag).
 			if (uiParam.showDate)
 			{
-				param.yearEnable = 0;
-				param.monthEnable = 0;
-				param.dayEnable = 0;
+				param.yearEnable = ShowFlag;
+				param.monthEnable = ShowFlag;
+				param.dayEnable = ShowFlag;
 			}
 			else
 			{
-				param.yearEnable = 1;
-				param.monthEnable = 1;
-				param.dayEnable = 1;
+				param.yearEnable = NotShowFlag;
+				param.monthEnable = NotShowFlag;
+				param.dayEnable = NotShowFlag;
 			}
 			if (uiParam.showWeek)
 			{
-				param.weekEnable = 0;
+				param.weekEnable = ShowFlag;
 			}
 			else
 			{
-				param.weekEnable = 1;
+				param.weekEnable = NotShowFlag;
 			}
 			// Date and week colours are always red here, matching the fixed red the Show* helpers
 			// draw with.
@@ -576,36 +576,36 @@ namespace LEDEntity
 			int centerX = DisplaySize.Width / 2;
 			int centerY = DisplaySize.Height / 2;
 			int radius;
-			int sxInterval = 5;
+			int margin = 5;
 			if (DisplaySize.Width > DisplaySize.Height)
 			{
-				radius = DisplaySize.Height / 2 - sxInterval;
+				radius = DisplaySize.Height / 2 - margin;
 			}
 			else
 			{
-				radius = DisplaySize.Width / 2 - sxInterval;
+				radius = DisplaySize.Width / 2 - margin;
 			}
-			int xi = 0;
-			int yi = 0;
-			ShowItem(DialFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
+			int itemX = 0;
+			int itemY = 0;
+			ShowItem(DialFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
 			if (paintNumbers)
-				ShowItem(ClockWheelFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
+				ShowItem(ClockWheelFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
 			// The caption is centred horizontally and its middle sits half a radius above the
 			// centre.
 			Size size = TextRenderer.MeasureText(uiParam.displayTxt, uiParam.txtFont, new Size(0, 0), TextFormatFlags.NoPadding);
-			xi = centerX - size.Width / 2;
-			yi = centerY - radius / 2 - size.Height / 2;
-			ShowItem(DisplayTxtFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
-			// ii counts the shown items among date and week; with none shown, neither case runs
+			itemX = centerX - size.Width / 2;
+			itemY = centerY - radius / 2 - size.Height / 2;
+			ShowItem(DisplayTxtFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
+			// shownCount counts the shown items of date and week; with none shown, neither case runs
 			// and nothing is drawn below the centre.
-			int ii = 0;
+			int shownCount = 0;
 			if (uiParam.showDate)
-				ii++;
+				shownCount++;
 			if (uiParam.showWeek)
-				ii++;
+				shownCount++;
 			Size weekSize;
-			int d = 0;
-			switch (ii)
+			int gap = 0;
+			switch (shownCount)
 			{
 				// With one item, the date or the week is centred horizontally with its middle half
 				// a radius below the centre.
@@ -613,33 +613,33 @@ namespace LEDEntity
 					if (uiParam.showDate)
 					{
 						size = TextRenderer.MeasureText(DateTime.Now.ToString("yyyy/MM/dd"), uiParam.txtFont, new Size(0, 0), TextFormatFlags.NoPadding);
-						xi = centerX - size.Width / 2;
-						yi = centerY + radius / 2 - size.Height / 2;
-						ShowItem(DateFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
+						itemX = centerX - size.Width / 2;
+						itemY = centerY + radius / 2 - size.Height / 2;
+						ShowItem(DateFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
 					}
 					else
 					{
 						size = TextRenderer.MeasureText(uiParam.week, uiParam.txtFont, new Size(0, 0), TextFormatFlags.NoPadding);
-						xi = centerX - size.Width / 2;
-						yi = centerY + radius / 2 - size.Height / 2;
-						ShowItem(WeekFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
+						itemX = centerX - size.Width / 2;
+						itemY = centerY + radius / 2 - size.Height / 2;
+						ShowItem(WeekFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
 					}
 					break;
 				// With both shown, the space from the centre to the rim minus both text heights is
-				// split into three gaps d; with radius 27 and heights 8 and 8, d is 3, the date
+				// split into three equal gaps; with radius 27 and heights 8 and 8, gap is 3, the date
 				// starts at centerY + 3 and the week at centerY + 14.
 				case 2:
-					d = 0;
+					gap = 0;
 					size = TextRenderer.MeasureText(DateTime.Now.ToString("yyyy/MM/dd"), uiParam.txtFont, new Size(0, 0), TextFormatFlags.NoPadding);
 					weekSize = TextRenderer.MeasureText(uiParam.week, uiParam.txtFont, new Size(0, 0), TextFormatFlags.NoPadding);
-					d = (radius - size.Height - weekSize.Height) / 3;
-					xi = centerX - size.Width / 2;
-					yi = centerY + d;
-					ShowItem(DateFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
-					xi = centerX - weekSize.Width / 2;
+					gap = (radius - size.Height - weekSize.Height) / 3;
+					itemX = centerX - size.Width / 2;
+					itemY = centerY + gap;
+					ShowItem(DateFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
+					itemX = centerX - weekSize.Width / 2;
 					// The week starts one gap below the bottom of the date line.
-					yi += d + size.Height;
-					ShowItem(WeekFlag, centerX, centerY, radius, ref xi, ref yi, g, paintNumbers, ref offsetAdded);
+					itemY += gap + size.Height;
+					ShowItem(WeekFlag, centerX, centerY, radius, ref itemX, ref itemY, g, paintNumbers, ref offsetAdded);
 					break;
 			}
 		}
@@ -739,7 +739,7 @@ namespace LEDEntity
 		private void ShowDial(int centerX, int centerY, int radius, Graphics g, bool paintNumbers, ref bool offsetAdded)
 		{
 			float f;
-			if (0 != uiParam.minutePointSize)
+			if (SizeNotShow != uiParam.minutePointSize)
 			{
 				f = uiParam.minutePointSize;
 				int x = 0;
@@ -757,11 +757,11 @@ namespace LEDEntity
 					// centred, e.g. size 3 moves it back 1 pixel.
 					x = (int)(centerX + Math.Sin(i * Math.PI / 180) * radius - uiParam.minutePointSize / 2);
 					y = (int)(centerY + -Math.Cos(i * Math.PI / 180) * radius - uiParam.minutePointSize / 2);
-					if (0 == uiParam.minutePointType)
+					if (TypeIsCircle == uiParam.minutePointType)
 					{
 						using (Bitmap mark = GetCircleBmp(uiParam.minutePointColor, uiParam.minutePointSize)) g.DrawImage(mark, x, y);
 					}
-					else if (1 == uiParam.minutePointType)
+					else if (TypeIsRectangle == uiParam.minutePointType)
 						using (Bitmap mark = GetRectBmp(uiParam.minutePointColor, uiParam.minutePointSize)) g.DrawImage(mark, x, y);
 				}
 			}
@@ -771,7 +771,7 @@ namespace LEDEntity
 				&& (uiParam.hourPointSize == uiParam.point369Size));
 			string[] Roman = { "I", "II", "III", "IV", "V", "VI", "VII", "VIII", "IX", "X", "XI", "XII" };
 			Color clr;
-			if (0 != uiParam.hourPointSize)
+			if (SizeNotShow != uiParam.hourPointSize)
 			{
 				f = uiParam.hourPointSize;
 				int x = 0;
@@ -791,13 +791,13 @@ namespace LEDEntity
 					}
 					x = (int)(centerX + (float)(Math.Sin(i * Math.PI / 180) * radius) - uiParam.hourPointSize / 2);
 					y = (int)(centerY - (float)(Math.Cos(i * Math.PI / 180) * radius) - uiParam.hourPointSize / 2);
-					if (0 == uiParam.hourPointType)
+					if (TypeIsCircle == uiParam.hourPointType)
 					{
 						using (Bitmap mark = GetCircleBmp(uiParam.hourPointColor, uiParam.hourPointSize)) g.DrawImage(mark, x, y);
 					}
-					else if (1 == uiParam.hourPointType)
+					else if (TypeIsRectangle == uiParam.hourPointType)
 						using (Bitmap mark = GetRectBmp(uiParam.hourPointColor, uiParam.hourPointSize)) g.DrawImage(mark, x, y);
-					else if (2 == uiParam.hourPointType)
+					else if (TypeIsDigital == uiParam.hourPointType)
 					{
 						// Numerals are moved back by half their measured size so the text is
 						// centred on the marker point.
@@ -805,7 +805,7 @@ namespace LEDEntity
 						y -= TextRenderer.MeasureText(g, j.ToString(), null, new Size(0, 0), TextFormatFlags.NoPadding).Height / 2;
 						TextRenderer.DrawText(g, j.ToString(), null, new Point(x, y), uiParam.hourPointColor, TextFormatFlags.NoPadding);
 					}
-					else if (3 == uiParam.hourPointType)
+					else if (TypeIsRoman == uiParam.hourPointType)
 					{
 						// j runs from 1 to 12, so Roman[j - 1] is the numeral for hour j.
 						x -= TextRenderer.MeasureText(g, Roman[j - 1], null, new Size(0, 0), TextFormatFlags.NoPadding).Width / 2;
@@ -816,7 +816,7 @@ namespace LEDEntity
 			}
 			if (!same369)
 			{
-				if (0 != uiParam.point369Size)
+				if (SizeNotShow != uiParam.point369Size)
 				{
 					f = uiParam.point369Size;
 					int x = 0;
@@ -827,19 +827,19 @@ namespace LEDEntity
 					{
 						x = (int)(centerX + Math.Sin(i * Math.PI / 180) * radius - uiParam.point369Size / 2);
 						y = (int)(centerY + -Math.Cos(i * Math.PI / 180) * radius - uiParam.point369Size / 2);
-						if (0 == uiParam.point369Type)
+						if (TypeIsCircle == uiParam.point369Type)
 						{
 							using (Bitmap mark = GetCircleBmp(uiParam.point369Color, uiParam.point369Size)) g.DrawImage(mark, x, y);
 						}
-						else if (1 == uiParam.point369Type)
+						else if (TypeIsRectangle == uiParam.point369Type)
 							using (Bitmap mark = GetRectBmp(uiParam.point369Color, uiParam.point369Size)) g.DrawImage(mark, x, y);
-						else if (2 == uiParam.point369Type)
+						else if (TypeIsDigital == uiParam.point369Type)
 						{
 							x -= TextRenderer.MeasureText(g, j.ToString(), null, new Size(0, 0), TextFormatFlags.NoPadding).Width / 2;
 							y -= TextRenderer.MeasureText(g, j.ToString(), null, new Size(0, 0), TextFormatFlags.NoPadding).Height / 2;
 							TextRenderer.DrawText(g, (j + 1).ToString(), null, new Point(x, y), uiParam.point369Color, TextFormatFlags.NoPadding);
 						}
-						else if (3 == uiParam.point369Type)
+						else if (TypeIsRoman == uiParam.point369Type)
 						{
 							// With j at 2, 5, 8 and 11, Roman[j] is III, VI, IX and XII, the
 							// numerals for those angles.
@@ -862,7 +862,7 @@ namespace LEDEntity
             int hourLength = (int)(radius * 0.5);
             int minuteLength = (int)(radius * 0.6);
             int secondLength = (int)(radius * 0.8);
-			int radius1 = hourLength / 10 + 1;
+			int tailLength = hourLength / 10 + 1;
 			// The lengths are stored in param as well as used to draw.
 			param.hourLength = hourLength;
 			param.minuteLength = minuteLength;
@@ -873,24 +873,24 @@ namespace LEDEntity
 			float angle = (dt.Hour % 12 + dt.Minute / 60.0f + dt.Second / (60 * 60.0f)) / 12 * 360;
 			angle = (float)(angle * Math.PI / 180);
 			// pt1 is the tail end, on the opposite side of the centre from the tip in pt2.
-			pt1.X = (float)(centerX - radius1 * Math.Sin(angle));
-			pt1.Y = (float)(centerY + radius1 * Math.Cos(angle));
+			pt1.X = (float)(centerX - tailLength * Math.Sin(angle));
+			pt1.Y = (float)(centerY + tailLength * Math.Cos(angle));
 			pt2.X = (float)(centerX + hourLength * Math.Sin(angle));
 			pt2.Y = (float)(centerY + -hourLength * Math.Cos(angle));
 			using (Pen pen = new Pen(uiParam.hourColor, uiParam.hourWidth)) g.DrawLine(pen, pt1, pt2);
 			//minute
 			angle = (dt.Minute + dt.Second / 60.0f) / 60 * 360;
 			angle = (float)(angle * Math.PI / 180);
-			pt1.X = (float)(centerX - radius1 * Math.Sin(angle));
-			pt1.Y = (float)(centerY + radius1 * Math.Cos(angle));
+			pt1.X = (float)(centerX - tailLength * Math.Sin(angle));
+			pt1.Y = (float)(centerY + tailLength * Math.Cos(angle));
 			pt2.X = (float)(centerX + minuteLength * Math.Sin(angle));
 			pt2.Y = (float)(centerY + -minuteLength * Math.Cos(angle));
 			using (Pen pen = new Pen(uiParam.minuteColor, uiParam.minuteWidth)) g.DrawLine(pen, pt1, pt2);
 			//second
 			angle = dt.Second / 60.0f * 360;
 			angle = (float)(angle * Math.PI / 180);
-			pt1.X = (float)(centerX - radius1 * Math.Sin(angle));
-			pt1.Y = (float)(centerY + radius1 * Math.Cos(angle));
+			pt1.X = (float)(centerX - tailLength * Math.Sin(angle));
+			pt1.Y = (float)(centerY + tailLength * Math.Cos(angle));
 			pt2.X = (float)(centerX + secondLength * Math.Sin(angle));
 			pt2.Y = (float)(centerY + -secondLength * Math.Cos(angle));
 			using (Pen pen = new Pen(uiParam.secondColor, uiParam.secondWidth)) g.DrawLine(pen, pt1, pt2);
@@ -961,40 +961,40 @@ namespace LEDEntity
 			TextRenderer.DrawText(g, uiParam.displayTxt, uiParam.txtFont, new Point(x, y), Color.Red);
 		}
 
-		protected override LEDPreview.IPreview GetPreviewInterface()
+		protected override IPreview GetPreviewInterface()
 		{
 			// The previewer built in the constructor or in AfterDeserialize serves as this zone's
 			// preview.
-			return activeActParticipant;
+			return previewer;
 		}
 		protected override void XChanged()
 		{
 			// Each position or size change copies the inner rectangle into playData and the
 			// previewer before the base handler runs, so both match the border-inset area.
 			playData.X = RectWithoutBorder.X;
-			activeActParticipant.Rect = RectWithoutBorder;
+			previewer.Rect = RectWithoutBorder;
 			base.XChanged();
 		}
 		protected override void YChanged()
 		{
 			playData.Y = RectWithoutBorder.Y;
-			activeActParticipant.Rect = RectWithoutBorder;
+			previewer.Rect = RectWithoutBorder;
 			base.YChanged();
 		}
 		protected override void WidthChanged()
 		{
 			playData.Width = RectWithoutBorder.Width;
-			activeActParticipant.Rect = RectWithoutBorder;
+			previewer.Rect = RectWithoutBorder;
 			base.WidthChanged();
 		}
 		protected override void HeightChanged()
 		{
 			playData.Height = RectWithoutBorder.Height;
-			activeActParticipant.Rect = RectWithoutBorder;
+			previewer.Rect = RectWithoutBorder;
 			base.HeightChanged();
 		}
 
-		protected override LEDPlayData.ILedPartitionPlayData GetPlayData()
+		protected override ILedPartitionPlayData GetPlayData()
 		{
 			return playData;
 		}

@@ -114,7 +114,7 @@ namespace LEDEntity
         /// Optional callback that GetWeatherFromInternet calls with each new result; it is not
         /// serialized.
         /// </summary>
-        [NonSerialized] private System.Action<string[]> refreshWeatherInfo;
+        [NonSerialized] private Action<string[]> refreshWeatherInfo;
         #endregion
 
         public Zone_Weather(DragInfo dragLimitInfo, UpdatePartitionPosAndSizeToTextBoxDelegate posAndSizeProc,
@@ -191,7 +191,7 @@ namespace LEDEntity
             }
         }
 
-        public System.Action<string[]> RefreshWeatherInfo
+        public Action<string[]> RefreshWeatherInfo
         { 
             get
             {
@@ -567,29 +567,29 @@ namespace LEDEntity
         public object Clone()
         {
             // A null DragInfo is passed, so the clone's picture box has no drag limits.
-            Zone_Weather rtf = new Zone_Weather(null, posAndSizeToTextBox, updateNavigationCtrl);
-            rtf.RtfObj.WordSpace = RtfObj.WordSpace;
-            rtf.RtfObj.Path = Tools.CopyToTempDir(RtfObj.Path);
-            rtf.effect = effect;
-            rtf.BorderObj.UIPm = borderObj.UIPm;
-            rtf.rtfObj.BmpSize = rtfObj.BmpSize;
-            rtf.RtfObj.DisplaySize = rtfObj.DisplaySize;
-            rtf.node = new TreeNode();
-            rtf.node.ImageIndex = TreeImgIndex;
-            rtf.node.SelectedImageIndex = TreeImgIndex;
-            rtf.node.Tag = rtf;
-            rtf.displayCtrl.Width = displayCtrl.Width;
-            rtf.displayCtrl.Height = displayCtrl.Height;
+            Zone_Weather zone = new Zone_Weather(null, posAndSizeToTextBox, updateNavigationCtrl);
+            zone.RtfObj.WordSpace = RtfObj.WordSpace;
+            zone.RtfObj.Path = Tools.CopyToTempDir(RtfObj.Path);
+            zone.effect = effect;
+            zone.BorderObj.UIPm = borderObj.UIPm;
+            zone.rtfObj.BmpSize = rtfObj.BmpSize;
+            zone.RtfObj.DisplaySize = rtfObj.DisplaySize;
+            zone.node = new TreeNode();
+            zone.node.ImageIndex = TreeImgIndex;
+            zone.node.SelectedImageIndex = TreeImgIndex;
+            zone.node.Tag = zone;
+            zone.displayCtrl.Width = displayCtrl.Width;
+            zone.displayCtrl.Height = displayCtrl.Height;
             
-            rtf.X = X;
-            rtf.Y = Y;
-            rtf.Width = Width;
-            rtf.Height = Height;
-            rtf.BorderEnableFlag = BorderEnableFlag;
-            rtf.BorderEffect = BorderEffect;
-            rtf.BorderSpeed = BorderSpeed;
-            rtf.BorderIndex = BorderIndex;
-            rtf.BorderColor = BorderColor;
+            zone.X = X;
+            zone.Y = Y;
+            zone.Width = Width;
+            zone.Height = Height;
+            zone.BorderEnableFlag = BorderEnableFlag;
+            zone.BorderEffect = BorderEffect;
+            zone.BorderSpeed = BorderSpeed;
+            zone.BorderIndex = BorderIndex;
+            zone.BorderColor = BorderColor;
 
             // The border bitmap is cloned so that the two zones do not share one Bitmap object.
             Bitmap bmp = BorderBmp;
@@ -597,12 +597,12 @@ namespace LEDEntity
             {
                 bmp = bmp.Clone() as Bitmap;
             }
-            rtf.BorderBmp = bmp;
-            rtf.posAndSize = posAndSize;
+            zone.BorderBmp = bmp;
+            zone.posAndSize = posAndSize;
             // Done last, after size and text are set, so the clone's frames, play data and preview
             // list are built for its final size.
-            rtf.Parse(true);
-            return rtf;
+            zone.Parse(true);
+            return zone;
         }
 
         public override bool SizeValid()
@@ -819,10 +819,10 @@ namespace LEDEntity
         /// the effect attributes. Play times and exit speed are fixed at 1, and two reserved bytes
         /// are zeroed.
         /// </summary>
-        private List<LEDPlayData.Frame> GetFrameList()
+        private List<Frame> GetFrameList()
         {
-            List<LEDPlayData.Frame> frameList = new List<LEDPlayData.Frame>();
-            LEDPlayData.Frame frame;
+            List<Frame> frameList = new List<Frame>();
+            Frame frame;
             frame.effect = (byte)Effect2;
             frame.speed = effect.speed;
             frame.stayTime = effect.stayTime;
@@ -866,8 +866,7 @@ namespace LEDEntity
                     // 100; int.Parse throws if it is present but not an integer.
                     ImageHelper.ColorFilter(newBmp, GrayLevel, int.Parse(ConfigurationManager.AppSettings["FilterLevel"] ?? "100"));
                     Bitmap bmpBg = ImageHelper.AppendBackground(newBmp, BgColor, true);
-                    Bitmap bmp = bmpBg;
-                    MergeBmp merger = new MergeBmp(Width, Height, borderObj.Bmp, bmp);
+                    MergeBmp merger = new MergeBmp(Width, Height, borderObj.Bmp, bmpBg);
                     bmpShow = merger.Merge();
                 }
             }
