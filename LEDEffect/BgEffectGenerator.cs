@@ -336,53 +336,53 @@ namespace LEDEffect
         /// </summary>
         private static Bitmap[] GetSankaiXLineGif(Size displaySize, Color[] colors)
         {
-            int i = 20;
-            List<Bitmap> list = new List<Bitmap>();
-            List<Color> list2 = new List<Color>();
+            int gap = 20;
+            List<Bitmap> frames = new List<Bitmap>();
+            List<Color> passColors = new List<Color>();
             foreach (Color color in colors)
             {
-                list2.Add(color);
+                passColors.Add(color);
                 // The canvas is never cleared, so the black pass after each colour paints over the
                 // bars that colour just drew.
-                list2.Add(Color.Black);
+                passColors.Add(Color.Black);
             }
             using (Bitmap bitmap = ImageHelper.NewBmp(displaySize.Width, displaySize.Height))
             {
-                using (Pen pen = new Pen(System.Drawing.Color.Red))
+                using (Pen pen = new Pen(Color.Red))
                 {
-                    foreach (Color color2 in list2)
+                    foreach (Color passColor in passColors)
                     {
-                        pen.Color = color2;
-                        Point point = new Point();
-                        Point point2 = new Point();
-                        Point point3 = new Point();
-                        Point point4 = new Point();
-                        point.X = ((displaySize.Width / 2) - (i / 2)) - (displaySize.Height / 2);
-                        point3.X = ((displaySize.Width / 2) + (i / 2)) - (displaySize.Height / 2);
-                        point2.Y = point4.Y = displaySize.Height;
-                        point2.X = point.X + displaySize.Height;
-                        point4.X = point3.X + displaySize.Height;
+                        pen.Color = passColor;
+                        Point leftTop = new Point();
+                        Point leftBottom = new Point();
+                        Point rightTop = new Point();
+                        Point rightBottom = new Point();
+                        leftTop.X = ((displaySize.Width / 2) - (gap / 2)) - (displaySize.Height / 2);
+                        rightTop.X = ((displaySize.Width / 2) + (gap / 2)) - (displaySize.Height / 2);
+                        leftBottom.Y = rightBottom.Y = displaySize.Height;
+                        leftBottom.X = leftTop.X + displaySize.Height;
+                        rightBottom.X = rightTop.X + displaySize.Height;
                         // A pass ends once the left bar's lower end reaches x 0 or less. If it
                         // starts there, that pass adds no frame.
-                        while (point2.X > 0)
+                        while (leftBottom.X > 0)
                         {
                             using (Graphics graphics = Graphics.FromImage(bitmap))
                             {
-                                graphics.DrawLine(pen, point, point2);
-                                graphics.DrawLine(pen, point3, point4);
-                                point3.X += i;
-                                point4.X += i;
-                                point.X -= i;
-                                point2.X -= i;
+                                graphics.DrawLine(pen, leftTop, leftBottom);
+                                graphics.DrawLine(pen, rightTop, rightBottom);
+                                rightTop.X += gap;
+                                rightBottom.X += gap;
+                                leftTop.X -= gap;
+                                leftBottom.X -= gap;
                             }
                             // A clone is stored because the same canvas keeps being drawn on by
                             // later steps and colours.
-                            list.Add(bitmap.Clone() as Bitmap);
+                            frames.Add(bitmap.Clone() as Bitmap);
                         }
                     }
                 }
             }
-            return list.ToArray();
+            return frames.ToArray();
         }
 
         /// <summary>
@@ -394,21 +394,21 @@ namespace LEDEffect
         private static Bitmap GetRectCell(int step, int displayHeight, Color color)
         {
             Bitmap bitmap = ImageHelper.NewBmp(step, displayHeight);
-            using (Bitmap image = ImageCellAnimationHelper.CreateRectangleCell(new Size(step, step), 2, color))
+            using (Bitmap cell = ImageCellAnimationHelper.CreateRectangleCell(new Size(step, step), 2, color))
             using (Graphics graphics = Graphics.FromImage(bitmap))
             {
                 int height = (displayHeight / step) * step;
-                using (Bitmap bitmap3 = ImageHelper.NewBmp(step, height))
+                using (Bitmap block = ImageHelper.NewBmp(step, height))
                 {
-                    using (Graphics graphics2 = Graphics.FromImage(bitmap3))
+                    using (Graphics blockGraphics = Graphics.FromImage(block))
                     {
-                        using (TextureBrush brush = new TextureBrush(image))
+                        using (TextureBrush brush = new TextureBrush(cell))
                         {
                             brush.WrapMode = WrapMode.Tile;
-                            graphics2.FillRectangle(brush, new Rectangle(new Point(0, 0), bitmap3.Size));
+                            blockGraphics.FillRectangle(brush, new Rectangle(new Point(0, 0), block.Size));
                         }
                     }
-                    graphics.DrawImage(bitmap3, new Point(0, (displayHeight - height) / 2));
+                    graphics.DrawImage(block, new Point(0, (displayHeight - height) / 2));
                     return bitmap;
                 }
             }
@@ -442,80 +442,80 @@ namespace LEDEffect
             {
                 return GetSankaiXLineGif(displaySize, colors);
             }
-            List<Bitmap> list = new List<Bitmap>();
+            List<Bitmap> frames = new List<Bitmap>();
             int step = 20;
             foreach (Color color in colors)
             {
-                Bitmap bitmap = null;
+                Bitmap colorColumn = null;
                 if (cellType == ImageCellType.Rectangle)
                 {
                     // Rectangles use 16 pixel columns. The black column and the frame count below
                     // follow this step.
                     step = 0x10;
-                    bitmap = GetRectCell(step, displaySize.Height, color);
+                    colorColumn = GetRectCell(step, displaySize.Height, color);
                 }
                 else if (cellType == ImageCellType.Point)
                 {
-                    bitmap = GetLineCell(step, displaySize.Height, color);
+                    colorColumn = GetLineCell(step, displaySize.Height, color);
                 }
                 // A black column of the same size tiles the second pass, so that pass covers the
                 // coloured strip.
-                Bitmap bitmap2 = ImageHelper.NewBmp(step, displaySize.Height);
-                using (Graphics graphics = Graphics.FromImage(bitmap2))
+                Bitmap blackColumn = ImageHelper.NewBmp(step, displaySize.Height);
+                using (Graphics graphics = Graphics.FromImage(blackColumn))
                 {
                     graphics.Clear(Color.Black);
                 }
-                Bitmap[] bitmapArray = new Bitmap[] { bitmap, bitmap2 };
-                int num2 = displaySize.Width / 2;
+                Bitmap[] columns = new Bitmap[] { colorColumn, blackColumn };
+                int halfWidth = displaySize.Width / 2;
                 // Counts whole columns that fit in half the width. A half narrower than one column
                 // gives no frames for that colour.
-                int num3 = num2 / step;
+                int maxColumns = halfWidth / step;
                 // Reset for every colour, so each colour's first pass starts on an empty frame.
                 Bitmap last = null;
-                foreach (Bitmap bitmap2b in bitmapArray)
+                foreach (Bitmap column in columns)
                 {
-                    int num4 = 1;
-                    TextureBrush brushfillRectangle = new TextureBrush(bitmap2b);
-                    brushfillRectangle.WrapMode = WrapMode.Tile;
+                    int columnCount = 1;
+                    TextureBrush brush = new TextureBrush(column);
+                    brush.WrapMode = WrapMode.Tile;
 
-                    while (num4 <= num3)
+                    while (columnCount <= maxColumns)
                     {
-                        Bitmap img = ImageHelper.NewBmp(displaySize.Width, displaySize.Height);
-                        using (Graphics graphics2 = Graphics.FromImage(img))
+                        Bitmap frame = ImageHelper.NewBmp(displaySize.Width, displaySize.Height);
+                        using (Graphics frameGraphics = Graphics.FromImage(frame))
                         {
                             if (last != null)
                             {
                                 // The previous pass's final frame is drawn first, so the black
                                 // strip grows over the complete coloured pattern.
-                                graphics2.DrawImage(last, new Point(0, 0));
+                                frameGraphics.DrawImage(last, new Point(0, 0));
                             }
-                            using (Bitmap bitmapfillRectangle = ImageHelper.NewBmp(num4 * step, displaySize.Height))
+                            using (Bitmap strip = ImageHelper.NewBmp(columnCount * step, displaySize.Height))
                             {
-                                using (Graphics graphicsfillRectangleg2 = Graphics.FromImage(bitmapfillRectangle))
+                                using (Graphics stripGraphics = Graphics.FromImage(strip))
                                 {
-                                    graphicsfillRectangleg2.FillRectangle(brushfillRectangle, new Rectangle(new Point(0, 0), bitmapfillRectangle.Size));
+                                    stripGraphics.FillRectangle(brush, new Rectangle(new Point(0, 0), strip.Size));
                                 }
                                 // The same strip is drawn once starting at the centre and once
-                                // ending at the centre, so it widens evenly on both sides. At num4
-                                // 3 and step 20 it covers 60 pixels each side.
-                                graphics2.DrawImage(bitmapfillRectangle, new Point(displaySize.Width / 2, 0));
-                                graphics2.DrawImage(bitmapfillRectangle, new Point((displaySize.Width / 2) - bitmapfillRectangle.Width, 0));
+                                // ending at the centre, so it widens evenly on both sides. At
+                                // columnCount 3 and step 20 it covers 60 pixels each side.
+                                frameGraphics.DrawImage(strip, new Point(displaySize.Width / 2, 0));
+                                frameGraphics.DrawImage(strip, new Point((displaySize.Width / 2) - strip.Width, 0));
                             }
                         }
-                        list.Add(img);
-                        num4++;
+                        frames.Add(frame);
+                        columnCount++;
                     }
-                    brushfillRectangle.Dispose();
-                    if (list.Count > 0)
+                    brush.Dispose();
+                    if (frames.Count > 0)
                     {
                         // The newest frame becomes the base for the next pass.
-                        last = list[list.Count - 1];
+                        last = frames[frames.Count - 1];
                     }
                 }
-                bitmap.Dispose();
-                bitmap2.Dispose();
+                colorColumn.Dispose();
+                blackColumn.Dispose();
             }
-            return list.ToArray();
+            return frames.ToArray();
         }
 
         private static Bitmap[] GetFensanGif(Size size, Color[] colors)
@@ -525,59 +525,60 @@ namespace LEDEffect
         }
 
         /// <summary>
-        /// Draws a right-pointing chevron: two lines from (num/2, num/2) back to the left edge, one
-        /// at the top and one at y num. Here num is the height rounded up to even. For height 40
-        /// the apex is (20,20), the arms end at (0,0) and (0,40), and the cell is 30 wide.
+        /// Draws a right-pointing chevron: two lines from (evenHeight/2, evenHeight/2) back to the
+        /// left edge, one at the top and one at y evenHeight. Here evenHeight is the height rounded
+        /// up to even. For height 40 the apex is (20,20), the arms end at (0,0) and (0,40), and the
+        /// cell is 30 wide.
         /// </summary>
         private static Bitmap GetFensanRCell(Size displaySize, Color color)
         {
             using (Pen pen = new Pen(color))
             {
                 Size fensanCellSize = GetFensanCellSize(displaySize);
-                Point point = new Point();
-                Point point2 = new Point();
-                Point point3 = new Point();
-                int num = ((fensanCellSize.Height + 2) - 1) / 2 * 2;
-                point.Y = num / 2;
-                point3.Y = num;
+                Point apex = new Point();
+                Point topEnd = new Point();
+                Point bottomEnd = new Point();
+                int evenHeight = ((fensanCellSize.Height + 2) - 1) / 2 * 2;
+                apex.Y = evenHeight / 2;
+                bottomEnd.Y = evenHeight;
                 Bitmap bitmap = ImageHelper.NewBmp(fensanCellSize.Width, displaySize.Height);
                 using (Graphics graphics = Graphics.FromImage(bitmap))
                 {
-                    point.X = num / 2;
-                    point.Y = num / 2;
-                    point3.Y = num;
-                    point2.X = 0;
-                    point3.X = 0;
-                    graphics.DrawLine(pen, point, point2);
-                    graphics.DrawLine(pen, point, point3);
+                    apex.X = evenHeight / 2;
+                    apex.Y = evenHeight / 2;
+                    bottomEnd.Y = evenHeight;
+                    topEnd.X = 0;
+                    bottomEnd.X = 0;
+                    graphics.DrawLine(pen, apex, topEnd);
+                    graphics.DrawLine(pen, apex, bottomEnd);
                 }
                 return bitmap;
             }
         }
 
         /// <summary>
-        /// Mirrors the right cell. The apex sits on the left edge at (0, num/2) and the arms reach
-        /// (num/2, 0) and (num/2, num). Height 40 therefore gives a left-pointing chevron from
-        /// (0,20) to (20,0) and (20,40).
+        /// Mirrors the right cell. The apex sits on the left edge at (0, evenHeight/2) and the arms
+        /// reach (evenHeight/2, 0) and (evenHeight/2, evenHeight). Height 40 therefore gives a
+        /// left-pointing chevron from (0,20) to (20,0) and (20,40).
         /// </summary>
         private static Bitmap GetFensanLCell(Size displaySize, Color color)
         {
             using (Pen pen = new Pen(color))
             {
                 Size fensanCellSize = GetFensanCellSize(displaySize);
-                Point point = new Point();
-                Point point2 = new Point();
-                Point point3 = new Point();
-                int num = ((fensanCellSize.Height + 2) - 1) / 2 * 2;
-                point.Y = num / 2;
-                point3.Y = num;
+                Point apex = new Point();
+                Point topEnd = new Point();
+                Point bottomEnd = new Point();
+                int evenHeight = ((fensanCellSize.Height + 2) - 1) / 2 * 2;
+                apex.Y = evenHeight / 2;
+                bottomEnd.Y = evenHeight;
                 Bitmap bitmap = ImageHelper.NewBmp(fensanCellSize.Width, displaySize.Height);
                 using (Graphics graphics = Graphics.FromImage(bitmap))
                 {
-                    point.X = 0;
-                    point3.X = point2.X = point.Y;
-                    graphics.DrawLine(pen, point, point2);
-                    graphics.DrawLine(pen, point, point3);
+                    apex.X = 0;
+                    bottomEnd.X = topEnd.X = apex.Y;
+                    graphics.DrawLine(pen, apex, topEnd);
+                    graphics.DrawLine(pen, apex, bottomEnd);
                 }
                 return bitmap;
             }
@@ -589,8 +590,8 @@ namespace LEDEffect
         /// </summary>
         private static Size GetFensanCellSize(Size size)
         {
-            int num = ((size.Height + 2) - 1) / 2 * 2;
-            return new Size(10 + (num / 2), size.Height);
+            int evenHeight = ((size.Height + 2) - 1) / 2 * 2;
+            return new Size(10 + (evenHeight / 2), size.Height);
         }
 
 
@@ -601,24 +602,24 @@ namespace LEDEffect
         /// </summary>
         private static Bitmap[] GetFensanGif2(Size displaySize, Color[] colors)
         {
-            List<Bitmap> list = new List<Bitmap>();
+            List<Bitmap> frames = new List<Bitmap>();
             foreach (Color[] colorArray in GetFensanColor(colors))
             {
-                Bitmap bitmap = ImageHelper.NewBmp(displaySize.Width, displaySize.Height);
-                using (Graphics graphics = Graphics.FromImage(bitmap))
+                Bitmap frame = ImageHelper.NewBmp(displaySize.Width, displaySize.Height);
+                using (Graphics graphics = Graphics.FromImage(frame))
                 {
-                    using (Bitmap bitmap2 = GetFensanRBmp(displaySize, colorArray))
+                    using (Bitmap rightStrip = GetFensanRBmp(displaySize, colorArray))
                     {
-                        graphics.DrawImage(bitmap2, new Point(displaySize.Width / 2, 0));
+                        graphics.DrawImage(rightStrip, new Point(displaySize.Width / 2, 0));
                     }
-                    using (Bitmap bitmap3 = GetFensanLBmp(displaySize, colorArray))
+                    using (Bitmap leftStrip = GetFensanLBmp(displaySize, colorArray))
                     {
-                        graphics.DrawImage(bitmap3, new Point((displaySize.Width / 2) - bitmap3.Width, 0));
+                        graphics.DrawImage(leftStrip, new Point((displaySize.Width / 2) - leftStrip.Width, 0));
                     }
                 }
-                list.Add(bitmap);
+                frames.Add(frame);
             }
-            return list.ToArray();
+            return frames.ToArray();
 
         }
 
@@ -630,28 +631,28 @@ namespace LEDEffect
         /// </summary>
         private static Color[][] GetFensanColor(Color[] colors)
         {
-            List<Color[]> list = new List<Color[]>();
+            List<Color[]> rotations = new List<Color[]>();
             int length = colors.Length;
-            Color[] c = colors.Clone() as Color[];
-            if (c != null)
+            Color[] latest = colors.Clone() as Color[];
+            if (latest != null)
             {
-                list.Add(c);
-                c = c.Clone() as Color[];
+                rotations.Add(latest);
+                latest = latest.Clone() as Color[];
             }
             for (int i = 1; i < length; i++)
             {
-                List<Color> list3 = new List<Color>();
-                if (c != null)
+                List<Color> rotated = new List<Color>();
+                if (latest != null)
                 {
-                    list3.AddRange(c);
-                    Color item = list3[list3.Count - 1];
-                    list3.RemoveAt(list3.Count - 1);
-                    list3.Insert(0, item);
-                    c = list3.ToArray();
+                    rotated.AddRange(latest);
+                    Color lastColor = rotated[rotated.Count - 1];
+                    rotated.RemoveAt(rotated.Count - 1);
+                    rotated.Insert(0, lastColor);
+                    latest = rotated.ToArray();
                 }
-                list.Add(list3.ToArray());
+                rotations.Add(rotated.ToArray());
             }
-            return list.ToArray();
+            return rotations.ToArray();
         }
 
         /// <summary>
@@ -668,13 +669,13 @@ namespace LEDEffect
             {
                 width = (width / fensanCellSize.Width) * fensanCellSize.Width;
             }
-            Bitmap bitmap = ImageHelper.NewBmp(width, displaySize.Height);
-            int num2 = width / fensanCellSize.Width;
+            Bitmap strip = ImageHelper.NewBmp(width, displaySize.Height);
+            int cellCount = width / fensanCellSize.Width;
             IEnumerator<Color> enumerator = ((IEnumerable<Color>)colors).GetEnumerator();
             Point point = new Point(width - fensanCellSize.Width, 0);
-            using (Graphics graphics = Graphics.FromImage(bitmap))
+            using (Graphics graphics = Graphics.FromImage(strip))
             {
-                for (int i = 0; i < num2; i++)
+                for (int i = 0; i < cellCount; i++)
                 {
                     // When the colours run out, the enumerator restarts from the first colour. A
                     // list shorter than the cell count therefore repeats in order across the
@@ -685,14 +686,14 @@ namespace LEDEffect
                         enumerator.MoveNext();
                     }
                     Color color = enumerator.Current;
-                    using (Bitmap bitmap2 = GetFensanLCell(displaySize, color))
+                    using (Bitmap cell = GetFensanLCell(displaySize, color))
                     {
-                        graphics.DrawImage(bitmap2, point);
+                        graphics.DrawImage(cell, point);
                     }
                     point.X -= fensanCellSize.Width;
                 }
             }
-            return bitmap;
+            return strip;
         }
 
         /// <summary>
@@ -707,13 +708,13 @@ namespace LEDEffect
             {
                 width = (width / fensanCellSize.Width) * fensanCellSize.Width;
             }
-            Bitmap bitmap = ImageHelper.NewBmp(width, displaySize.Height);
-            int num2 = width / fensanCellSize.Width;
+            Bitmap strip = ImageHelper.NewBmp(width, displaySize.Height);
+            int cellCount = width / fensanCellSize.Width;
             IEnumerator<Color> enumerator = ((IEnumerable<Color>)colors).GetEnumerator();
             Point point = new Point();
-            using (Graphics graphics = Graphics.FromImage(bitmap))
+            using (Graphics graphics = Graphics.FromImage(strip))
             {
-                for (int i = 0; i < num2; i++)
+                for (int i = 0; i < cellCount; i++)
                 {
                     // Wraps round to the first colour exactly as the left strip does, so both
                     // halves stay mirror images cell for cell.
@@ -723,16 +724,16 @@ namespace LEDEffect
                         enumerator.MoveNext();
                     }
                     Color color = enumerator.Current;
-                    using (Bitmap bitmap2 = GetFensanRCell(displaySize, color))
+                    using (Bitmap cell = GetFensanRCell(displaySize, color))
                     {
-                        graphics.DrawImage(bitmap2, point);
+                        graphics.DrawImage(cell, point);
                     }
                     // Moving right by a full cell width keeps the chevrons touching, with no gaps
                     // between cells.
                     point.X += fensanCellSize.Width;
                 }
             }
-            return bitmap;
+            return strip;
         }
 
     }
