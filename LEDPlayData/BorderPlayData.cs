@@ -22,7 +22,7 @@ namespace LEDPlayData
         /// </summary>
         BorderAttr attr;
 
-        #region ILedProgramPlayData Members
+        #region ILedPartitionPlayData Members
 
         public int X
         {
@@ -192,7 +192,7 @@ namespace LEDPlayData
                                     DisplayConfiguration display,
                                     int rThreshold, int gThreshold, int bThreshold)
         {
-            MemoryStream ms = new System.IO.MemoryStream();
+            MemoryStream ms = new MemoryStream();
             // Layout: header, border flag, partition number, x and y (LenOfXY bytes each), width
             // and height (LenOfWH bytes each), reserved bytes, then the seven cell settings below.
             ms.Write(LedPlayDataContants.Header, 0, LedPlayDataContants.Header.Length);
@@ -217,14 +217,14 @@ namespace LEDPlayData
             ms.WriteByte((byte)Speed);
             ms.WriteByte((byte)Step);
             //cell属性写完毕,使用兼容CellCount=0的处理方式，取代原有的CellCount个数据
-            Bitmap b1 = TopBmp.Clone() as Bitmap;
-            Bitmap b2 = TopBmp.Clone() as Bitmap;
-            Bitmap b3 = TopBmp.Clone() as Bitmap;
-            if (b1 != null && b2 != null && b3 != null)
+            Bitmap rotated90 = TopBmp.Clone() as Bitmap;
+            Bitmap rotated180 = TopBmp.Clone() as Bitmap;
+            Bitmap rotated270 = TopBmp.Clone() as Bitmap;
+            if (rotated90 != null && rotated180 != null && rotated270 != null)
             {
-                b1.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                b2.RotateFlip(RotateFlipType.Rotate180FlipNone);
-                b3.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                rotated90.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                rotated180.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                rotated270.RotateFlip(RotateFlipType.Rotate270FlipNone);
 
                 // The bitmap data is repeated once per gray level the screen's gray setting
                 // yields, as given by LedPlayDataHelper.GetGrayLevelBits.
@@ -238,17 +238,17 @@ namespace LEDPlayData
                                         display.datapolar, display.colorsequence,
                                         rThreshold, gThreshold, bThreshold,
                                         false, 0);
-                    byte[] t1 = LedPlayDataHelper.ImageToData(b1,
+                    byte[] data90 = LedPlayDataHelper.ImageToData(rotated90,
                                         true, gl, screen.ScreenColor,
                                         display.datapolar, display.colorsequence,
                                         rThreshold, gThreshold, bThreshold,
                                         false, 0);
-                    byte[] t2 = LedPlayDataHelper.ImageToData(b2,
+                    byte[] data180 = LedPlayDataHelper.ImageToData(rotated180,
                                         true, gl, screen.ScreenColor,
                                         display.datapolar, display.colorsequence,
                                         rThreshold, gThreshold, bThreshold,
                                         false, 0);
-                    byte[] t3 = LedPlayDataHelper.ImageToData(b3,
+                    byte[] data270 = LedPlayDataHelper.ImageToData(rotated270,
                                         true, gl, screen.ScreenColor,
                                         display.datapolar, display.colorsequence,
                                         rThreshold, gThreshold, bThreshold,
@@ -257,17 +257,17 @@ namespace LEDPlayData
                     // Within each gray level the order is fixed: unrotated, 90, 180, 270. The
                     // receiver depends on this order to tell the four rotations apart.
                     ms.Write(topData, 0, topData.Length);
-                    ms.Write(t1, 0, t1.Length);
-                    ms.Write(t2, 0, t2.Length);
-                    ms.Write(t3, 0, t3.Length);
+                    ms.Write(data90, 0, data90.Length);
+                    ms.Write(data180, 0, data180.Length);
+                    ms.Write(data270, 0, data270.Length);
                 }
-                b1.Dispose();
-                b2.Dispose();
-                b3.Dispose();
+                rotated90.Dispose();
+                rotated180.Dispose();
+                rotated270.Dispose();
             }
             else
             {
-                throw new System.IO.InvalidDataException("Clone Border bmp error");
+                throw new InvalidDataException("Clone Border bmp error");
             }
             
             //输出节目数据
@@ -276,12 +276,12 @@ namespace LEDPlayData
             ms.Read(data, 0, (int)ms.Length);
             return data;
         }
-        public void PaintOnBackGround(int width, int height, ref Bitmap backgroumd)
+        public void PaintOnBackGround(int width, int height, ref Bitmap background)
         {
             
         }
 
-        public void CalcDataSize(LEDCommon.ScreenColorType clrType)
+        public void CalcDataSize(ScreenColorType clrType)
         {
 
         }
