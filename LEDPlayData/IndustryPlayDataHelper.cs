@@ -126,24 +126,24 @@ namespace LEDPlayData
                     Space = defaultSpace;
             }
 
-            // s1 is the size of the reading plus unit, measured with '-' and '.' replaced by '1'
-            // through GetHumitureText, so the layout uses the same number width that ShowItem
-            // later advances by.
-            Size s1 = TextRenderer.MeasureText(g, GetHumitureText(FormatHumiture() + unit), ft, new Size(0, 0), TextFormatFlags.NoPadding);
+            // readingSize is the size of the reading plus unit, measured with '-' and '.' replaced
+            // by '1' through GetHumitureText, so the layout uses the same number width that
+            // ShowItem later advances by.
+            Size readingSize = TextRenderer.MeasureText(g, GetHumitureText(FormatHumiture() + unit), ft, new Size(0, 0), TextFormatFlags.NoPadding);
 
             // 单行布局
             if (lineMode == LineMode.Alone || string.IsNullOrEmpty(text))
             {
-                // One line is used when asked for or when there is no label; without a label sx
-                // stays zero, so only the reading is placed.
-                Size sx;
+                // One line is used when asked for or when there is no label; without a label
+                // labelSize stays zero, so only the reading is placed.
+                Size labelSize;
                 if (string.IsNullOrEmpty(text))
                 {
-                    sx = new Size(0, 0);
+                    labelSize = new Size(0, 0);
                 }
                 else
                 {
-                    sx = TextRenderer.MeasureText(g, text + Space, ft, new Size(0, 0), TextFormatFlags.NoPadding);
+                    labelSize = TextRenderer.MeasureText(g, text + Space, ft, new Size(0, 0), TextFormatFlags.NoPadding);
 
                 }
                 // space is half the width left after label and reading: Left starts at 0, Right at
@@ -151,7 +151,7 @@ namespace LEDPlayData
                 // label 30, reading 40 gives space 15, so Right starts at 30 and Center at 15; if
                 // the content is wider than the bitmap, space is negative and Right or Center
                 // start left of the bitmap.
-                int space = ((rect.Width - sx.Width - s1.Width) / 2);
+                int space = ((rect.Width - labelSize.Width - readingSize.Width) / 2);
                 int x = 0;
                 if (alignMode == AlignMode.Left)
                 {
@@ -167,8 +167,8 @@ namespace LEDPlayData
                 }
                 // The row is centred vertically on the reading's height, e.g. height 32 and
                 // reading 20 give y 6.
-                int y = (rect.Height - s1.Height) / 2;
-                if (0 != sx.Width)
+                int y = (rect.Height - readingSize.Height) / 2;
+                if (0 != labelSize.Width)
                 {
                     // ShowItem advances x past the label and its gap, so the reading follows it on
                     // the same row.
@@ -181,14 +181,14 @@ namespace LEDPlayData
             {
                 // Two lines: the label, measured without its gap, goes on top and the reading
                 // below, each aligned on its own across the full width.
-                Size s2 = TextRenderer.MeasureText(g, text, ft, new Size(0, 0), TextFormatFlags.NoPadding);
+                Size labelSize = TextRenderer.MeasureText(g, text, ft, new Size(0, 0), TextFormatFlags.NoPadding);
 
                 // 画文本，越界判断
-                int space = ((rect.Width - s2.Width) / 2);
+                int space = ((rect.Width - labelSize.Width) / 2);
                 // The free height is split into three equal gaps, above the label, between the
                 // lines and below the reading; e.g. height 60, label 16, reading 20 gives 8, so
                 // the label is at y 8 and the reading at 8*2+16 = 32.
-                int ySpace = (rect.Height - s2.Height - s1.Height) / 3;
+                int ySpace = (rect.Height - labelSize.Height - readingSize.Height) / 3;
                 int x = 0;
                 if (alignMode == AlignMode.Left)
                 {
@@ -206,7 +206,7 @@ namespace LEDPlayData
                 ShowItem(ItemFlag.Text, ref x, y, g, paintNumbers);
 
                 // 画数值
-                space = ((rect.Width - s1.Width) / 2);
+                space = ((rect.Width - readingSize.Width) / 2);
                 if (alignMode == AlignMode.Left)
                 {
                     x = 0;
@@ -219,7 +219,7 @@ namespace LEDPlayData
                 {
                     x = space;
                 }
-                y = ySpace * 2 + s2.Height;
+                y = ySpace * 2 + labelSize.Height;
                 ShowItem(ItemFlag.Industry, ref x, y, g, paintNumbers);
             }
         }
