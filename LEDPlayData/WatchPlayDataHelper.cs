@@ -89,7 +89,7 @@ namespace LEDPlayData
                                        string text,
                                        Font ft,
                                        bool showDate,
-                                       bool showWheek,
+                                       bool showWeek,
                                        string weekHead,
                                        string week,
                                        int minutePointSize,
@@ -118,8 +118,7 @@ namespace LEDPlayData
                 WatchPlayDataHelper.text = text;
                 WatchPlayDataHelper.ft = ft;
                 WatchPlayDataHelper.showDate = showDate;
-                // The showWheek argument feeds the showWeek field.
-                WatchPlayDataHelper.showWeek = showWheek;
+                WatchPlayDataHelper.showWeek = showWeek;
                 WatchPlayDataHelper.weekHead = weekHead;
                 WatchPlayDataHelper.week = week;
                 WatchPlayDataHelper.minutePointSize = minutePointSize;
@@ -339,9 +338,9 @@ namespace LEDPlayData
         /// Builds small pixel-exact round marks for diameters 1 to 4, on a black background rather
         /// than a transparent one. Any other size returns null.
         /// </summary>
-        private static Bitmap GetCircleBmp(Color clr, int radius)
+        private static Bitmap GetCircleBmp(Color clr, int size)
         {
-            switch (radius)
+            switch (size)
             {
                 case 1:
                     return GetDotBmp(clr);
@@ -601,7 +600,7 @@ namespace LEDPlayData
         /// </summary>
         private static void ShowDate(ref int x, int y, Graphics g, bool paintNumbers, ref bool offsetAdded)
         {
-            TextFormatFlags ft2 = TextFormatFlags.NoPadding;
+            TextFormatFlags flags = TextFormatFlags.NoPadding;
 
             // All three date fields share one baseline. YearPt is the starting x, and the month
             // and day positions are recorded after measuring the text before them.
@@ -615,35 +614,35 @@ namespace LEDPlayData
             // and widths match a painted frame.
             if (paintNumbers)
             {
-                TextRenderer.DrawText(g, date.Substring(0, 4), ft, new Point(x, y), Color.Red, ft2);
+                TextRenderer.DrawText(g, date.Substring(0, 4), ft, new Point(x, y), Color.Red, flags);
             }
-            Size textSize = TextRenderer.MeasureText(g, date.Substring(0, 4), ft, new Size(0, 0), ft2);
+            Size textSize = TextRenderer.MeasureText(g, date.Substring(0, 4), ft, new Size(0, 0), flags);
             x += textSize.Width;
 
             // The separator is drawn whether or not paintNumbers is set.
-            TextRenderer.DrawText(g, date.Substring(4, 1), ft, new Point(x, y), Color.Red, ft2);
-            x += TextRenderer.MeasureText(g, date.Substring(4, 1), ft, new Size(0, 0), ft2).Width;
+            TextRenderer.DrawText(g, date.Substring(4, 1), ft, new Point(x, y), Color.Red, flags);
+            x += TextRenderer.MeasureText(g, date.Substring(4, 1), ft, new Size(0, 0), flags).Width;
             // MonthPt.X is the x after the year and the first separator. For example, with the
             // year starting at 10, a 24-pixel year and a 4-pixel separator, it is 38.
             WatchPlayDataHelper.MonthPt.X = x;
 
             if (paintNumbers)
             {
-                TextRenderer.DrawText(g, date.Substring(5, 2), ft, new Point(x, y), Color.Red, ft2);
+                TextRenderer.DrawText(g, date.Substring(5, 2), ft, new Point(x, y), Color.Red, flags);
             }
-            textSize = TextRenderer.MeasureText(g, date.Substring(5, 2), ft, new Size(0, 0), ft2);
+            textSize = TextRenderer.MeasureText(g, date.Substring(5, 2), ft, new Size(0, 0), flags);
             x += textSize.Width;
 
-            TextRenderer.DrawText(g, date.Substring(7, 1), ft, new Point(x, y), Color.Red, ft2);
-            x += TextRenderer.MeasureText(g, date.Substring(7, 1), ft, new Size(0, 0), ft2).Width;
+            TextRenderer.DrawText(g, date.Substring(7, 1), ft, new Point(x, y), Color.Red, flags);
+            x += TextRenderer.MeasureText(g, date.Substring(7, 1), ft, new Size(0, 0), flags).Width;
             // DayPt.X is taken after the month digits and the second separator, the same way.
             WatchPlayDataHelper.DayPt.X = x;
 
             if (paintNumbers)
             {
-                TextRenderer.DrawText(g, date.Substring(8, 2), ft, new Point(x, y), Color.Red, ft2);
+                TextRenderer.DrawText(g, date.Substring(8, 2), ft, new Point(x, y), Color.Red, flags);
             }
-            textSize = TextRenderer.MeasureText(g, date.Substring(8, 2), ft, new Size(0, 0), ft2);
+            textSize = TextRenderer.MeasureText(g, date.Substring(8, 2), ft, new Size(0, 0), flags);
             // x ends past the day digits. ShowItem's ref parameter carries that value back to the
             // caller.
             x += textSize.Width;
@@ -654,7 +653,7 @@ namespace LEDPlayData
         /// </summary>
         private static void ShowWeek(ref int x, int y, Graphics g, bool paintNumbers, ref bool offsetAdded)
         {
-            TextFormatFlags ft2 = TextFormatFlags.NoPadding;
+            TextFormatFlags flags = TextFormatFlags.NoPadding;
 
             // WeekPt marks where the weekday value starts, after the optional weekHead prefix.
             WatchPlayDataHelper.WeekPt.Y = y;
@@ -662,17 +661,17 @@ namespace LEDPlayData
             // paintNumbers is false.
             if (!string.IsNullOrEmpty(weekHead))
             {
-                TextRenderer.DrawText(g, weekHead, ft, new Point(x, y), Color.Red, ft2);
-                x += TextRenderer.MeasureText(g, weekHead, ft, new Size(0, 0), ft2).Width;
+                TextRenderer.DrawText(g, weekHead, ft, new Point(x, y), Color.Red, flags);
+                x += TextRenderer.MeasureText(g, weekHead, ft, new Size(0, 0), flags).Width;
             }
 
             WatchPlayDataHelper.WeekPt.X = x;
             if (paintNumbers)
             {
-                TextRenderer.DrawText(g, week, ft, new Point(x, y), Color.Red, ft2);
+                TextRenderer.DrawText(g, week, ft, new Point(x, y), Color.Red, flags);
             }
             // x advances by the weekday's width even when the weekday was not drawn.
-            x += TextRenderer.MeasureText(g, week, ft, new Size(0, 0), ft2).Width;
+            x += TextRenderer.MeasureText(g, week, ft, new Size(0, 0), flags).Width;
         }
 
         private static void ShowDisplayTxt(ref int x, int y, Graphics g)
