@@ -30,10 +30,10 @@ namespace LEDPlayData
         {
             // The same NoPadding flag is used for measuring and drawing, so the advanced widths
             // match what is drawn.
-            TextFormatFlags fs = TextFormatFlags.NoPadding;
+            TextFormatFlags flags = TextFormatFlags.NoPadding;
             foreach (FormatStringItem item in text.Split())
             {
-                Size s1 = TextRenderer.MeasureText(g, item.Text, ft, new Size(0, 0), fs);
+                Size textSize = TextRenderer.MeasureText(g, item.Text, ft, new Size(0, 0), flags);
                 Point pt = new Point(x, y);
                 // 需要格式化数据
                 if (item.IsFormatString)
@@ -48,17 +48,17 @@ namespace LEDPlayData
                         {
                             // Centres the sample text in a box libSize wide, e.g. box 40 and text
                             // 30 shift it by 5; x still advances by the text's own width.
-                            pt.X = pt.X + (libSize.Width - s1.Width) / 2;
+                            pt.X = pt.X + (libSize.Width - textSize.Width) / 2;
                         }
-                        TextRenderer.DrawText(g, item.Text, ft, pt, color, fs);
+                        TextRenderer.DrawText(g, item.Text, ft, pt, color, flags);
                     }
                 }
                 else
                 {
-                    TextRenderer.DrawText(g, item.Text, ft, pt, color, fs);
+                    TextRenderer.DrawText(g, item.Text, ft, pt, color, flags);
                 }
                 // x advances for every piece, drawn or not, so later pieces keep their places.
-                x += s1.Width;
+                x += textSize.Width;
             }
         }
     }
