@@ -62,7 +62,7 @@ namespace LEDEffect
         /// the display.
         /// </summary>
         private TextFormatFlags flag;
-        LEDLib.ImageCellType cellType;
+        ImageCellType cellType;
 
         /// <summary>
         /// Read only by the LeftRight type, as the cell count given to the image cell animation.
@@ -187,7 +187,7 @@ namespace LEDEffect
         /// <summary>
         /// 背景横条、点、线条、矩形格式的效果
         /// </summary>
-        public LEDLib.ImageCellType CellType
+        public ImageCellType CellType
         {
             get { return cellType; }
             set { cellType = value; }
@@ -250,10 +250,10 @@ namespace LEDEffect
                         using (FormAmPlayer player = new FormAmPlayer())
                         {
                             player.Title = Tools.GetMsgFunc("GenerateAnimation");
-                            AnimationPlayer gifPlayer = new AnimationPlayer(args.DisplaySize, args.Movie);
-                            player.AddPlayer(gifPlayer);
+                            AnimationPlayer animationPlayer = new AnimationPlayer(args.DisplaySize, args.Movie);
+                            player.AddPlayer(animationPlayer);
                             player.ShowDialog();
-                            return gifPlayer.Bmps;
+                            return animationPlayer.Bmps;
 
                         }
                     }
@@ -320,7 +320,7 @@ namespace LEDEffect
             return bmps.ToArray();
         }
 
-        private static Bitmap[] GetLeftRightGif(LEDLib.ImageCellType type, int imgCellCount, Color[] color, Size displayWindowSize)
+        private static Bitmap[] GetLeftRightGif(ImageCellType type, int imgCellCount, Color[] color, Size displayWindowSize)
         {
             // Passes no extra cell effect, so the result depends only on the cell type, count,
             // colours and size.
@@ -434,7 +434,7 @@ namespace LEDEffect
         /// directions, then grows a black strip the same way over it. Each pass takes width/2/step
         /// frames. With width 200 and step 20 that is 5 frames, so each colour gives 10.
         /// </summary>
-        private static Bitmap[] GetDuikaiGif(Size displaySize, Color[] colors, LEDLib.ImageCellType cellType)
+        private static Bitmap[] GetDuikaiGif(Size displaySize, Color[] colors, ImageCellType cellType)
         {
             // Horizontal lines are handed to the diagonal bar routine instead of using tiled
             // strips.
